@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class ChangeColor : MonoBehaviour {
+
+	
+	void Start () {
+		ChangeParticleColor (gameObject, ParticleManager.Me.GetDirtColor (), "_TintColor");
+	}
+	
+	/// <summary>
+	/// isTintColor is the shader property name, such as "_TintColor", not a flag.
+	/// </summary>
+	public static void ChangeParticleColor(GameObject target,Color toColor,string isTintColor){
+		target.renderer.material.SetColor(isTintColor,toColor);
+	}
+
+}

@@ -1,0 +1,91 @@
+namespace DataCentral
+{
+    internal static class ConstValue
+    {
+        /// <summary>
+        /// 本地服务器的默认IP Local Server IP setup
+        /// </summary>
+        public readonly static int LOCALGAMESERVERIP;
+        /// <summary>
+        /// 默认的语言设置 Default language setup
+        /// </summary>
+        public readonly static LocalLanguage CURRENTLANGUAGE = LocalLanguage.ZHT;
+        /// <summary>
+        /// 最大的节点深度 MAX Node depth
+        /// </summary>
+        public readonly static int MAXNODEDEPTH = 5000;
+
+        public readonly static int MAXNODEWIDTH = 10;
+        /// <summary>
+        /// 系统保留3个英雄位 System retains 3 spots for heros alway
+        /// </summary>
+        public readonly static int HEROSPOTMAX = 3;
+        /// <summary>
+        /// 武器最大等级 The MAX weapon level for hero
+        /// </summary>
+        public readonly static int WEAPONLEVELMAX = 2;
+        /// <summary>
+        /// 使用钻石购买子弹量 the conversion rate of diamond to bullet
+        /// </summary>
+        public readonly static int CONVERTDIAMONDTOKILL = 10000;
+        /// <summary>
+        /// 使用钻石购买轰炸包的量 the conversion rate of diamond to bombard amplitude 
+        /// </summary>
+        public readonly static int CONVERTDIAMONDTOBOMBARD = 1000000;
+        /// <summary>
+        /// 关卡历史记录，用于计算下一个关卡出现的AIition table for next stage checking value 
+        /// </summary>
+        public readonly static int STAGEHISTORY = 100;
+
+        /// <summary>
+        /// 手机端的账号最大长度 The max length of the account name in mobile side
+        /// </summary>
+        public readonly static int MAXACCOUNTLENGTHFORCLIENT = 100;
+
+        /// <summary>
+        /// 钻石变化最大值
+        /// </summary>
+        public readonly static int MAXDIAMONDDEL = 100;
+        /// <summary>
+        /// 子弹变化最大值
+        /// </summary>
+        public readonly static int MAXKILLDEL = 5;
+
+        /// <summary>
+        /// 消费系数
+        /// </summary>
+        public readonly static int CONSUME_RATIO = 40;
+
+
+        /// <summary>
+        /// 最大豆芽数量
+        /// </summary>
+        public readonly static int MAX_VERMIEETI = 5;
+
+        /// <summary>
+        /// 最大集结令的数量
+        /// </summary>
+        public readonly static int RALLY_NUM = 7200;
+        /// <summary>
+        /// 简报冷却时间
+        /// </summary>
+        public readonly static int BRIEFINE_COLDING_TIME = 600;
+
+        /// <summary>
+        /// Stage 51 开始额外的波次数，用于框定波次数生成AI
+        /// </summary>
+        public readonly static int MAX_RUSHINE_NUM = 21;
+
+        /// <summary>
+        /// G4B换算系数
+        /// </summary>
+        public readonly static int RUSHINE_ADD_RATE = 6;
+
+        public readonly static int G04STATE_MULTIPLE = 30;
+
+
+        public readonly static int MAX_BRIEFNUM = 5;
+
+        public readonly static float FINAL_CREDIT_TIECOF = 1.3f;
+    }
+}

@@ -1,0 +1,331 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+
+/*
+ * 姑娘模型
+ */
+
+namespace DataCentral
+{
+    /// <summary>
+    /// State for one girl. Only empathy and the try cooldown are saved here (12 bytes); guard time
+    /// is saved by GirlManager.
+    /// </summary>
+    class GirlModel : IGirlVisitor, ISavable
+    {
+        private GirlManager _manager;
+        private int _id;
+        private DateTime _tryCoolTime;
+        private DateTime _lasttryCoolTime;
+        private int _empathy;
+        private bool _inCool;
+        private float _guardTime;
+
+        public GirlModel(GirlManager manager, int id)
+        {
+            _manager = manager;
+            _tryCoolTime = DateTime.MinValue;
+            _lasttryCoolTime = DateTime.MinValue;
+            this.id = id;
+            turnOnEmpathy = 0;
+            inCool = false;
+        }
+
+        public EventResultID Meeting()
+        {
+            inCool = true;
+            return EventResultID.Success;
+        }
+
+        /// <summary>
+        /// For her own id, this starts the free-try cooldown and sets guardTime to tryDeBuffTime
+        /// seconds. For another id it only stamps _lasttryCoolTime to now. It always returns
+        /// Success.
+        /// </summary>
+        public EventResultID Tryst(int girlid)
+        {
+            if (girlid == id)
+            {
+                _tryCoolTime = DateTime.Now.AddSeconds(tryfreeTime);
+                _lasttryCoolTime = DateTime.Now.AddSeconds(tryDeBuffTime);
+                guardTime = tryDeBuffTime;
+                return EventResultID.Success;
+            }
+            else
+            {
+                _lasttryCoolTime = DateTime.Now;
+                return EventResultID.Success;
+            }
+        }
+
+        /// <summary>
+        /// isBuyAuth true means already paid: no charge, and the result is Success. Otherwise the
+        /// gift's buyCost in ToneCoin is charged, and on failure empathy is unchanged and handler
+        /// gets (failure, false).
+        /// </summary>
+        public EventResultID ReceiveGift(bool isBuyAuth, int giftId, Action<EventResultID, bool> handler)
+        { 
+            EventResultID retval = EventResultID.Failed;
+            bool activeMatch = false;
+            if (!isBuyAuth)
+            {
+                retval = Visitor.itemManager.ConsumeItem(ItemType.ToneCoin, LocalData.giftProfiles[giftId].buyCost,
+                    LocalData.giftProfiles[giftId].attribute);
+                if (retval == EventResultID.Success)
+                {
+                    isBuyAuth = true;
+                }
+            }
+            else
+            {
+                retval = EventResultID.Success;
+            }
+            if (isBuyAuth)
+            {
+                int oldLevel = empathyLevel;
+                turnOnEmpathy = turnOnEmpathy + (int)LocalData.giftProfiles[giftId].addEmpathy;
+                // Capped at 105, the lowest value of level 9.
+                if (turnOnEmpathy > 105)
+                {
+                    turnOnEmpathy = 105;
+                }
+                int newLevel = empathyLevel;
+                // activeMatch is true only when a threshold is crossed, e.g. 12 (level 2) plus 5
+                // gives 17 (level 3).
+                if (newLevel > oldLevel)
+                {
+                    activeMatch = true;
+                }
+            }
+            if (handler != null)
+            {
+                handler(retval, activeMatch);
+            }
+            return retval;
+        }
+
+        /// <summary>
+        /// When the countdown reaches zero or below in this frame, the active girl is cleared and
+        /// GuardLost is pushed once.
+        /// </summary>
+        public void OnUpdate(float deltaTime)
+        {
+            if (isGuard)
+            {
+                _guardTime -= deltaTime;
+                if (!isGuard)
+                {
+                    _manager.guard = null;
+                    Visitor.processMessage(MessageType.Push, 0, VisitEvent.GuardLost, null);
+                }
+            }
+        }
+
+        public int id
+        {
+            get { return _id; }
+            private set { _id = value; }
+        }
+
+        public string thumb
+        {
+            get { return LocalData.girlProfiles[id].eyes; }
+        }
+
+        public string name
+        {
+            get { return LocalData.girlProfiles[id].bodyNormal; }
+        }
+
+        /// <summary>
+        /// Thresholds are uneven, e.g. 30 gives level 4 and 105 gives 9. Negative values give 0, so
+        /// the result is always 0-9.
+        /// </summary>
+        public int empathyLevel
+        {
+            get
+            {
+                if (this.turnOnEmpathy < 5)
+                { return 0; }
+                else if (this.turnOnEmpathy < 10)
+                { return 1; }
+                else if (this.turnOnEmpathy < 15)
+                { return 2; }
+                else if (this.turnOnEmpathy < 25)
+                { return 3; }
+                else if (this.turnOnEmpathy < 35)
+                { return 4; }
+                else if (this.turnOnEmpathy < 45)
+                { return 5; }
+                else if (this.turnOnEmpathy < 65)
+                { return 6; }
+                else if (this.turnOnEmpathy < 85)
+                { return 7; }
+                else if (this.turnOnEmpathy < 105)
+                { return 8; }
+                else
+                { return 9; }
+            }
+        }
+
+        public int turnOnEmpathy
+        {
+            get { return _empathy; }
+            private set { _empathy = value; }
+        }
+
+        public bool isTrust
+        {
+            get { return true; }
+        }
+
+        public bool inCool
+        {
+            get { return _inCool; }
+            private set { _inCool = value; }
+        }
+
+        public bool isGuard
+        {
+            get { return _guardTime > 0.0f; }
+        }
+
+        /// <summary>
+        /// Each tier of three levels offers three consecutive gifts. Level 9 returns null, so
+        /// callers must handle having no gifts.
+        /// </summary>
+        public IGift[] relatedGift
+        {
+            get
+            {
+                switch (empathyLevel)
+                {
+                    case 0:
+                    case 1:
+                    case 2:
+                        return new Gift[] { new Gift(ConstValue.gift_inital + 0), new Gift(ConstValue.gift_inital + 1), new Gift(ConstValue.gift_inital + 2) };
+                    case 3:
+                    case 4:
+                    case 5:
+                        return new Gift[] { new Gift(ConstValue.gift_inital + 3), new Gift(ConstValue.gift_inital + 4), new Gift(ConstValue.gift_inital + 5) };
+                    case 6:
+                    case 7:
+                    case 8:
+                        return new Gift[] { new Gift(ConstValue.gift_inital + 6), new Gift(ConstValue.gift_inital + 7), new Gift(ConstValue.gift_inital + 8) };
+                    case 9:
+                        return null;
+                    default:
+                        throw new IndexOutOfRangeException();
+                }
+            }
+        }
+
+        public int tryfreeTime
+        {
+            get { return ConstValue.freeTryCoolTime; }
+        }
+
+        /// <summary>
+        /// Whole seconds left, truncated toward zero; 0 once the time has passed.
+        /// </summary>
+        public int tryProcessTime
+        {
+            get
+            {
+                if (_tryCoolTime < DateTime.Now)
+                {
+                    return 0;
+                }
+                else
+                {
+                    return (int)(_tryCoolTime - DateTime.Now).TotalSeconds;
+                }
+            }
+        }
+
+        public int tryDeBuffTime
+        {
+            get { return ConstValue.tryCoolTime; }
+        }
+
+        public float guardTime
+        {
+            get { return _guardTime; }
+            set { _guardTime = value; }
+        }
+
+        /// <summary>
+        /// Level tiers 0-2, 3-5, 6-8 and 9 map to the kill, hit, crit and defence buffs. The
+        /// default case is never reached because levels are 0-9.
+        /// </summary>
+        public int buffId
+        {
+            get
+            {
+                switch (empathyLevel)
+                {
+                    case 0:
+                    case 1:
+                    case 2:
+                        return LocalData.girlProfiles[id].buffKill;
+                    case 3:
+                    case 4:
+                    case 5:
+                        return LocalData.girlProfiles[id].buffHit;
+                    case 6:
+                    case 7:
+                    case 8:
+                        return LocalData.girlProfiles[id].buffCrit;
+                    case 9:
+                        return LocalData.girlProfiles[id].buffDefence;
+                    default:
+                        throw new IndexOutOfRangeException();
+                }
+            }
+        }
+
+        public string buffName
+        {
+            get { return LocalData.buffProfiles[buffId].name; }
+        }
+
+        public string buffInfo
+        {
+            get { return LocalData.buffProfiles[buffId].desc; }
+        }
+
+        /// <summary>
+        /// Reads 4-byte empathy, then an 8-byte DateTime in ToBinary form, which keeps its Kind.
+        /// Always 12 bytes whatever the version; _lasttryCoolTime is not stored.
+        /// </summary>
+        public int Load(int version, byte[] confused, int beginPos)
+        {
+            int oldpos = beginPos;
+            turnOnEmpathy = BitConverter.ToInt32(confused, beginPos);
+            _tryCoolTime = DateTime.FromBinary(BitConverter.ToInt64(confused, beginPos + sizeof(int)));
+            _lasttryCoolTime = DateTime.MinValue;
+            return sizeof(Int64) + sizeof(Int32);
+        }
+
+        public void Reset()
+        {
+            turnOnEmpathy = 0;
+            _tryCoolTime = DateTime.MinValue;
+            _lasttryCoolTime = DateTime.MinValue;
+        }
+
+        /// <summary>
+        /// Must write the same 12-byte layout Load reads.
+        /// </summary>
+        public int Save(int version, byte[] result, int beginPos)
+        {
+            int oldpos = beginPos;
+            byte[] tmp = BitConverter.GetBytes(turnOnEmpathy);
+            tmp.CopyTo(result, beginPos);
+            tmp = BitConverter.GetBytes(_tryCoolTime.ToBinary());
+            tmp.CopyTo(result, beginPos + sizeof(int));
+            return sizeof(Int64) + sizeof(Int32);
+        }
+    }
+}

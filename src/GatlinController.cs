@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Gatlin controller.
+/// </summary>
+public class GatlinController : WeaponController
+{
+}

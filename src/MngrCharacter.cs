@@ -1,0 +1,8 @@
+using UnityEngine;
+using SimpleJson;
+
+/// <summary>
+/// Empty component, holds no state or behaviour.
+/// </summary>
+public class MngrCharacter : MonoBehaviour {
+}

@@ -1,0 +1,80 @@
+using System;
+using UnityEngine;
+using SimpleJson;
+
+public class UnlockLevelManage : MonoBehaviour {
+	
+	public GameObject SALEUnlock;
+	public GameObject Unlock;
+	public GameObject SALEUnlockButton;
+	public GameObject UnlockButton;
+	public GameObject Cancel;
+	public UILabel SALEInfo;
+	public UILabel Info;
+
+    /// <summary>
+    /// Stored statically, so it is shared by all instances.
+    /// </summary>
+    static Action<JsonObject> itemPayedCallBack;
+    
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	void OnSALEUnlock(GameObject go)
+	{
+	}
+	
+	
+	/// <summary>
+	/// Sets which item is bought before starting the payment flow, which reads that field.
+	/// </summary>
+	void OnUnlock(GameObject go)
+	{
+        PublicStaticManage.payItemID = PayItemID.UnlockLevel;
+
+        PublicStaticManage.goAndroidPay();
+	}
+	
+	void OnCancel(GameObject go)
+	{
+        // Resumes the game before quitting the session, and loads the Loading scene only after the
+        // session callback.
+        GameManager.GameResume();
+        DataCentral.Visitor.Session.QuitGame(
+            (jsonObj) =>
+            {
+                Application.LoadLevelAsync("Loading");
+            }
+        );
+
+        // Destroyed at once, before the quit callback comes back.
+        Destroy(this.gameObject);		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	
+	/// <summary>
+	/// Listens only while enabled; OnDisable removes it so a destroyed dialog gets no messages.
+	/// </summary>
+	void OnEnable()  
+    {  
+        //注册监听  
+        //监听YDXUpdate,调用YDXUpdate方法
+        Messenger.AddListener("ALVOZOUpdate", ALVOZOUpdate);
+    }  
+      
+	void OnDisable()
+	{
+		Messenger.RemoveListener("ALVOZOUpdate", ALVOZOUpdate);
+	}
+	
+	void ALVOZOUpdate()
+	{		
+		PublicStaticManage.savePayData();
+	}
+}

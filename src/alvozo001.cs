@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class alvozo001 : MonoBehaviour {
+
+    void OnClick()
+    {
+        // Removes the misGun object on click.
+        Destroy(FrameIndexer.Indexer.misGun.gameObject);
+    }
+}
