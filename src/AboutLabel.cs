@@ -14,7 +14,7 @@ public class AboutLabel : MonoBehaviour {
         string channelName = currentActivity.Call<string>("getChannel");
 
        // Only this SDK type with a channel name containing "CT" gets the other about text.
-       if (PublicStaticManage.gameSDKType == SdkID.ChinaYou2Pay && channelName.IndexOf("CT") != -1)
+       if (PublicStaticManage.sdkId == SdkID.ChinaYou2Pay && channelName.IndexOf("CT") != -1)
        {
           
            label.text = Localization.instance.Get("cntAboutCT");

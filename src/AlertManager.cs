@@ -16,7 +16,7 @@ public class AlertManager : MonoBehaviour
     /// <summary>
     /// Creates a host object on first access; it is not kept across scene loads by this code.
     /// </summary>
-    public static AlertManager instance
+    public static AlertManager Instance
     {
         get
         {
@@ -49,16 +49,16 @@ public class AlertManager : MonoBehaviour
                 if (popUpSMSPayTips)
                 {
                     popUpSMSPayTips = false;
-                    Alert = NGUITools.AddChild(HierarchyManager.instance.GUIroot, Resources.Load("UI/Share/Panel-Alert-SMS-Big") as GameObject);            
+                    Alert = NGUITools.AddChild(HierarchyManager.Instance.GUIroot, Resources.Load("UI/Share/Panel-Alert-SMS-Big") as GameObject);            
                 }
                 else
                 {
-                    Alert = NGUITools.AddChild(HierarchyManager.instance.GUIroot, Resources.Load("UI/Share/Panel-Alert-SMS") as GameObject);
+                    Alert = NGUITools.AddChild(HierarchyManager.Instance.GUIroot, Resources.Load("UI/Share/Panel-Alert-SMS") as GameObject);
                 }      
             }
             else
             {
-                Alert = NGUITools.AddChild(HierarchyManager.instance.GUIroot, Resources.Load("UI/Share/Panel-Alert") as GameObject);
+                Alert = NGUITools.AddChild(HierarchyManager.Instance.GUIroot, Resources.Load("UI/Share/Panel-Alert") as GameObject);
             }
 
             // Negative z puts the alert in front of other NGUI widgets.
@@ -166,28 +166,28 @@ public class AlertManager : MonoBehaviour
     {
 
         // Tab index 2 of the main frame; GoToShop uses 1.
-        FrameIndexer.instance.mainFrame.CheckTab(2);
+        FrameIndexer.Instance.Tab.CheckTab(2);
         SetAlertPanelActive(false);
     }
 
     public void GoToShop(GameObject tObj)
     {
-        FrameIndexer.instance.mainFrame.CheckTab(1);
+        FrameIndexer.Instance.Tab.CheckTab(1);
         SetAlertPanelActive(false); 
     }
 
     public void JumpToCharge(GameObject tObj)
     {
-        FrameDirector.instance.PushFrame(FrameIndexer.instance.FramePayDirector);
+        FrameDirector.Instance.PushFrame(FrameIndexer.Instance.ChargeFrame);
         SetAlertPanelActive(false);
         GameWinManager.destroyClearingDiscount(false);
     }
 
     public void CancelAlert(GameObject tObj)
     {
-        if(PublicStaticManage.isAndroidPaying)
+        if(PublicStaticManage.isPaying)
         {
-            PublicStaticManage.isAndroidPaying = false;
+            PublicStaticManage.isPaying = false;
         }      
         // Brings the joystick back after InitContent_Pay hid it.
         PublicStaticManage.setJoystickShow(true);
@@ -196,9 +196,9 @@ public class AlertManager : MonoBehaviour
 
     public void GotoAndroidPay(GameObject tObj)
     {
-        if (PublicStaticManage.isAndroidPaying)
+        if (PublicStaticManage.isPaying)
         {
-            PublicStaticManage.isAndroidPaying = false;
+            PublicStaticManage.isPaying = false;
         }
     }
 

@@ -12,7 +12,7 @@ public class AudioIndexer : MonoBehaviour
     public AudioClip loseEffect;
 
     private static AudioIndexer _instance;
-    public static AudioIndexer instance
+    public static AudioIndexer Instance
     {
         get 
         {
@@ -31,7 +31,7 @@ public class AudioIndexer : MonoBehaviour
     {
         // Loaded clips replace any clips set in the inspector.
         LoadAudio();
-        MngrPref.instance.OnSoundTurn += OnSoundTurn;
+        MngrPref.Instance.OnSoundTurn += OnSoundTurn;
 
     }
 

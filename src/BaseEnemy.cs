@@ -69,7 +69,7 @@ public class BaseEnemy : MonoBehaviour
         }
     }
 
-    protected Transform cachedTransfrom
+    protected Transform cacheTransform
     {
         get
         {
@@ -82,12 +82,12 @@ public class BaseEnemy : MonoBehaviour
     }
 
     /// <summary>
-    /// Caches the transform before any spawn call; cachedTransfrom is read by SetPath, Update and
+    /// Caches the transform before any spawn call; cacheTransform is read by SetPath, Update and
     /// the reward drops.
     /// </summary>
     protected virtual void Awake()
     {
-        cachedTransfrom = transform;
+        cacheTransform = transform;
         // -1 means not hit yet; EnemyDied treats every value other than 0, including -1, as a boom
         // death.
         m_HitType = -1;
@@ -158,14 +158,14 @@ public class BaseEnemy : MonoBehaviour
 		if(Trigger != null && !Trigger.activeInHierarchy){
 		
 			//每引入一个新的speed,reward坦克都会出来
-		    if(cachedTransfrom.position.z < BOSS_TANK_TRIGGER_POSITION){
+		    if(cacheTransform.position.z < BOSS_TANK_TRIGGER_POSITION){
 		        Trigger.SetActive(true);
 		    }
 		}
     }
 
     #region enemystate
-    public ENEMYSTATE State
+    public ENEMYSTATE enemyState
     {
         get { return m_State; }
         // Once dead, no state change is accepted, so a late move or shot state cannot revive the
@@ -186,7 +186,7 @@ public class BaseEnemy : MonoBehaviour
 
     public bool IsEnemyDead()
     {
-        return ( State == ENEMYSTATE.ENEMY_DEAD || State == ENEMYSTATE.ENEMY_BOOMDEAD ) ;
+        return ( enemyState == ENEMYSTATE.ENEMY_DEAD || enemyState == ENEMYSTATE.ENEMY_BOOMDEAD ) ;
     }
 
     #endregion
@@ -238,7 +238,7 @@ public class BaseEnemy : MonoBehaviour
 
             
             // Leaving the dead states here would also make later State writes take effect again.
-            State = ENEMYSTATE.ENEMY_EXP;
+            enemyState = ENEMYSTATE.ENEMY_EXP;
 
         }
     }
@@ -276,11 +276,11 @@ public class BaseEnemy : MonoBehaviour
     {
         if (hittype == 0)
         {
-            State = ENEMYSTATE.ENEMY_DEAD;
+            enemyState = ENEMYSTATE.ENEMY_DEAD;
         }
         else
         {
-            State = ENEMYSTATE.ENEMY_BOOMDEAD;
+            enemyState = ENEMYSTATE.ENEMY_BOOMDEAD;
         }
  
 
@@ -299,7 +299,7 @@ public class BaseEnemy : MonoBehaviour
         // Enemies without a boom component only play the death sound, 0.3 louder than their
         // distance volume, clamped by the sound call.
         if(m_Boom == null)
-            SoundManager.Instance.PlaySound(SoundType.SoldierDead,GetVolme(0.0f) + 0.3f);	 
+            SoundManager.instance.PlaySound(SoundType.SoldierDead,GetVolme(0.0f) + 0.3f);	 
                   
     }
 
@@ -320,7 +320,7 @@ public class BaseEnemy : MonoBehaviour
 
     protected virtual void AttackPlayer()
     {
-        DataCentral.Visitor.Instance.PlayerModel.BeHit(Model.Index, (float)0, null); 
+        DataCentral.Visitor.PlayerModel.BeHit(Model.Index, (float)0, null); 
 		
         PlayerBeHit(); 
     }
@@ -344,14 +344,14 @@ public class BaseEnemy : MonoBehaviour
     {
         if(m_EnemyType == EnemyType.ENEMY_OFFICER ||
             m_EnemyType == EnemyType.ENEMY_PARABOY ||
-            m_EnemyType == EnemyType.ENEMY_GREENBOY ||
+            m_EnemyType == EnemyType.ENEMY_SOLDIER ||
             m_EnemyType == EnemyType.ENEMY_TANK ||
             m_EnemyType == EnemyType.ENEMY_TANKBOSS)
         {
             QualityManager.CFDebugError("enemy can not hatch" + m_EnemyType);
         }
 
-        return cachedTransfrom.position;
+        return cacheTransform.position;
     }
 
 
@@ -369,7 +369,7 @@ public class BaseEnemy : MonoBehaviour
          
         CallDead();
         Model.Remove(true, null);
-        Spawner.SpawnerDestroy(cachedTransfrom.parent.gameObject,Model.Index);
+        Spawner.SpawnerDestroy(cacheTransform.parent.gameObject,Model.Index);
        
     }
 
@@ -379,7 +379,7 @@ public class BaseEnemy : MonoBehaviour
     public void DestroyWithLose()
     {
         CallDead();
-        Spawner.SpawnerDestroy(cachedTransfrom.parent.gameObject,Model.Index);
+        Spawner.SpawnerDestroy(cacheTransform.parent.gameObject,Model.Index);
     }
 
     public void ScreenBoomDead()
@@ -410,7 +410,7 @@ public class BaseEnemy : MonoBehaviour
         }
         
 
-        State = ENEMYSTATE.ENEMY_BOOMDEAD;
+        enemyState = ENEMYSTATE.ENEMY_BOOMDEAD;
 
         EnemyDead();
     }
@@ -426,7 +426,7 @@ public class BaseEnemy : MonoBehaviour
     /// Volume falls with distance from the camera relative to the spawn distance: spawned at 20,
     /// now at 10, offset 0 gives 0.5; moving farther than at spawn clamps to 0.
     /// </summary>
-    protected float GetVolme(float offset)
+    protected float GetVolme(float offset = 0.0f)
     {
         return Mathf.Clamp01(1.0f - GetDistance() /distance + offset );
     }
@@ -444,17 +444,17 @@ public class BaseEnemy : MonoBehaviour
         EnemyDied(m_HitType);
 
         //reward
-        Vector3 v = Camera.main.WorldToScreenPoint(cachedTransfrom.position + Vector3.up*2.0f);
+        Vector3 v = Camera.main.WorldToScreenPoint(cacheTransform.position + Vector3.up*2.0f);
 
         // getSpec is consumed by the first drop that sees it, so only one reward plays the special
         // money effect.
-        if(CF3Camera.getSpec)
+        if(CF3Camera.mIsMoneyShine)
         {
             RewardManager.SharedInstance.AddReward(v, dwCoinType, nOtherType, true);
 
-            CF3Camera.getSpec = false;
+            CF3Camera.mIsMoneyShine = false;
 
-            Camera.main.GetComponent<CF3Camera>().PlayAddMoneySys(cachedTransfrom.position + Vector3.up*2.0f);
+            Camera.main.GetComponent<CF3Camera>().PlayAddMoneySys(cacheTransform.position + Vector3.up*2.0f);
         }
         else
         {
@@ -464,23 +464,23 @@ public class BaseEnemy : MonoBehaviour
 
     public void DrapBuffItem(int nItemId)
     {
-        Vector3 v = Camera.main.WorldToScreenPoint(cachedTransfrom.position + Vector3.up*2.0f);
+        Vector3 v = Camera.main.WorldToScreenPoint(cacheTransform.position + Vector3.up*2.0f);
         RewardManager.SharedInstance.AddBuffReward(v, nItemId);
-        if(CF3Camera.getSpec)
+        if(CF3Camera.mIsMoneyShine)
         {
-            CF3Camera.getSpec = false;
+            CF3Camera.mIsMoneyShine = false;
 
-            Camera.main.GetComponent<CF3Camera>().PlayAddMoneySys(cachedTransfrom.position + Vector3.up*2.0f);
+            Camera.main.GetComponent<CF3Camera>().PlayAddMoneySys(cacheTransform.position + Vector3.up*2.0f);
         }
     }
 
     /// <summary>
-    /// Returns early when EHDisplay is zero or less; nothing follows the check either way.
+    /// Returns early when HP is zero or less; nothing follows the check either way.
     /// </summary>
     public virtual void EnemyHatchOver()
     {
         //在孵化结束后
-        if (Model.EHDisplay <= 0)
+        if (Model.HP <= 0)
         {
             return;
         }
@@ -494,11 +494,11 @@ public class BaseEnemy : MonoBehaviour
         if (BornIndex != -1)
         {
             BaseEnemy b = Spawner.GetGameObjectByIndex(BornIndex).GetComponentInChildren<BaseEnemy>();
-            cachedTransfrom.position = b.GetHatchPos();
+            cacheTransform.position = b.GetHatchPos();
             SetPathWithParent();
 
             // A paraboy hatched left of x = -15 is torn down immediately.
-            if (cachedTransfrom.position.x < -15f
+            if (cacheTransform.position.x < -15f
                 && m_EnemyType == EnemyType.ENEMY_PARABOY)
             {
                 DestroyGameObject();
@@ -509,13 +509,13 @@ public class BaseEnemy : MonoBehaviour
 		}
 
         // Spawn distance used as the reference in GetVolme; zero would make the volume undefined.
-        distance = Vector3.Distance(cachedTransfrom.position, Camera.main.transform.position);
+        distance = Vector3.Distance(cacheTransform.position, Camera.main.transform.position);
     }
 
 
     protected float GetDistance()
     {
-        return Vector3.Distance(cachedTransfrom.position, Camera.main.transform.position);
+        return Vector3.Distance(cacheTransform.position, Camera.main.transform.position);
     }
 
     public virtual void SetPathWithOutParent()

@@ -131,7 +131,7 @@ public class BaseShell : MonoBehaviour {
     /// </summary>
     protected void LookAtShootPoint()
     {
-        Ray ray = Camera.main.ScreenPointToRay(HUDController.Instance.ScreenCenter);
+        Ray ray = Camera.main.ScreenPointToRay(HUDController.Instance.m_MidPoint);
         RaycastHit hit;
         
         if (Physics.Raycast(ray.origin, ray.direction, out hit))
@@ -141,7 +141,7 @@ public class BaseShell : MonoBehaviour {
         else
         {
             // If nothing is under the centre, it aims 40 units in front of the camera.
-            Vector3 direction = Camera.main.ScreenToWorldPoint(HUDController.Instance.ScreenCenter + new Vector3(0, 0, 40)) - m_Transform.position;
+            Vector3 direction = Camera.main.ScreenToWorldPoint(HUDController.Instance.m_MidPoint + new Vector3(0, 0, 40)) - m_Transform.position;
             m_Transform.localRotation = Quaternion.LookRotation(direction);
         }
 

@@ -16,7 +16,7 @@ public class BoomSolider : BaseEnemy
 		// Reaching the barrier disables this component, so a reused bomber must turn it back on.
 		enabled = true; 
 		
-		if(!DataCentral.Visitor.GetHDFlag())
+		if(!DataCentral.Visitor.itemManager.IsIPad)
 		{
 			transform.localScale = DataCentral.ConstValue.GetEnemyScale1136()*Vector3.one;
 		}
@@ -34,7 +34,7 @@ public class BoomSolider : BaseEnemy
         {
             // The agent aims 2 past the barrier, so this 1.5 trigger is reached before it stops;
             // e.g. barrier z 0 gives trigger -1.5, destination -2.
-            if (cacheTransform.position.z <= GameStage.ms_BarrierZ - 1.5f)
+            if (cacheTransform.position.z <= GameStage.DEFALUT_POS - 1.5f)
             {
 				// Disabled first so Update cannot explode a second time on the next frame.
 				enabled = false;
@@ -68,7 +68,7 @@ public class BoomSolider : BaseEnemy
     //start pos
     private Vector3 RandomCreatePos()
     {
-        if (GameManager.Instance.AirModel == 0 || GameManager.Instance.AirModel == 2)
+        if (GameManager.Instance.mapIndex == 0 || GameManager.Instance.mapIndex == 2)
         {
             return new Vector3(Random.Range(-6f, 6f), 0f, -90f);
         }
@@ -82,16 +82,16 @@ public class BoomSolider : BaseEnemy
 	private Vector3 RandomEndPos()
 	{
         // AirModels 0 and 2 spread targets over x in [-6, 6]; others over [-4, 4].
-        if (GameManager.Instance.AirModel == 0 || GameManager.Instance.AirModel == 2)
+        if (GameManager.Instance.mapIndex == 0 || GameManager.Instance.mapIndex == 2)
         {
 		    float Xpos = Random.Range(-6f, 6f);
 		
-		    return new Vector3(Xpos, 0.55f, GameStage.ms_BarrierZ - 2f);
+		    return new Vector3(Xpos, 0.55f, GameStage.DEFALUT_POS - 2f);
         }else
         {
             float Xpos = Random.Range(-4f, 4f);
 
-            return new Vector3(Xpos, 0.55f, GameStage.ms_BarrierZ - 2f);
+            return new Vector3(Xpos, 0.55f, GameStage.DEFALUT_POS - 2f);
         }
 	}
 

@@ -15,14 +15,14 @@ public class ButtonResumeGame : MonoBehaviour
     {
         
         // Only logs the last character pref; nothing is loaded from it.
-        QualityManager.CFDebug(MngrPref.instance.GetInPref(GamePref.LastChar));
+        QualityManager.CFDebug(MngrPref.Instance.GetInPref(GamePref.LastChar));
         GotoLevel(GameState.Game);
     }
     //启动战斗场景
     private void GotoLevel(GameState g)
     {
         // The state is set before loading, so the Loading scene knows which level follows.
-        MngrGameState.instance.gameState = g;
+        MngrGameState.Ins.gameState = g;
         Application.LoadLevelAsync("Loading");
     }
 }

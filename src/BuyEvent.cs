@@ -19,6 +19,6 @@ public class BuyEvent : MonoBehaviour {
     void OnClick()
     {
         // Saves which object should get the buy result; BuyManager reads it every frame.
-        MngrPref.instance.eventReceiver = target;
+        MngrPref.Instance.eventReceiver = target;
     }
 }

@@ -22,7 +22,7 @@ public class BuyManager : MonoBehaviour
     {
         // Receivers are set again every frame, so a late change from BuyEvent is picked up at
         // once.
-        receiver = MngrPref.instance.eventReceiver;
+        receiver = MngrPref.Instance.eventReceiver;
         if (receiver == null)
         {
             QualityManager.CFDebugError("BuyManager: eventReceiver is null");

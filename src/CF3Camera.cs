@@ -4,7 +4,7 @@ using SimpleJson;
 
 /// <summary>
 /// Plays particle bursts on player events and shakes the camera; shaking and stopping only run
-/// while PublicStaticManage.HideDevMenu is false.
+/// while PublicStaticManage.useJoystickAndroid is false.
 /// </summary>
 public class CF3Camera : MonoBehaviour
 {
@@ -33,7 +33,7 @@ public class CF3Camera : MonoBehaviour
 				DataCentral.Visitor.on(DataCentral.VisitEvent.GirlCrit, delegate(SimpleJson.JsonObject obj){
 						// Only the first crit system is aimed at the gun icon rotation; the rest
 						// keep their own rotation.
-						mCritSys[0].transform.localRotation = HUDController.Instance.mGunIconRota;
+						mCritSys[0].transform.localRotation = HUDController.Instance.rotationZ;
 						foreach(ParticleSystem sys in mCritSys){
 							sys.Play();
 						}
@@ -73,7 +73,7 @@ public class CF3Camera : MonoBehaviour
 				}
 				
 				// Any status other than Running cancels a shake in progress.
-				if (Visitor.Me.RunningStatus != GameStatus.Running) {
+				if (Visitor.StageInfo.Status != GameStatus.Running) {
 						StopShake ();
 				}
 				
@@ -86,7 +86,7 @@ public class CF3Camera : MonoBehaviour
 
 		public void StartShake (float shakeTimes)
 		{
-				if (!PublicStaticManage.HideDevMenu) {
+				if (!PublicStaticManage.useJoystickAndroid) {
 						// The requested strength is divided by 3, so shakeTimes 3 gives a 2 degree
 						// swing on x and y for mShakeTime seconds.
 						shakeTimes /= 3;
@@ -101,7 +101,7 @@ public class CF3Camera : MonoBehaviour
 
 		private void StopShake ()
 		{
-				if (!PublicStaticManage.HideDevMenu) {
+				if (!PublicStaticManage.useJoystickAndroid) {
 						// Destroying the iTween component ends the shake; it also ends any other
 						// iTween running on this object.
 						iTween mITween = gameObject.GetComponent <iTween> ();

@@ -4,7 +4,7 @@ public class ChangeColor : MonoBehaviour {
 
 	
 	void Start () {
-		ChangeParticleColor (gameObject, ParticleManager.Me.GetDirtColor (), "_TintColor");
+		ChangeParticleColor (gameObject, ParticleManager.Instance.GetDirtColor (), "_TintColor");
 	}
 	
 	/// <summary>

@@ -20,14 +20,15 @@ public class CharacterManager : MonoBehaviour
 	
 	void Start ()
 	{
-		charTabController.OnTabChanged += new TabController.OnTabSelected(SetCurrentHeroByID);
+		charTabController.onTabSlected += new TabController.OnTabSelected(SetCurrentHeroByID);
 		UIEventListener.Get(intoGameButton).onClick = IntoGame;
-		UnsealedMoney.text = (Visitor.Instance.Items.Wallets[(int)DataCentral.ItemType.Diamond].amount).ToString();
+		UnsealedMoney.text = (Visitor.Items.Diamond).ToString();
 		
 		UIEventListener.Get(UnSealAllButton).onClick = OnUnsealAllButtonClicked;
 		
 		UnlockHero.SetActive(true);
 		UnlockLadiniaoHero.SetActive(true);
+		UIEventListener.Get(UnlockHero).onClick = UnsealHero;
 		if(UnSealButton.activeSelf)
 			UIEventListener.Get(UnSealButton).onClick = OnUnsealButtonClicked;
 		
@@ -42,7 +43,7 @@ public class CharacterManager : MonoBehaviour
 #region Character Tab
 	void Update()
 	{
-		if(!Visitor.Instance.Items.Hero.Candy.isowned)
+		if(!Visitor.Items.Heroes[1].IsLocked)
 		{
 			if(UnsealLadiniaoButton.activeSelf)
 				UnsealLadiniaoButton.SetActive(false);
@@ -51,7 +52,7 @@ public class CharacterManager : MonoBehaviour
 				UnlockLadiniaoHero.SetActive(false);
 		}
 		
-		if(!Visitor.Instance.Items.Hero.Tutlam.isowned)
+		if(!Visitor.Items.Heroes[2].IsLocked)
 		{
 			if(UnSealButton.activeSelf)
 				UnSealButton.SetActive(false);
@@ -61,7 +62,7 @@ public class CharacterManager : MonoBehaviour
 
 		}
 		
-		if(!Visitor.Instance.Items.Hero.Candy.isowned || !Visitor.Instance.Items.Hero.Tutlam.isowned)
+		if(!Visitor.Items.Heroes[1].IsLocked || !Visitor.Items.Heroes[2].IsLocked)
 		{
 			if(UnSealAllButton.activeSelf)
 			{
@@ -91,7 +92,7 @@ public class CharacterManager : MonoBehaviour
 	{
 		int heroIndex = hero;
 		
-		Visitor.Instance.Session.StartGame(heroIndex, (response)=>{
+		Visitor.StageInfo.StartGame(heroIndex, (response)=>{
             if (response.ContainsKey("success"))
             {
                 Application.LoadLevelAsync("Loading");
@@ -105,12 +106,12 @@ public class CharacterManager : MonoBehaviour
 				
 				//弹出购买界面
 				flag = true;
-				PublicStaticManage.BuyHeroID = heroIndex;
+				PublicStaticManage.selectedHeroId = heroIndex;
 				
 				if(heroIndex == 1)
-					PublicStaticManage.BuyItemID = PayItemID.UnlockHero_Boy;
+					PublicStaticManage.payItemId = PayItemID.UnlockHero_Boy;
 				else
-					PublicStaticManage.BuyItemID = PayItemID.UnlockHero_Girl;
+					PublicStaticManage.payItemId = PayItemID.UnlockHero_Girl;
 					
 				PublicStaticManage.AndroidBuyItem();
 			}
@@ -119,7 +120,7 @@ public class CharacterManager : MonoBehaviour
 	
 	void UnsealHero(GameObject go)
 	{
-		Visitor.Instance.Items.Hero.Tutlam.Unlock(PaymentMethod.ByToneCoin, (response)=>{
+		Visitor.Items.Heroes[2].Unlock(PaymentMethod.ByToneCoin, (response)=>{
 			if(response.ContainsKey("success"))
             {
 				AlertManager.Instance.InitContent(Localization.instance.Get("lblYes"), Localization.instance.Get("lblSuccessUnseal"), AlertManager.Instance.CancelAlert);
@@ -143,20 +144,20 @@ public class CharacterManager : MonoBehaviour
 	void OnUnsealAllButtonClicked(GameObject button)
 	{
 		flag = true;
-		PublicStaticManage.BuyHeroID = 10;
-		PublicStaticManage.BuyItemID = PayItemID.UnlockHero_All;
+		PublicStaticManage.selectedHeroId = 10;
+		PublicStaticManage.payItemId = PayItemID.UnlockHero_All;
 		PublicStaticManage.AndroidBuyItem();
 	}
 	
 	void unsealHero(int id)
 	{
 		flag = true;
-		PublicStaticManage.BuyHeroID = id;
+		PublicStaticManage.selectedHeroId = id;
 		
 		if(id == 1)
-			PublicStaticManage.BuyItemID = PayItemID.UnlockHero_Boy;
+			PublicStaticManage.payItemId = PayItemID.UnlockHero_Boy;
 		else
-			PublicStaticManage.BuyItemID = PayItemID.UnlockHero_Girl;
+			PublicStaticManage.payItemId = PayItemID.UnlockHero_Girl;
 
 		PublicStaticManage.AndroidBuyItem();	
 	}
@@ -166,20 +167,20 @@ public class CharacterManager : MonoBehaviour
 		Messenger.AddListener("ALVOZOKeyEvent", new Callback(ALVOZOKeyEvent));
 		
 		//是否显示解封按钮
-		if(!Visitor.Instance.Items.Hero.Tutlam.isowned)
+		if(!Visitor.Items.Heroes[2].IsLocked)
 		{
 			UnSealButton.SetActive(false);
 			UnlockHero.SetActive(false);
 		}
 		
-		if(!Visitor.Instance.Items.Hero.Candy.isowned)
+		if(!Visitor.Items.Heroes[1].IsLocked)
 		{
 			UnsealLadiniaoButton.SetActive(false);
 			UnlockLadiniaoHero.SetActive(false);
 		}
 		
-		Debug.Log("DataCentral.Visitor.Items.CurrentHeroID = " + DataCentral.Visitor.Instance.Items.Hero.currentHero);
-		charTabController.CheckTab(DataCentral.Visitor.Instance.Items.Hero.currentHero);
+		Debug.Log("DataCentral.Visitor.Items.CurrentHeroID = " + DataCentral.Visitor.Items.SelectedHeroID);
+		charTabController.CheckTab(DataCentral.Visitor.Items.SelectedHeroID);
 		
 		Messenger.AddListener("ALVOZOUpdate", new Callback(alvozoUpdate));
 	}
@@ -192,7 +193,7 @@ public class CharacterManager : MonoBehaviour
 	
 	void alvozoUpdate()
 	{
-		if(!PublicStaticManage.nativeProcess)
+		if(!PublicStaticManage.isPaySucceeded)
 			return;
 		QualityManager.CFDebug("CharacterManager -> alvozoUpdate!!!");
 		
@@ -201,25 +202,25 @@ public class CharacterManager : MonoBehaviour
 		else
 			return;
 		
-		if(PublicStaticManage.BuyItemID != PayItemID.UnlockHero_All && PublicStaticManage.BuyItemID != PayItemID.UnlockHero_Girl && PublicStaticManage.BuyItemID != PayItemID.UnlockHero_Boy)
+		if(PublicStaticManage.payItemId != PayItemID.UnlockHero_All && PublicStaticManage.payItemId != PayItemID.UnlockHero_Girl && PublicStaticManage.payItemId != PayItemID.UnlockHero_Boy)
 			return;
-		if(PublicStaticManage.BuyHeroID == 10)
+		if(PublicStaticManage.selectedHeroId == 10)
 		{
 			//解锁两个
-			Visitor.Instance.Items.Hero.Candy.Unlock(PaymentMethod.ByCash, (response)=>{
+			Visitor.Items.Heroes[1].Unlock(PaymentMethod.ByCash, (response)=>{
 				if(response.ContainsKey("success"))
 				{
-				PublicStaticManage.nativeProcess = false;
+				PublicStaticManage.isPaySucceeded = false;
 				}
 				else
 				{
 					AlertManager.Instance.NeedDiamond();
 				}
 			});
-			Visitor.Instance.Items.Hero.Tutlam.Unlock(PaymentMethod.ByCash, (response)=>{
+			Visitor.Items.Heroes[2].Unlock(PaymentMethod.ByCash, (response)=>{
 				if(response.ContainsKey("success"))
 				{
-				PublicStaticManage.nativeProcess = false;
+				PublicStaticManage.isPaySucceeded = false;
 				}
 				else
 				{
@@ -229,10 +230,10 @@ public class CharacterManager : MonoBehaviour
 		}
 		else
 		{//解锁英雄
-			Visitor.Instance.Items.Hero[PublicStaticManage.BuyHeroID].Unlock(DataCentral.PaymentMethod.ByCash,(response)=>{
+			Visitor.Items.Heroes[PublicStaticManage.selectedHeroId].Unlock(DataCentral.PaymentMethod.ByCash,(response)=>{
 				if(response.ContainsKey("success"))
 				{
-				PublicStaticManage.nativeProcess = false;
+				PublicStaticManage.isPaySucceeded = false;
 				}
 				else
 				{

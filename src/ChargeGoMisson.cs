@@ -8,7 +8,7 @@ public class ChargeGoMisson : MonoBehaviour {
 	}
 	void GotoAcoomplishment(GameObject go)
 	{
-		FrameDirector.Instance.PushFrame(FrameIndexer.instance.achievement);
-		PublicStaticManage.GotoAcoomplishment = true;
+		FrameDirector.Instance.PushFrame(FrameIndexer.Instance.QuestFrame);
+		PublicStaticManage.isFromAccomplishment = true;
 	}
 }

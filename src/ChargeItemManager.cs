@@ -23,22 +23,22 @@ public class ChargeItemManager : MonoBehaviour
 
 	public  void InitContent()
 	{
-		description.text = itemData.description;
-		cost.text= Localization.instance.Get("lblShopRMB")+itemData.cost.ToString();
+		description.text = itemData.Description;
+		cost.text= Localization.instance.Get("lblShopRMB")+itemData.Price.ToString();
 		
-		int extraIapIn60 = (int)(itemData.iapIn60-(itemData.cost+0.01f)*60);
+		int extraIapIn60 = (int)(itemData.Qty-(itemData.Price+0.01f)*60);
 		
-			sprite.spriteName = GetImageName(itemData.id);
-			id = itemData.id;
-			setZhekou(itemData.id);
+			sprite.spriteName = GetImageName(itemData.ID);
+			id = itemData.ID;
+			setZhekou(itemData.ID);
 	}
 	
 	public void UpdateContent()
 	{
-		description.text = itemData.description;
-		setZhekou(itemData.id);
-		cost.text= Localization.instance.Get("lblShopRMB")+itemData.cost.ToString();
-		int extraIapIn60 = (int)(itemData.iapIn60-(itemData.cost+0.01f)*60);
+		description.text = itemData.Description;
+		setZhekou(itemData.ID);
+		cost.text= Localization.instance.Get("lblShopRMB")+itemData.Price.ToString();
+		int extraIapIn60 = (int)(itemData.Qty-(itemData.Price+0.01f)*60);
 	}
 	void setZhekou(int id)
 	{
@@ -76,7 +76,7 @@ public class ChargeItemManager : MonoBehaviour
 	
 	void PurchaseItemByCash(int id)
 	{			
-		DataCentral.Visitor.Instance.Items.Recharge( id, (response) => {
+		DataCentral.Visitor.Items.Recharge( id, (response) => {
 			object value;
             if (response.TryGetValue("success", out value))
             {
@@ -106,12 +106,12 @@ public class ChargeItemManager : MonoBehaviour
 		
 		if(id == 2)
 		{
-			message.type = new ItemType[2]{ItemType.ToneCoin, ItemType.Shell};
+			message.Items = new ItemType[2]{ItemType.ToneCoin, ItemType.Shell};
 		}
 		else
-			message.type = new ItemType[1];
+			message.Items = new ItemType[1];
 		
-		message.startTransform = transform;
+		message.Target = transform;
 		
 		// add effect
 		NGUITools.AddChild(this.gameObject, Resources.Load("UI/Shop/fxBuySuccess") as GameObject);
@@ -121,17 +121,17 @@ public class ChargeItemManager : MonoBehaviour
 	
 	void PlayAudio()
 	{
-		if (MngrPref.instance.soundOn)
+		if (MngrPref.Instance.soundOn)
 		{
-			NGUITools.PlaySound(AudioIndexer.instance.buySuccess);
+			NGUITools.PlaySound(AudioIndexer.Instance.buySuccess);
 		}
 	}
 	
 	void PlayFailedAudio()
 	{
-		if (MngrPref.instance.soundOn)
+		if (MngrPref.Instance.soundOn)
 		{
-			NGUITools.PlaySound(AudioIndexer.instance.buyFail);
+			NGUITools.PlaySound(AudioIndexer.Instance.buyFail);
 		}
 	}
 	

@@ -9,7 +9,7 @@ public class ChargeManager : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		shopData = DataCentral.Visitor.Instance.Items.ShopItems;
+		shopData = DataCentral.Visitor.Items.RechargeItems;
 		foreach(IShopItem data in shopData)
 		{
 			GameObject itemObject;

@@ -194,9 +194,9 @@ public class CrossController : MonoBehaviour
 		/// </summary>
 		public void ScrollOver ()
 		{
-				Visitor.Me.GunObj.Reload (null);
+				Visitor.PlayerModel.Reload (null);
 				GunReloadOver ();
-				SoundManager.Me.PlaySound (SoundType.ScrollOver);
+				SoundManager.instance.PlaySound (SoundType.ScrollOver);
 		}
 
 #endregion

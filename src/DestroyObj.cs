@@ -5,7 +5,7 @@ public class DestroyObj : MonoBehaviour
 	public bool m_IsBoom;
 	public float m_Delay;
 	private float imp_dir;
-	public float imp_dir_
+	public float offsetVolume
 	{
 		get
 		{
@@ -22,7 +22,7 @@ public class DestroyObj : MonoBehaviour
 		UnityEngine.Object.Destroy(base.gameObject, this.m_Delay);
 		if (this.m_IsBoom)
 		{
-			SoundManager.instance.PlaySound(SoundType.MeshExplode, this.imp_dir_);
+			SoundManager.instance.PlaySound(SoundType.MeshExplode, this.offsetVolume);
 		}
 	}
 }

@@ -28,12 +28,12 @@ public class DiscountManager : MonoBehaviour {
 	// Use this for initialization
 	void Start ()
 	{
-		IShopItem[] shopItems = Visitor.Instance.Items.ShopItems;
-		if(Visitor.Instance.Session.VisitMethod == 10)
+		IShopItem[] shopItems = Visitor.Items.ShopItems;
+		if(Visitor.StageInfo.Stage == 10)
 		{
 			foreach(IShopItem item in shopItems)
 			{
-				if(item.id == 15)
+				if(item.ID == 15)
 				{
 					shopItem = item;
 					break;
@@ -42,16 +42,16 @@ public class DiscountManager : MonoBehaviour {
 		}
 		else
 		{
-			shopItem = shopItems[(int)Visitor.Instance.Items.DiscountItem];
+			shopItem = shopItems[(int)Visitor.Items.ClearingDiscount_GoodId];
 		}
 		
-		QualityManager.CFDebug("DataCentral.Visitor.Items.DiscountItem = " + Visitor.Instance.Items.DiscountItem);
+		QualityManager.CFDebug("DataCentral.Visitor.Items.DiscountItem = " + Visitor.Items.ClearingDiscount_GoodId);
 		QualityManager.CFDebug("shopItem = " + shopItem);
-		zhekou.GetComponentInChildren<UISprite>().spriteName = getZhekouImage(DataCentral.Visitor.Instance.Items.DiscountType);
-		Name.text = shopItem.wareName;
-		ItemIcon.spriteName = ShopItemManager.GetImageName(shopItem.id);
-		OriginalPrice.text = shopItem.cost.ToString();
-		CurrentPrice.text = getZhekou(DataCentral.Visitor.Instance.Items.DiscountType, shopItem.cost).ToString();
+		zhekou.GetComponentInChildren<UISprite>().spriteName = getZhekouImage(DataCentral.Visitor.Items.ClearingDiscount_Discount);
+		Name.text = shopItem.Name;
+		ItemIcon.spriteName = ShopItemManager.GetImageName(shopItem.ID);
+		OriginalPrice.text = shopItem.Price.ToString();
+		CurrentPrice.text = getZhekou(DataCentral.Visitor.Items.ClearingDiscount_Discount, shopItem.Price).ToString();
 		
 		UIEventListener.Get(BuyButton).onClick = GotoBuy;
 		
@@ -151,7 +151,7 @@ public class DiscountManager : MonoBehaviour {
 	void GotoBuy(GameObject go)
 	{
 		flag1 = true;
-		AndroidBuyItem(shopItem.id);
+		AndroidBuyItem(shopItem.ID);
 	}
 	
 	// Update is called once per frame
@@ -161,17 +161,17 @@ public class DiscountManager : MonoBehaviour {
 	
 	void PlayAudio()
 	{
-		if (MngrPref.instance.soundOn)
+		if (MngrPref.Instance.soundOn)
 		{
-			NGUITools.PlaySound(AudioIndexer.instance.buySuccess);
+			NGUITools.PlaySound(AudioIndexer.Instance.buySuccess);
 		}
 	}
 	
 	void PlayFailedAudio()
 	{
-		if (MngrPref.instance.soundOn)
+		if (MngrPref.Instance.soundOn)
 		{
-			NGUITools.PlaySound(AudioIndexer.instance.buyFail);
+			NGUITools.PlaySound(AudioIndexer.Instance.buyFail);
 		}
 	}
 	
@@ -181,29 +181,29 @@ public class DiscountManager : MonoBehaviour {
 		switch(id)
 		{
 		case 12:
-			PublicStaticManage.BuyItemID = PayItemID.MiniPackage;
+			PublicStaticManage.payItemId = PayItemID.MiniPackage;
 			break;
 		case 14:
-			PublicStaticManage.BuyItemID = PayItemID.BigPackage;
+			PublicStaticManage.payItemId = PayItemID.BigPackage;
 			break;
 		case 15:
-			PublicStaticManage.BuyItemID = PayItemID.LuxuryPackage;
+			PublicStaticManage.payItemId = PayItemID.LuxuryPackage;
 			break;
 		case 16:
-			PublicStaticManage.BuyItemID = PayItemID.Speacial;
-			PublicStaticManage.BuyWareID = SpeacialItemID.Bomb;
+			PublicStaticManage.payItemId = PayItemID.Speacial;
+			PublicStaticManage.specialItemId = SpeacialItemID.Bomb;
 			break;
 		case 17:
-			PublicStaticManage.BuyItemID = PayItemID.Speacial;
-			PublicStaticManage.BuyWareID = SpeacialItemID.Medikit;
+			PublicStaticManage.payItemId = PayItemID.Speacial;
+			PublicStaticManage.specialItemId = SpeacialItemID.Medikit;
 			break;
 		case 18:
-			PublicStaticManage.BuyItemID = PayItemID.Speacial;
-			PublicStaticManage.BuyWareID = SpeacialItemID.Gold;
+			PublicStaticManage.payItemId = PayItemID.Speacial;
+			PublicStaticManage.specialItemId = SpeacialItemID.Gold;
 			break;
 		}
 		
-		PublicStaticManage.BuyID = id;
+		PublicStaticManage.buyItemId = id;
 		PublicStaticManage.AndroidBuyItem();
 	}
 
@@ -219,21 +219,21 @@ public class DiscountManager : MonoBehaviour {
 	
 	void alvozoUpdate()
 	{
-		if(!PublicStaticManage.nativeProcess)
+		if(!PublicStaticManage.isPaySucceeded)
 			return;
 		
-		QualityManager.CFDebug("alvozo Update!!!" + PublicStaticManage.BuyWareID);
+		QualityManager.CFDebug("alvozo Update!!!" + PublicStaticManage.specialItemId);
 		if(flag1)
 			flag1 = false;
 		else
 			return;
 		
-		if(shopItem.id == PublicStaticManage.BuyID)
+		if(shopItem.ID == PublicStaticManage.buyItemId)
 		{
-			PublicStaticManage.BuyID = -1;
+			PublicStaticManage.buyItemId = -1;
 			
-			QualityManager.CFDebug("---------DataCentral.Visitor.Items.DiscountType = " + DataCentral.Visitor.Instance.Items.DiscountType);
-			DataCentral.Visitor.Instance.Items.BuyItem(shopItem.id, DataCentral.PaymentMethod.ByCash, DataCentral.Visitor.Instance.Items.DiscountType,(response) => {
+			QualityManager.CFDebug("---------DataCentral.Visitor.Items.DiscountType = " + DataCentral.Visitor.Items.ClearingDiscount_Discount);
+			DataCentral.Visitor.Items.BuyItem(shopItem.ID, DataCentral.PaymentMethod.ByCash, DataCentral.Visitor.Items.ClearingDiscount_Discount,(response) => {
 				
 				object value;
 	            if (response.TryGetValue("success", out value))
@@ -241,7 +241,7 @@ public class DiscountManager : MonoBehaviour {
 	                QualityManager.CFDebug("buy seccuss!");
 					
 					string aa = string.Empty;
-					switch(DataCentral.Visitor.Instance.Items.DiscountType)
+					switch(DataCentral.Visitor.Items.ClearingDiscount_Discount)
 					{
 					case 0:
 						aa = "双倍";
@@ -256,7 +256,7 @@ public class DiscountManager : MonoBehaviour {
 						aa = "双倍";
 						break;
 					}
-					PublicStaticManage.showToast(Localization.instance.Get("lblBuy") + shopItem.wareName + "(" + aa + ")" + EventResult.Info[0] + "!");
+					PublicStaticManage.showToast(Localization.instance.Get("lblBuy") + shopItem.Name + "(" + aa + ")" + EventResult.MSGS[0] + "!");
 	                PlayAudio();
 					
 					//destroy
@@ -268,7 +268,7 @@ public class DiscountManager : MonoBehaviour {
 					if((int)response["resultid"]==3){
 						AlertManager.Instance.NeedDiamond();
 					}else{
-						AlertManager.Instance.InitContent(EventResult.Info[(int)response["resultid"]]);
+						AlertManager.Instance.InitContent(EventResult.MSGS[(int)response["resultid"]]);
 					}
 					PlayFailedAudio();
 				}

@@ -33,7 +33,7 @@ public class ExitManager : MonoBehaviour
 	void OkPanel(GameObject go)
 	{
 		isdonatebuy = true;
-		PublicStaticManage.BuyItemID = PayItemID.Donate_Gift;
+		PublicStaticManage.payItemId = PayItemID.Donate_Gift;
 		PublicStaticManage.AndroidBuyItem();
 	}
 	
@@ -49,7 +49,7 @@ public class ExitManager : MonoBehaviour
 	private bool isdonatebuy = false;
 	void alvozoUpdate()
 	{
-		if(!PublicStaticManage.nativeProcess)
+		if(!PublicStaticManage.isPaySucceeded)
 			return;
 		
 		QualityManager.CFDebug("GiftManager -> alvozoUpdate!!!");
@@ -59,10 +59,10 @@ public class ExitManager : MonoBehaviour
 		else
 			return;
 		
-		if(PublicStaticManage.BuyItemID != PayItemID.Donate_Gift)
+		if(PublicStaticManage.payItemId != PayItemID.Donate_Gift)
 			return;
 		
-		DataCentral.Visitor.Instance.Items.BuyItem( 
+		DataCentral.Visitor.Items.BuyItem( 
 			33,
 			PaymentMethod.ByCash, 
 			-1,

@@ -4,7 +4,7 @@ using DataCentral;
 public class FirstChargeManage : MonoBehaviour 
 {
 	void OnEnable () {
-		if (Visitor.Instance.Items.isFirstCharged)
+		if (Visitor.itemManager.FirstRecharge)
 			this.gameObject.SetActive(false);
 		else
 			this.gameObject.SetActive(true);
@@ -12,7 +12,7 @@ public class FirstChargeManage : MonoBehaviour
 	
 	void Update () {
 		if (this.gameObject.activeSelf)
-		if (Visitor.Instance.Items.isFirstCharged)
+		if (Visitor.itemManager.FirstRecharge)
 			this.gameObject.SetActive(false);
 	}
 }

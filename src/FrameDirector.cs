@@ -71,7 +71,7 @@ public class FrameDirector : MonoBehaviour
     /// </summary>
     public void PopFrame()
     {
-        this.ActiveFrame.mOnFteFinished = delegate {
+        this.ActiveFrame.FrameDisappearHandler = delegate {
             QualityManager.CFDebug("OnFrameFinished");
             if (this.mFrames.Count == 1)
             {
@@ -95,7 +95,7 @@ public class FrameDirector : MonoBehaviour
     public void PushFrame(UIFrame aFrame)
     {
         UIFrame frame = aFrame;
-        this.ActiveFrame.mOnFteFinished = delegate {
+        this.ActiveFrame.FrameDisappearHandler = delegate {
             this.mFrames.Push(frame);
             this.ActiveFrame.SetActive(true);
             this.NotifyFrameTurnOn(this.ActiveFrame);
@@ -110,7 +110,7 @@ public class FrameDirector : MonoBehaviour
     /// </summary>
     public void ReplaceFrame(UIFrame aFrame)
     {
-        this.ActiveFrame.mOnFteFinished = delegate {
+        this.ActiveFrame.FrameDisappearHandler = delegate {
             this.mFrames.Push(aFrame);
             this.ActiveFrame.SetActive(true);
             this.NotifyFrameTurnOn(this.ActiveFrame);

@@ -125,7 +125,7 @@ public class FrameIndexer : MonoBehaviour
                 {
                     num = 0;
                 }
-                panelArray[1].GetComponentInChildren<TabController>().mTargetIndex = num;
+                panelArray[1].GetComponentInChildren<TabController>().tabIndex = num;
             }
             // Deactivates every panel in the shop instance, including ones that are not in the
             // frame.
@@ -193,14 +193,14 @@ public class FrameIndexer : MonoBehaviour
     private void OnHeroDisappearOver()
     {
         Object.Destroy(this.mGameObject[5]);
-        this.mHeroFrame.OnDisappearOver -= new FrameFinishedHandler(this.OnHeroDisappearOver);
+        this.mHeroFrame.FrameAppearFinishedHandler -= new FrameFinishedHandler(this.OnHeroDisappearOver);
         this.mHeroFrame = null;
     }
 
     private void OnInfoDisappearOver()
     {
         Object.Destroy(this.mGameObject[4]);
-        this.mInfoFrame.OnDisappearOver -= new FrameFinishedHandler(this.OnInfoDisappearOver);
+        this.mInfoFrame.FrameAppearFinishedHandler -= new FrameFinishedHandler(this.OnInfoDisappearOver);
         this.mInfoFrame = null;
     }
 
@@ -212,35 +212,35 @@ public class FrameIndexer : MonoBehaviour
     {
         GameWinManager.destroyClearingDiscount(false);
         Object.Destroy(this.mGameObject[2]);
-        this.mLoseFrame.OnDisappearOver -= new FrameFinishedHandler(this.OnLoseDisappearOver);
+        this.mLoseFrame.FrameAppearFinishedHandler -= new FrameFinishedHandler(this.OnLoseDisappearOver);
         this.mLoseFrame = null;
     }
 
     private void OnPubDisappearOver()
     {
         Object.Destroy(this.mGameObject[6]);
-        this.mPubFrame.OnDisappearOver -= new FrameFinishedHandler(this.OnPubDisappearOver);
+        this.mPubFrame.FrameAppearFinishedHandler -= new FrameFinishedHandler(this.OnPubDisappearOver);
         this.mPubFrame = null;
     }
 
     private void OnPubHelpDisappearOver()
     {
         Object.Destroy(this.mGameObject[7]);
-        this.mPubHelpFrame.OnDisappearOver -= new FrameFinishedHandler(this.OnPubHelpDisappearOver);
+        this.mPubHelpFrame.FrameAppearFinishedHandler -= new FrameFinishedHandler(this.OnPubHelpDisappearOver);
         this.mPubHelpFrame = null;
     }
 
     private void OnQuestDisappearOver()
     {
         Object.Destroy(this.mGameObject[3]);
-        this.mQuestFrame.OnDisappearOver -= new FrameFinishedHandler(this.OnQuestDisappearOver);
+        this.mQuestFrame.FrameAppearFinishedHandler -= new FrameFinishedHandler(this.OnQuestDisappearOver);
         this.mQuestFrame = null;
     }
 
     private void OnSettingDisappearOver()
     {
         Object.Destroy(this.mGameObject[0]);
-        this.mSettingFrame.OnDisappearOver -= new FrameFinishedHandler(this.OnSettingDisappearOver);
+        this.mSettingFrame.FrameAppearFinishedHandler -= new FrameFinishedHandler(this.OnSettingDisappearOver);
         this.mSettingFrame = null;
     }
 
@@ -261,7 +261,7 @@ public class FrameIndexer : MonoBehaviour
     {
         GameWinManager.destroyClearingDiscount(false);
         Object.Destroy(this.mGameObject[1]);
-        this.mWinFrame.OnDisappearOver -= new FrameFinishedHandler(this.OnWinDisappearOver);
+        this.mWinFrame.FrameAppearFinishedHandler -= new FrameFinishedHandler(this.OnWinDisappearOver);
         this.mWinFrame = null;
     }
 
@@ -315,7 +315,7 @@ public class FrameIndexer : MonoBehaviour
             if (this.mSettingFrame == null)
             {
                 this.mSettingFrame = this.GeneratorFrame(0);
-                this.mSettingFrame.OnDisappearOver += new FrameFinishedHandler(this.OnSettingDisappearOver);
+                this.mSettingFrame.FrameAppearFinishedHandler += new FrameFinishedHandler(this.OnSettingDisappearOver);
             }
             return this.mSettingFrame;
         }
@@ -328,7 +328,7 @@ public class FrameIndexer : MonoBehaviour
             if (this.mShopFrame == null)
             {
                 this.mShopFrame = this.GeneratorShopFrame(0);
-                this.mShopFrame.OnDisappearOver += new FrameFinishedHandler(this.OnShopDisappearOver);
+                this.mShopFrame.FrameAppearFinishedHandler += new FrameFinishedHandler(this.OnShopDisappearOver);
             }
             return this.mShopFrame;
         }
@@ -351,7 +351,7 @@ public class FrameIndexer : MonoBehaviour
                 {
                     this.mLevelUpFrame = this.GeneratorShopFrame(1);
                 }
-                this.mLevelUpFrame.OnDisappearOver += new FrameFinishedHandler(this.OnShopDisappearOver);
+                this.mLevelUpFrame.FrameAppearFinishedHandler += new FrameFinishedHandler(this.OnShopDisappearOver);
             }
             return this.mLevelUpFrame;
         }
@@ -364,7 +364,7 @@ public class FrameIndexer : MonoBehaviour
             if (this.mChargeFrame == null)
             {
                 this.mChargeFrame = this.GeneratorShopFrame(2);
-                this.mChargeFrame.OnDisappearOver += new FrameFinishedHandler(this.OnShopDisappearOver);
+                this.mChargeFrame.FrameAppearFinishedHandler += new FrameFinishedHandler(this.OnShopDisappearOver);
             }
             return this.mChargeFrame;
         }
@@ -377,7 +377,7 @@ public class FrameIndexer : MonoBehaviour
             if (this.mWinFrame == null)
             {
                 this.mWinFrame = this.GeneratorFrame(1);
-                this.mWinFrame.OnDisappearOver += new FrameFinishedHandler(this.OnWinDisappearOver);
+                this.mWinFrame.FrameAppearFinishedHandler += new FrameFinishedHandler(this.OnWinDisappearOver);
             }
             return this.mWinFrame;
         }
@@ -390,7 +390,7 @@ public class FrameIndexer : MonoBehaviour
             if (this.mLoseFrame == null)
             {
                 this.mLoseFrame = this.GeneratorFrame(2);
-                this.mLoseFrame.OnDisappearOver += new FrameFinishedHandler(this.OnLoseDisappearOver);
+                this.mLoseFrame.FrameAppearFinishedHandler += new FrameFinishedHandler(this.OnLoseDisappearOver);
             }
             return this.mLoseFrame;
         }
@@ -403,7 +403,7 @@ public class FrameIndexer : MonoBehaviour
             if (this.mQuestFrame == null)
             {
                 this.mQuestFrame = this.GeneratorFrame(3);
-                this.mQuestFrame.OnDisappearOver += new FrameFinishedHandler(this.OnQuestDisappearOver);
+                this.mQuestFrame.FrameAppearFinishedHandler += new FrameFinishedHandler(this.OnQuestDisappearOver);
             }
             return this.mQuestFrame;
         }
@@ -428,7 +428,7 @@ public class FrameIndexer : MonoBehaviour
             if (this.mInfoFrame == null)
             {
                 this.mInfoFrame = this.GeneratorFrame(4);
-                this.mInfoFrame.OnDisappearOver += new FrameFinishedHandler(this.OnInfoDisappearOver);
+                this.mInfoFrame.FrameAppearFinishedHandler += new FrameFinishedHandler(this.OnInfoDisappearOver);
             }
             return this.mInfoFrame;
         }
@@ -441,7 +441,7 @@ public class FrameIndexer : MonoBehaviour
             if (this.mHeroFrame == null)
             {
                 this.mHeroFrame = this.GeneratorFrame(5);
-                this.mHeroFrame.OnDisappearOver += new FrameFinishedHandler(this.OnHeroDisappearOver);
+                this.mHeroFrame.FrameAppearFinishedHandler += new FrameFinishedHandler(this.OnHeroDisappearOver);
             }
             return this.mHeroFrame;
         }
@@ -454,7 +454,7 @@ public class FrameIndexer : MonoBehaviour
             if (this.mPubFrame == null)
             {
                 this.mPubFrame = this.GeneratorFrame(6);
-                this.mPubFrame.OnDisappearOver += new FrameFinishedHandler(this.OnPubDisappearOver);
+                this.mPubFrame.FrameAppearFinishedHandler += new FrameFinishedHandler(this.OnPubDisappearOver);
             }
             return this.mPubFrame;
         }

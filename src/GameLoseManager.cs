@@ -45,10 +45,10 @@ public class GameLoseManager : MonoBehaviour
     /// </summary>
     private void InitOption()
     {
-        this._infos = DataCentral.Visitor.FinishedStage.mAvaliableBuffs;
+        this._infos = DataCentral.Visitor.StageInfo.HeroBuffs;
         for (int i = 0; i < this._infos.Length; i++)
         {
-            this.loseItems[i].InitContent(this._infos[i], DataCentral.Visitor.Archive.goldCnt);
+            this.loseItems[i].InitContent(this._infos[i], DataCentral.Visitor.Items.SelectedHeroID);
         }
     }
 
@@ -56,7 +56,7 @@ public class GameLoseManager : MonoBehaviour
     {
         // On a "failed" reply the retry button is re-enabled and the diamond prompt is shown;
         // otherwise the lose frame is popped.
-        DataCentral.Visitor.FinishedStage.NextGame(nextBuffId, delegate (SimpleJson.JsonObject a) {
+        DataCentral.Visitor.StageInfo.NextGame(nextBuffId, delegate (SimpleJson.JsonObject a) {
             if (a.ContainsKey("failed"))
             {
                 this.PlayAgainButton.GetComponent<BoxCollider>().enabled = true;
@@ -88,25 +88,25 @@ public class GameLoseManager : MonoBehaviour
         UIEventListener.Get(this.PlayAgainButton).onClick = new UIEventListener.VoidDelegate(this.PLayAgain);
         UIEventListener.Get(this.PubButton).onClick = new UIEventListener.VoidDelegate(this.GotoPub);
         this.InitOption();
-        this.heroTabController.OnTabSelectedHandler = new TabController.OnTabSelected(this.ChooseBuff);
-        this.heroTabController.CheckTab(this.heroTabController.mTargetIndex);
+        this.heroTabController.onTabSlected = new TabController.OnTabSelected(this.ChooseBuff);
+        this.heroTabController.CheckTab(this.heroTabController.tabIndex);
         // The tutorial flag is cleared first, so the tutorial never runs twice. If any hero weapon
         // has an id above 1, the method returns before the discount call at the end.
-        if (DataCentral.Visitor.Archive.tutorial)
+        if (DataCentral.Visitor.Items.TutorialStep == 0)
         {
-            DataCentral.Visitor.Archive.tutorial = false;
-            DataCentral.IWeaponItem[] itemArray = DataCentral.Visitor.Item.HeroWeaponItems(DataCentral.Visitor.Hero.mTypeId);
+            DataCentral.Visitor.Items.TutorialStep = 4;
+            DataCentral.IWeaponItem[] itemArray = DataCentral.Visitor.Items.HeroWeaponItems(DataCentral.Visitor.PlayerModel.HeroID);
             foreach (DataCentral.IWeaponItem item in itemArray)
             {
-                if (item.mWeaponId > 1)
+                if (item.Level > 1)
                 {
                     return;
                 }
             }
             this.setTeachEnable();
             // Requires at least one weapon item; an empty array throws here.
-            DataCentral.Visitor.Item.GainItemByType(DataCentral.ItemType.Money, itemArray[0].mTargetId, "Tutorial", null);
-            DataCentral.Visitor.Archive.tutorialProgress = 4;
+            DataCentral.Visitor.itemManager.GainItemByType(DataCentral.ItemType.Money, itemArray[0].NextLvCost, "Tutorial", null);
+            DataCentral.Visitor.Items.TutorialStep = 4;
             GameWinManager.showTutorial(this.Tutorial);
         }
         else
@@ -141,7 +141,7 @@ public class GameLoseManager : MonoBehaviour
         else if (this._buffId == 4)
         {
             this.isBuying = true;
-            PublicStaticManage.mCurItemId = PayItemID.WineHero;
+            PublicStaticManage.payItemId = PayItemID.WineHero;
             PublicStaticManage.ishero = true;
             PublicStaticManage.herobufferid = this._buffId;
             PublicStaticManage.AndroidBuyItem();
@@ -150,7 +150,7 @@ public class GameLoseManager : MonoBehaviour
         else
         {
             this.isBuying = true;
-            PublicStaticManage.mCurItemId = PayItemID.AccessoriesHero;
+            PublicStaticManage.payItemId = PayItemID.AccessoriesHero;
             PublicStaticManage.ishero = true;
             PublicStaticManage.herobufferid = this._buffId;
             PublicStaticManage.AndroidBuyItem();
@@ -168,9 +168,9 @@ public class GameLoseManager : MonoBehaviour
     /// </summary>
     private void alvozoUpdate()
     {
-        if (PublicStaticManage.mIsCanBuyItem)
+        if (PublicStaticManage.isPaySucceeded)
         {
-            QualityManager.CFDebug("alvozo Update!!!" + PublicStaticManage.mIsBuySucceed);
+            QualityManager.CFDebug("alvozo Update!!!" + PublicStaticManage.isPaySucceeded);
             if (this.isBuying)
             {
                 this.isBuying = false;
@@ -179,13 +179,13 @@ public class GameLoseManager : MonoBehaviour
             {
                 return;
             }
-            DataCentral.IStageVisitor stage = DataCentral.Visitor.FinishedStage;
+            DataCentral.IStageVisitor stage = DataCentral.Visitor.StageInfo;
             int num = PublicStaticManage.herobufferid;
             // The static callback is created once and shared by every instance.
             if (_onScoreFinished == null)
             {
                 _onScoreFinished = delegate (SimpleJson.JsonObject a) {
-                    PublicStaticManage.mIsCanBuyItem = false;
+                    PublicStaticManage.isPaySucceeded = false;
                     FrameDirector.Instance.PopFrame();
                 };
             }

@@ -104,7 +104,7 @@ public class GameManager : MonoBehaviour
 
     void Start()
     {
-        if (QualityManager.GetCurrentQuality() >= QualityConst.Quality_High)
+        if (QualityManager.GetCurrentQuality() >= QualityManager.Quality.High)
             Camera.main.renderingPath = RenderingPath.Forward;
     }
 
@@ -415,8 +415,8 @@ public class GameManager : MonoBehaviour
 
     void SetEnemyMaterial()
     {
-        // Color slots: 0 desert sun, 1 desert rain and also snow when mapIndex is 1... wait — 1 +
-        // mapIndex gives 2 for snow and 3 for city, so the arrays need four entries.
+        // Color slots: 0 desert sun, 1 desert rain, and 1 + mapIndex gives 2 for snow and 3 for
+        // city, so the arrays need four entries.
         if (mapIndex == 0)
         {
             // 沙漠
@@ -466,7 +466,7 @@ public class GameManager : MonoBehaviour
             instance.mMouseLook.enabled = false;
         }
         HUDController.Instance.SetBtnEnable(false);
-        DataCentral.Visitor.Self.PauseGame(null);
+        DataCentral.Visitor.StageInfo.PauseGame(null);
     }
 
     public static void SetCameraEnable(bool flag)

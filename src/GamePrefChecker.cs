@@ -17,7 +17,7 @@ public class GamePrefChecker : MonoBehaviour
     private void OnEnable()
     {
         this._box = base.gameObject.GetComponent<UICheckbox>();
-        this._box.@checked = MngrPref.Instance.GetBoolPref(this.pref);
+        this._box.isChecked = MngrPref.Instance.GetBoolPref(this.pref);
         this._box.onStateChange += new UICheckbox.OnStateChange(this.HandleCheckBox);
     }
 

@@ -14,7 +14,7 @@ public class GamePrefRadioCheckBox : IgnoreTimeScale
     private void OnEnable()
     {
         this._curState = MngrPref.Instance.GetInPref(this.pref);
-        this.toggles[this._curState].@checked = true;
+        this.toggles[this._curState].isChecked = true;
     }
 
     private void Start()
@@ -29,7 +29,7 @@ public class GamePrefRadioCheckBox : IgnoreTimeScale
     {
         for (int i = 0; i < this.toggles.Length; i++)
         {
-            if (this.toggles[i].@checked && (i != this._curState))
+            if (this.toggles[i].isChecked && (i != this._curState))
             {
                 this.OnChecked(i);
                 this._curState = i;

@@ -47,23 +47,23 @@ public class GamePreferenceManager : MonoBehaviour {
 	IEnumerator CheckPosture(){
 		yield return null;
 		soundChecker.isChecked = MngrPref.Instance.GetBoolPref(GamePref.Sound);
-		postureController.currentTab = getPosture();
-		postureController.CheckTab(postureController.currentTab);
+		postureController.tabIndex = getPosture();
+		postureController.CheckTab(postureController.tabIndex);
 		if (PublicStaticManage.IsJoystickDevice)
 		{
-			PublicStaticManage.IsJoystick = MngrPref.Instance.GetBoolPref(GamePref.Joystick);
-			JoystickChecker.isChecked = PublicStaticManage.IsJoystick;
-			JoystickClose.SetActive(!PublicStaticManage.IsJoystick);
-			JoystickOpen.SetActive(PublicStaticManage.IsJoystick);
+			PublicStaticManage.useJoystickDefault = MngrPref.Instance.GetBoolPref(GamePref.Joystick);
+			JoystickChecker.isChecked = PublicStaticManage.useJoystickDefault;
+			JoystickClose.SetActive(!PublicStaticManage.useJoystickDefault);
+			JoystickOpen.SetActive(PublicStaticManage.useJoystickDefault);
 		}
 		if (PublicStaticManage.IsANZHI_JOYSTICK)
 		{
-			PublicStaticManage.IsVirtualJoystick = MngrPref.Instance.GetBoolPref(GamePref.Joystick);
-			JoystickChecker.isChecked = PublicStaticManage.IsVirtualJoystick;
-			JoystickClose.SetActive(!PublicStaticManage.IsVirtualJoystick);
-			JoystickOpen.SetActive(PublicStaticManage.IsVirtualJoystick);
+			PublicStaticManage.useJoystickAndroid = MngrPref.Instance.GetBoolPref(GamePref.Joystick);
+			JoystickChecker.isChecked = PublicStaticManage.useJoystickAndroid;
+			JoystickClose.SetActive(!PublicStaticManage.useJoystickAndroid);
+			JoystickOpen.SetActive(PublicStaticManage.useJoystickAndroid);
 		}
-		postureController.onTabSelected += SetPosture;
+		postureController.onTabSlected += SetPosture;
 		soundChecker.onStateChange = SetSound;
 		musicChecker.onStateChange = SetMusic;
 		if (PublicStaticManage.IsANZHI_JOYSTICK)
@@ -73,13 +73,13 @@ public class GamePreferenceManager : MonoBehaviour {
 	}
 
 	private int getPosture(){
-		if (PublicStaticManage.IsVirtualJoystick)
+		if (PublicStaticManage.useJoystickAndroid)
 			return MngrPref.Instance.GetInPref(GamePref.JoystickPosture);
 		return MngrPref.Instance.GetInPref(GamePref.Posture);
 	}
 
 	void SetPosture(int posture) {
-		if (PublicStaticManage.IsVirtualJoystick)
+		if (PublicStaticManage.useJoystickAndroid)
 			MngrPref.Instance.SetInPref(GamePref.JoystickPosture, posture);
 		else
 			MngrPref.Instance.SetInPref(GamePref.Posture, posture);
@@ -96,9 +96,9 @@ public class GamePreferenceManager : MonoBehaviour {
 
 	void SetJoystick(bool state) {
 		QualityManager.CFDebug("state = " + state);
-		PublicStaticManage.IsJoystick = state;
-		JoystickClose.SetActive(!PublicStaticManage.IsJoystick);
-		JoystickOpen.SetActive(PublicStaticManage.IsJoystick);
+		PublicStaticManage.useJoystickDefault = state;
+		JoystickClose.SetActive(!PublicStaticManage.useJoystickDefault);
+		JoystickOpen.SetActive(PublicStaticManage.useJoystickDefault);
 		PublicStaticManage.IsShowJoystickHelp = state;
 		setTabsBox_Joystick();
 		MngrPref.Instance.SetBoolPref(GamePref.Joystick, state);
@@ -106,9 +106,9 @@ public class GamePreferenceManager : MonoBehaviour {
 
 	void SetVirtualJoystick(bool state) {
 		QualityManager.CFDebug("state = " + state);
-		PublicStaticManage.IsVirtualJoystick = state;
-		JoystickClose.SetActive(!PublicStaticManage.IsVirtualJoystick);
-		JoystickOpen.SetActive(PublicStaticManage.IsVirtualJoystick);
+		PublicStaticManage.useJoystickAndroid = state;
+		JoystickClose.SetActive(!PublicStaticManage.useJoystickAndroid);
+		JoystickOpen.SetActive(PublicStaticManage.useJoystickAndroid);
 		setTabsBox_Joystick();
 		MngrPref.Instance.SetBoolPref(GamePref.Joystick, state);
 	}
@@ -118,20 +118,20 @@ public class GamePreferenceManager : MonoBehaviour {
 		foreach (BoxCollider box in boxes)
 		{
 			if (PublicStaticManage.IsANZHI_JOYSTICK)
-				box.enabled = !PublicStaticManage.IsVirtualJoystick;
+				box.enabled = !PublicStaticManage.useJoystickAndroid;
 			else
-				box.enabled = !PublicStaticManage.IsJoystick;
+				box.enabled = !PublicStaticManage.useJoystickDefault;
 		}
-		if (PublicStaticManage.IsJoystick || PublicStaticManage.IsVirtualJoystick)
+		if (PublicStaticManage.useJoystickDefault || PublicStaticManage.useJoystickAndroid)
 			SettingLabel.color = Color.gray;
 		else
 			SettingLabel.color = new Color(0.57254905f, 0.7529412f, 0.8901961f);
-		if (!PublicStaticManage.IsVirtualJoystick)
-			postureController.currentTab = getPosture();
+		if (!PublicStaticManage.useJoystickAndroid)
+			postureController.tabIndex = getPosture();
 		else
-			postureController.currentTab = 2;
-		postureController.CheckTab(postureController.currentTab);
-		SetPosture(postureController.currentTab);
+			postureController.tabIndex = 2;
+		postureController.CheckTab(postureController.tabIndex);
+		SetPosture(postureController.tabIndex);
 	}
 
 	void SetLayout() {
@@ -186,7 +186,7 @@ public class GamePreferenceManager : MonoBehaviour {
 	}
 
 	void ConfirmCleanRecord(GameObject go) {
-		DataCentral.Visitor.request(DataCentral.VisitEvent.CleanRecord, delegate(JsonObject obj)
+		DataCentral.Visitor.request(DataCentral.VisitEvent.ResetRecord, delegate(JsonObject obj)
 		{
 			if (obj.ContainsKey("success"))
 			{

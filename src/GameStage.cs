@@ -27,22 +27,22 @@ public class GameStage : MonoBehaviour
     void Awake ()
     {
         // Stages 3 and 6 show a share hint toast, but only when QualityManager.isShowToast is set.
-        if (DataCentral.Visitor.instance.currstage==3 || DataCentral.Visitor.instance.currstage == 6)
+        if (DataCentral.Visitor.StageInfo.Stage==3 || DataCentral.Visitor.StageInfo.Stage == 6)
         {
             if (QualityManager.isShowToast)
                 PublicStaticManage.showToast(Localization.instance.Get("lblGameShareInfo"));
         }
 
-        // On Android, stage 11 and beyond quits the game and returns to the Loading scene; a
+        // In the demo build, stage 11 and beyond quits the game and returns to the Loading scene; a
         // "failed" key in the reply shows its text in an alert instead.
-        if (PublicStaticManage.isAndroid
-         && DataCentral.Visitor.instance.currstage >= 11)
+        if (PublicStaticManage.isDemoVersion
+         && DataCentral.Visitor.StageInfo.Stage >= 11)
         {
-            DataCentral.Visitor.instance.QuitGame ((obj) =>
+            DataCentral.Visitor.StageInfo.QuitGame ((obj) =>
             {
                 if (obj.ContainsKey ("failed"))
                 {
-                    AlertManager.ALERT.InitContent (Localization.instance.Get ("lblYes"), obj ["failed"].ToString (), AlertManager.ALERT.CancelAlert);
+                    AlertManager.Instance.InitContent (Localization.instance.Get ("lblYes"), obj ["failed"].ToString (), AlertManager.Instance.CancelAlert);
                 }
                 else
                 {
@@ -55,7 +55,7 @@ public class GameStage : MonoBehaviour
         }
         // A zero-delta tick lets Visitor process state before the first frame; Update then drives
         // it with Time.deltaTime.
-        DataCentral.Visitor.instance.OnUpdate (0);
+        DataCentral.Visitor.StageInfo.OnUpdate (0);
     }
 
     void CreateInit ()
@@ -70,7 +70,7 @@ public class GameStage : MonoBehaviour
     void Reset()
     {
 
-        HUDController.Controller.UpdateRound();
+        HUDController.Instance.UpdateRound();
 
         mHUDAni.ResetPos();
 
@@ -80,18 +80,20 @@ public class GameStage : MonoBehaviour
 
         mLastRoundColor.gameObject.GetComponent<UILabel>().color = Color.white;
 
-        HUDController.Controller.Reset();
+        HUDController.Instance.Reset();
 
-        RewardManager.AwardManager.Reset();
+        RewardManager.SharedInstance.Reset();
 
         m_PlayerController.ResetGeneral();
 
-       GameManager.gameManager.floorAudio = DataCentral.Visitor.instance.floor;
+        mBallCount = 0;
+
+       GameManager.Instance.mapIndex = DataCentral.LocalData.StageInfos[DataCentral.Visitor.StageInfo.Stage].Scene;
 
        
 
 
-        HUDController.Controller.bIsMoving = true;
+        HUDController.Instance.bIsMoving = true;
 
         Spawner.SpawnerDestroyAll();
     }
@@ -99,17 +101,17 @@ public class GameStage : MonoBehaviour
     void Start ()
     {
 
-        HUDController.Controller.UpdateRound();
+        HUDController.Instance.UpdateRound();
 
-        GameManager.gameManager.floorAudio = DataCentral.Visitor.instance.floor;
+        GameManager.Instance.mapIndex = DataCentral.LocalData.StageInfos[DataCentral.Visitor.StageInfo.Stage].Scene;
 
-        HUDController.Controller.bIsMoving = true;
+        HUDController.Instance.bIsMoving = true;
 
         // CompareTo(string.Empty) > 0 is true for any non-empty string, so the help panel shows
         // whenever help text exists; otherwise the HUD animation starts at once.
-        if (DataCentral.Visitor.instance.stageHelp.CompareTo(string.Empty)  > 0)
+        if (DataCentral.Visitor.stageData.CurrentStageName.CompareTo(string.Empty)  > 0)
         {
-            ShowStartText(DataCentral.Visitor.instance.stageHelp);
+            ShowStartText(DataCentral.Visitor.stageData.CurrentStageName);
         }
         else
         {
@@ -147,19 +149,19 @@ public class GameStage : MonoBehaviour
             object round=null;
             if(obj.TryGetValue("round",out round))
             {
-                HUDController.Controller.UpdateRound();
+                HUDController.Instance.UpdateRound();
                 if (TutorialManager.GetNeedTurorial())
-                    TutorialManager.tutorialManager.OnNextRound();
+                    TutorialManager.Instance.OnNextRound();
 
                 int currRound = (int)round;
                 // Reaching the final round (round equal to stages) starts the last-round colour
                 // tween and shows the stage warning text, or the default warning if there is none.
-                if(currRound == DataCentral.Visitor.instance.stages)
+                if(currRound == DataCentral.Visitor.stageData.EnemyManager.MaxRound)
                 {
                     mLastRoundColor.enabled = true;
-                    if(DataCentral.Visitor.instance.stageWarning.CompareTo(string.Empty) > 0)
+                    if(DataCentral.Visitor.stageData.CurrentStageDesc.CompareTo(string.Empty) > 0)
                     {
-                        ShowLastText(DataCentral.Visitor.instance.stageWarning);
+                        ShowLastText(DataCentral.Visitor.stageData.CurrentStageDesc);
                     }
                     else
                     {
@@ -173,11 +175,11 @@ public class GameStage : MonoBehaviour
 
         DataCentral.Visitor.on(DataCentral.VisitEvent.GameOver, (SimpleJson.JsonObject obj) => {
             
-            HUDController.Controller.SetBtnEnable(false);
+            HUDController.Instance.SetBtnEnable(false);
 
             // Buttons are disabled at once; the lose music waits one second inside GameLose.
             StartCoroutine(GameLose());
-            HUDController.Controller.bIsMoving = false;
+            HUDController.Instance.bIsMoving = false;
           
         });
 
@@ -214,10 +216,10 @@ public class GameStage : MonoBehaviour
             }
             
         });
-        DataCentral.Visitor.on (DataCentral.VisitEvent.OnStageWin, (SimpleJson.JsonObject obj) => {
-            SoundManager.Instance.PlayMusic(MusicType.Win);
-            HUDController.Controller.UpdateRound();
-            Iap.Instance.PostScroe(DataCentral.Visitor.ps.score);
+        DataCentral.Visitor.on (DataCentral.VisitEvent.GameWin, (SimpleJson.JsonObject obj) => {
+            SoundManager.instance.PlayMusic(MusicType.Win);
+            HUDController.Instance.UpdateRound();
+            Iap.Instance.PostScroe(DataCentral.Visitor.StageInfo.Credit);
         });
 
         DataCentral.Visitor.on (DataCentral.VisitEvent.GameStart, (SimpleJson.JsonObject obj) => {
@@ -226,9 +228,9 @@ public class GameStage : MonoBehaviour
 
             Reset();
 
-            if (DataCentral.Visitor.instance.stageHelp.CompareTo(string.Empty) != 0)
+            if (DataCentral.Visitor.stageData.CurrentStageName.CompareTo(string.Empty) != 0)
             {
-                ShowStartText(DataCentral.Visitor.instance.stageHelp);
+                ShowStartText(DataCentral.Visitor.stageData.CurrentStageName);
             }
             else
             {
@@ -237,23 +239,23 @@ public class GameStage : MonoBehaviour
             
         });
 
-        DataCentral.Visitor.on(DataCentral.VisitEvent.ESingalChanged, (SimpleJson.JsonObject obj) => {
+        DataCentral.Visitor.on(DataCentral.VisitEvent.GameStatusChanged, (SimpleJson.JsonObject obj) => {
 
             object status=null;
             object oldstatus=null;
             if(obj.TryGetValue("status",out status) && obj.TryGetValue("oldstatus",out oldstatus))
             {
-                // Only Offline to Online resumes the game; Unknown to Online just re-enables the
+                // Only Paused to Running resumes the game; Waiting to Running just re-enables the
                 // buttons disabled on game over.
-                if((int)oldstatus==(int)DataCentral.SingalStatus.Offline && (int)status==(int)DataCentral.SingalStatus.Online)
+                if((int)oldstatus==(int)DataCentral.GameStatus.Paused && (int)status==(int)DataCentral.GameStatus.Running)
                 {
                     //在线
                     GameManager.GameResume();
                 }
-                else if((int)oldstatus==(int)DataCentral.SingalStatus.Unknown && (int)status==(int)DataCentral.SingalStatus.Online)
+                else if((int)oldstatus==(int)DataCentral.GameStatus.Waiting && (int)status==(int)DataCentral.GameStatus.Running)
                 {
                     
-                    HUDController.Controller.SetBtnEnable(true);
+                    HUDController.Instance.SetBtnEnable(true);
                 }
             }
             
@@ -272,7 +274,7 @@ public class GameStage : MonoBehaviour
             PlayerController player=obj.GetComponent<PlayerController>();
             if(player!=null)
             {
-                Visitor.instance.currentStage.UnlockMissile(null);
+                Visitor.PlayerModel.UnlockMissile(null);
                 player.Start();
             }
             else
@@ -291,11 +293,11 @@ public class GameStage : MonoBehaviour
     {
         // The big-ship warning appears on every fifth stage (5, 10, 15…) and on every stage above
         // 50, and hides itself after 3 s.
-        if ((Visitor.instance.currstage % 5 == 0 && Visitor.instance.currstage != 0) || Visitor.instance.currstage > 50)
+        if ((Visitor.StageInfo.Stage % 5 == 0 && Visitor.StageInfo.Stage != 0) || Visitor.StageInfo.Stage > 50)
         {
             mWarnningPlane.SetActive (true);
             Invoke ("WarnningOver", 3.0f);
-            SoundManager.Instance.PlaySound (SoundType.ShipAppear, 0.8f);
+            SoundManager.instance.PlaySound (SoundType.ShipAppear, 0.8f);
         }
     }
 
@@ -341,7 +343,7 @@ public class GameStage : MonoBehaviour
         eventHandle.target=gameObject;
         eventHandle.functionName= eventName;
        
-        Visitor.instance.PauseGame(null);
+        Visitor.StageInfo.PauseGame(null);
         eventHandle.gameObject.GetComponent<UIButton>().enabled=true;
 
         mShowInstance.transform.parent = mShowParent.transform;
@@ -357,7 +359,7 @@ public class GameStage : MonoBehaviour
             Destroy(mShowInstance);
             mShowInstance=null;
             CreateInit();
-            Visitor.instance.ResumeGame(null);
+            Visitor.StageInfo.ResumeGame(null);
             GameManager.SetCameraEnable(true);
         }
     }
@@ -372,7 +374,7 @@ public class GameStage : MonoBehaviour
         {
             Destroy(mShowInstance);
             mShowInstance=null;
-            Visitor.instance.ResumeGame(null);
+            Visitor.StageInfo.ResumeGame(null);
             GameManager.SetCameraEnable(true);
             ShowLastWarnning();
         }
@@ -386,7 +388,7 @@ public class GameStage : MonoBehaviour
     IEnumerator GameLose()
     {
         yield return new WaitForSeconds(1);
-        SoundManager.Instance.PlayMusic(MusicType.Lose);
+        SoundManager.instance.PlayMusic(MusicType.Lose);
     }
 
     /// <summary>
@@ -400,43 +402,43 @@ public class GameStage : MonoBehaviour
 
     void Update()
     {
-        Visitor.instance.OnUpdate(Time.deltaTime);
+        Visitor.StageInfo.OnUpdate(Time.deltaTime);
 
     }
 
     public bool CreateEnemy(int i,int index)
     {
-        DataCentral.IEnemyVisitor enemy = DataCentral.Visitor.instance.GetEnemy(index);
-        // A landing boat whose BaseEnemy found under this stage lies more than 18.5 units off
-        // centre on x is removed instead of spawned, and false is returned.
-        if (enemy.type == DataCentral.EnemyType.LandingBoat && i != -1)
+        DataCentral.IEnemyVisitor enemy = DataCentral.Visitor.StageInfo.GetEnemy(index);
+        // A landing boat whose host lies more than 18.5 units off centre on x is removed instead
+        // of spawned, and false is returned.
+        if (enemy.Type == DataCentral.EnemyType.LandingBoat && i != -1)
         {
             GameObject p = Spawner.GetGameObjectByIndex(i);
             if(p == null)
                 QualityManager.CFDebugError("parent null");
 
-            Vector3 pos = GetComponentInChildren<BaseEnemy>().transform.position;
+            Vector3 pos = p.GetComponentInChildren<BaseEnemy>().transform.position;
             if (Mathf.Abs(pos.x) > 18.5)
             {
-                QualityManager.CFDebug("++++++++++++++Remove Enemy"+enemy.gameIndex);
+                QualityManager.CFDebug("++++++++++++++Remove Enemy"+enemy.Index);
                 enemy.Remove (true, null);
                 return false;
             }
         }
 
         GameObject obj = null;
-        obj = Spawner.Spawn(m_EnemiesPrefab[enemy.prefabIndex], Vector3.zero, Quaternion.identity, enemy.gameIndex);
+        obj = Spawner.Spawn(m_EnemiesPrefab[enemy.ID], Vector3.zero, Quaternion.identity, enemy.Index);
         if (obj != null)
         {
             BaseEnemy be = obj.GetComponentInChildren<BaseEnemy> ();
             if (be != null) {
-                be.parentBaseEnemyIndex = i;
-                be.enemyIndex = index;
-                be.setting = enemy;
-                // Each ball gets a running number from mBallCount, which never resets within this
-                // stage.
+                be.BornIndex = i;
+                be.BornSpeed = index;
+                be.Model = enemy;
+                // Each ball gets a running number from mBallCount, which Reset sets back to 0 for
+                // the next game.
                 if(obj.GetComponentInChildren<BallController>() != null)
-                    obj.GetComponentInChildren<BallController> ().ballIndex = mBallCount++;
+                    obj.GetComponentInChildren<BallController> ().order = mBallCount++;
                 be.InitWithSpwan ();
             }
             obj.transform.parent = enemies;
@@ -451,9 +453,9 @@ public class GameStage : MonoBehaviour
     public void ParaTurnSolider(DataCentral.IEnemyVisitor enemy, Vector3 pos)
     {
         GameObject obj = null;
-        obj = Spawner.Spawn(m_EnemiesPrefab[0], Vector3.zero, Quaternion.identity, enemy.gameIndex);
+        obj = Spawner.Spawn(m_EnemiesPrefab[0], Vector3.zero, Quaternion.identity, enemy.Index);
         SoldierController sc = obj.GetComponentInChildren<SoldierController>();
-        sc.setting = enemy;
+        sc.Model = enemy;
         sc.CreateSoldierFormPara();
         sc.transform.position = pos;
         obj.transform.parent = enemies;

@@ -30,26 +30,26 @@ public class GameWinManager: MonoBehaviour {
 		UIEventListener.Get (pubButton).onClick = GotoPub;
 		
 		//First Game
-		if (DataCentral.Visitor.StageInfo.StageId == 0) {
-			if(DataCentral.Visitor.ItemPackageInfo.Tutorial==0)
+		if (DataCentral.Visitor.StageInfo.Stage == 0) {
+			if(DataCentral.Visitor.Items.TutorialStep==0)
 			{
 				setTeachEnable(0);
 				showTutorial(Tutorial);
 			}
 		}
-		else if(DataCentral.Visitor.StageInfo.StageId == 3)
+		else if(DataCentral.Visitor.StageInfo.Stage == 3)
 		{
-			DataCentral.IWeaponItem[] wl =DataCentral.Visitor.ItemFactory.HeroWeaponItems(DataCentral.Visitor.PlayerInfo.Hero);
+			DataCentral.IWeaponItem[] wl =DataCentral.Visitor.Items.HeroWeaponItems(DataCentral.Visitor.Items.SelectedHeroID);
 			foreach(DataCentral.IWeaponItem w in wl)
 			{
-				if(w.WeaponColor>1)
+				if(w.Level>1)
 				{
 					return;
 				}
 			}
 			setTeachEnable(4);
-			DataCentral.Visitor.ItemFactory.GainItemByType(DataCentral.ItemType.Money,wl[0].Price,"Tutorial",null);
-			DataCentral.Visitor.ItemPackageInfo.Tutorial=4;
+			DataCentral.Visitor.itemManager.GainItemByType(DataCentral.ItemType.Money,wl[0].NextLvCost,"Tutorial",null);
+			DataCentral.Visitor.Items.TutorialStep=4;
 			showTutorial(Tutorial);
 		}
 		else
@@ -61,34 +61,34 @@ public class GameWinManager: MonoBehaviour {
 
     public static void initClearingDiscount() //init
     {
-        DataCentral.Visitor.ItemPackageInfo.ClearingDiscount = 0;
+        DataCentral.Visitor.Items.ClearingDiscount = 0;
     }
 
     public static void IsShowClearingDiscount() //should show?
     {
-        if (DataCentral.Visitor.ItemPackageInfo.ClearingDiscount == 0 && DataCentral.Visitor.StageInfo.StageId>=2)
+        if (DataCentral.Visitor.Items.ClearingDiscount == 0 && DataCentral.Visitor.StageInfo.Stage>=2)
         {
             int _randInt = DataCentral.Visitor.random.Next(100);
-            if (DataCentral.Visitor.StageInfo.StageId == 10)
+            if (DataCentral.Visitor.StageInfo.Stage == 10)
             {
-                DataCentral.Visitor.ItemPackageInfo.ClearingDiscount = 1;
-                DataCentral.Visitor.ItemPackageInfo.ClearingDiscount_GoodId = 2;
+                DataCentral.Visitor.Items.ClearingDiscount = 1;
+                DataCentral.Visitor.Items.ClearingDiscount_GoodId = 2;
             }
             else if (_randInt < 33)
             {
-                int Num = DataCentral.Visitor.ItemPackageInfo.AllProp.Length;
+                int Num = DataCentral.Visitor.Items.ShopItems.Length;
                 if (PublicStaticManage.IsANZHI_JOYSTICK)
                     Num -= 2;
-                DataCentral.Visitor.ItemPackageInfo.ClearingDiscount_GoodId = (byte)DataCentral.Visitor.random.Next(Num);
-                DataCentral.Visitor.ItemPackageInfo.ClearingDiscount = 1;
+                DataCentral.Visitor.Items.ClearingDiscount_GoodId = (byte)DataCentral.Visitor.random.Next(Num);
+                DataCentral.Visitor.Items.ClearingDiscount = 1;
             }
-            DataCentral.Visitor.ItemPackageInfo.ClearingDiscount_Discount = (byte)DataCentral.Visitor.random.Next(3);
+            DataCentral.Visitor.Items.ClearingDiscount_Discount = (byte)DataCentral.Visitor.random.Next(3);
         }
     }
 
     public static void showClearingDiscount()
     {
-        if (DataCentral.Visitor.ItemPackageInfo.ClearingDiscount == 1)
+        if (DataCentral.Visitor.Items.ClearingDiscount == 1)
         {
             GameObject go = Resources.Load("UI/winLose/ClearingDiscount", typeof(GameObject)) as GameObject;
             GameObject obj = Object.Instantiate(go, Vector3.zero, Quaternion.identity) as GameObject;
@@ -108,7 +108,7 @@ public class GameWinManager: MonoBehaviour {
         }
         if (_is)
         {
-            DataCentral.Visitor.ItemPackageInfo.ClearingDiscount = 2;
+            DataCentral.Visitor.Items.ClearingDiscount = 2;
         }
     }
     
@@ -135,7 +135,7 @@ public class GameWinManager: MonoBehaviour {
 	
 	IEnumerator PlayNewAchievementFx(){
         yield return new WaitForSeconds(0.5f);
-        if(DataCentral.Visitor.AchievementPackage.CurrentAchievementCount>0)
+        if(DataCentral.Visitor.Achievements.CompletedCount>0)
            achievementFX.SetActive (true);
         else
             achievementFX.SetActive (false);
@@ -147,13 +147,13 @@ public class GameWinManager: MonoBehaviour {
 	
 	IEnumerator InitContent(){
         yield return new WaitForSeconds(0.7f);
-        humanKilled.InitContent(StatsType.Human, DataCentral.Visitor.StageInfo.ShowMessage);
-        tankKilled.InitContent(StatsType.Tank, DataCentral.Visitor.StageInfo.TankMessage);
-        planeKilled.InitContent(StatsType.Plane, DataCentral.Visitor.StageInfo.PlaneMessage);
-        shipKilled.InitContent(StatsType.Ship, DataCentral.Visitor.StageInfo.ClearingDiscount);
-        goldEarned.InitContent(StatsType.Gold, DataCentral.Visitor.StageInfo.GetMoney);
+        humanKilled.InitContent(StatsType.Human, DataCentral.Visitor.StageInfo.HumanKilled);
+        tankKilled.InitContent(StatsType.Tank, DataCentral.Visitor.StageInfo.VehicleKilled);
+        planeKilled.InitContent(StatsType.Plane, DataCentral.Visitor.StageInfo.TransportKilled);
+        shipKilled.InitContent(StatsType.Ship, DataCentral.Visitor.StageInfo.ShipKilled);
+        goldEarned.InitContent(StatsType.Gold, DataCentral.Visitor.StageInfo.Credit);
         accuracyEarned.InitContent(StatsType.Accuracy, (int)(DataCentral.Visitor.StageInfo.MissRate*100));
-        accomplishment.text = Localization.instance.Get("lblWinMission")+DataCentral.Visitor.AchievementPackage.CurrentAchievementCount.ToString();
+        accomplishment.text = Localization.instance.Get("lblWinMission")+DataCentral.Visitor.Achievements.CompletedCount.ToString();
 	}
 
 	/// <summary>
@@ -161,16 +161,16 @@ public class GameWinManager: MonoBehaviour {
 	/// </summary>
 	private void GotoNextLevel(GameObject go) {
         PublicStaticManage.setJoystickShow(false);
-        if (DataCentral.Visitor.StageInfo.StageId == 0 && PublicStaticManage.IsVirtualJoystick)
+        if (DataCentral.Visitor.StageInfo.Stage == 0 && PublicStaticManage.useJoystickAndroid)
         {
             PublicStaticManage.showToast(Localization.instance.Get("lblOperationInfo"));
         }
-        if (DataCentral.Visitor.StageInfo.StageId == 2 || DataCentral.Visitor.StageInfo.StageId == 5)
+        if (DataCentral.Visitor.StageInfo.Stage == 2 || DataCentral.Visitor.StageInfo.Stage == 5)
         {
-            if (QualityManager.IS_ANZHI_CN)
+            if (QualityManager.isShowToast)
                 PublicStaticManage.showToast(Localization.instance.Get("lblGameShareInfo"));
         }
-        if (PublicStaticManage.IsAndroidDemo && DataCentral.Visitor.StageInfo.StageId >= 11)
+        if (PublicStaticManage.isDemoVersion && DataCentral.Visitor.StageInfo.Stage >= 11)
         {
             DataCentral.Visitor.StageInfo.QuitGame(delegate(JsonObject obj)
             {
@@ -204,17 +204,17 @@ public class GameWinManager: MonoBehaviour {
 	
 	void GotoLevelUp(GameObject go) {
 		setAllEnable ();
-		FrameDirector.Instance.PushFrame(FrameIndexer.BackendFrame.Levelup);
+		FrameDirector.Instance.PushFrame(FrameIndexer.Instance.LevelUpFrame);
 	}
 	
 	void GotoAcoomplishment(GameObject go) {
 		setAllEnable ();
-		FrameDirector.Instance.PushFrame(FrameIndexer.BackendFrame.Achievement);
+		FrameDirector.Instance.PushFrame(FrameIndexer.Instance.QuestFrame);
 	}
 	
 	void GotoPub(GameObject go) {
 		setAllEnable ();
-		FrameDirector.Instance.PushFrame(FrameIndexer.BackendFrame.Pub);
+		FrameDirector.Instance.PushFrame(FrameIndexer.Instance.PubFrame);
 	}
 	
 	private void setAllEnable(){

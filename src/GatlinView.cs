@@ -121,6 +121,6 @@ public class GatlinView : WeaponView
 	
 	public void ChangeMaterial() {
 		// Only the second dirt system takes the current map's dirt color.
-		m_Dirt[1].renderer.material.SetColor("_TintColor", ParticleManager.S.GetDirtColor());
+		m_Dirt[1].renderer.material.SetColor("_TintColor", ParticleManager.Instance.GetDirtColor());
 	}
 }

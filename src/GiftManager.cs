@@ -30,7 +30,7 @@ public class GiftManager : MonoBehaviour {
     void OkPanel(GameObject go)
     {
         isClick = true;
-        PublicStaticManage.NewMaterialId = PayItemID.NewPlayer_Gift;
+        PublicStaticManage.payItemId = PayItemID.NewPlayer_Gift;
         PublicStaticManage.AndroidBuyItem();
     }
 
@@ -54,8 +54,8 @@ public class GiftManager : MonoBehaviour {
     //call back
     private void alvozoUpdate()
     {
-        QualityManager.CFDebug("PublicStaticManage.isCall" + PublicStaticManage.IsCallALVOZO);
-        if (!PublicStaticManage.IsCallALVOZO)
+        QualityManager.CFDebug("PublicStaticManage.isCall" + PublicStaticManage.isPaySucceeded);
+        if (!PublicStaticManage.isPaySucceeded)
             return;
         QualityManager.CFDebug("GiftManager -> alvozoUpdate!!!");
         if (isClick)
@@ -66,11 +66,11 @@ public class GiftManager : MonoBehaviour {
         {
             return;
         }
-        if (PublicStaticManage.NewMaterialId != PayItemID.NewPlayer_Gift)
+        if (PublicStaticManage.payItemId != PayItemID.NewPlayer_Gift)
         {
             return;
         }
-        DataCentral.IItemVisitor iv = DataCentral.Visitor.ItemPackageInfo;
+        DataCentral.IItemVisitor iv = DataCentral.Visitor.Items;
         int itemType = 32;
         int payType = 2;
         int count = -1;

@@ -7,16 +7,6 @@ public class Grapeshot : WeaponController
 {
 	public Animation grapeAni;
 	
-	// Use this for initialization
-	void Awake()
-	{
-		Init();
-	}		
-	
-	void Start ()
-	{
-	}
-	
 	// Update is called once per frame
 	void Update ()
 	{

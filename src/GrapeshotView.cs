@@ -50,7 +50,7 @@ public class GrapeshotView : WeaponView
 	void OnBulletHitEnemy(RaycastHit raycastHit) {
 		// Splash damage: every EnemyHealth within a radius of half the weapon damage is hit;
 		// damage 10 gives a 5 unit radius.
-		Collider[] colliders = Physics.OverlapSphere(raycastHit.point, m_WeaponController.WeaponInfo.WeaponDamage / 2f);
+		Collider[] colliders = Physics.OverlapSphere(raycastHit.point, m_WeaponController.WeaponInfo.attack / 2f);
 		for (int i = 0; i < colliders.Length; i++) {
 			EnemyHealth enemyHealth = colliders[i].gameObject.GetComponent<EnemyHealth>();
 			if(enemyHealth)

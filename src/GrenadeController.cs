@@ -1,7 +1,5 @@
 using UnityEngine;
 using DataCentral;
-using DataCentral.UI;
-using DataCentral.Assisting;
 
 /// <summary>
 /// Firing is sent as a "Rocket Fire" message with the selected weapon; the projectile is spawned
@@ -11,7 +9,7 @@ public class GrenadeController : WeaponController {
 
     public override void OnShoot(int generalIndex)
     {
-        Messenger<IWeapon>.Invoke("Rocket Fire",selectedWeapon);
+        Messenger<IWeapon>.Invoke("Rocket Fire",WeaponInfo);
 
         StartShake();
 		PlaySound();

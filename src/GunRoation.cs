@@ -58,14 +58,14 @@ public class GunRoation : MonoBehaviour {
 		// Overwrites the 1024x768 result with the real screen size.
 		fAngleX = Screen.width / 2.0f * fCameraXAngle;
 		fAngleY = Screen.height / 2.0f * fCameraYAngle;
-		// Upward crosshair offset is cut to a tenth.
+		// A positive pitch looks down, so the downward crosshair offset is cut to a tenth.
 		if(fAngleY > 0) 
 			fAngleY *= 0.1f;
 		
 		Vector3 vector = Vector3.zero;
 		vector.x = fAngleX;
 		vector.y = -fAngleY;
-		HUDController.C.crosshairOffset = vector;
+		HUDController.Instance.scopeCenterWillBe = vector;
 		
 		// Aims at the point 150 units in front of the camera under the offset crosshair; roll is
 		// then zeroed.
@@ -73,6 +73,6 @@ public class GunRoation : MonoBehaviour {
 		thisTransform.rotation = Quaternion.LookRotation(pos);
 		thisTransform.localEulerAngles = new Vector3(thisTransform.localEulerAngles.x, thisTransform.localEulerAngles.y, 0);
 		
-		HUDController.C.crosshairRotation = thisTransform.localRotation;
+		HUDController.Instance.rotationZ = thisTransform.localRotation;
 	}
 }

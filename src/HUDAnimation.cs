@@ -60,7 +60,7 @@ public class HUDAnimation : MonoBehaviour
 						// Buttons are disabled and the game paused during the slide, then both are
 						// restored together.
 						HUDController.Instance.SetBtnEnable (false);
-						Visitor.Me.PauseGame (null);
+						Visitor.StageInfo.PauseGame (null);
 
 						// The gun fire button is the only control moved in local space, using the
 						// target's local position.
@@ -77,7 +77,7 @@ public class HUDAnimation : MonoBehaviour
                                                           ));
 						yield return null;
 
-						SoundManager.Me.PlaySound (SoundType.PlayerAddHP);
+						SoundManager.instance.PlaySound (SoundType.PlayerAddHP);
 
 						yield return new WaitForSeconds (0.3F);
 						
@@ -101,7 +101,7 @@ public class HUDAnimation : MonoBehaviour
 						yield return new WaitForSeconds (1F);
 
 						HUDController.Instance.SetBtnEnable (true);
-						Visitor.Me.ResumeGame (null);
+						Visitor.StageInfo.ResumeGame (null);
 						#region TestName
 						TutorialManager.StartTurorial ();
 						#endregion
@@ -112,8 +112,8 @@ public class HUDAnimation : MonoBehaviour
 		private void showJoy ()
 		{
 				
-				// The joystick is shown only when HideDevMenu is set.
-				if (PublicStaticManage.HideDevMenu) {
+				// The joystick is shown only in joystick mode.
+				if (PublicStaticManage.useJoystickAndroid) {
 						m_Joystick.SetActive (true);
 				}
 		}

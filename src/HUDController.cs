@@ -6,7 +6,7 @@ public class HUDController : MonoBehaviour
 {
     public GameObject mJoystick;
     public BoxCollider[] m_Btns;
-    Vector3 m_MidPoint;
+    public Vector3 m_MidPoint;
 
     public UILabel[] m_Labels;
     public UIScrollBar_VAE m_GunAmmoBar;
@@ -35,7 +35,7 @@ public class HUDController : MonoBehaviour
     private GameObject _currentBtn;
 
 
-    public static HUDController mInstance
+    public static HUDController Instance
     {
         get;
         private set;
@@ -49,17 +49,19 @@ public class HUDController : MonoBehaviour
 
     private Quaternion _rotationZ = Quaternion.identity;
 
+    public bool bIsMoving;
+
     private void Awake()
     {
         // Awake always claims the static instance. OnEnable claims it only when it is empty.
         // HUDScale assumes it is set.
-        mInstance = this;
+        Instance = this;
         rotationZ = Quaternion.identity;
 
-        if (PublicStaticManage.openTip)
+        if (PublicStaticManage.IsShowJoystickHelp)
         {
-            PublicStaticManage.openTip = false;
-            GameObject go = NGUITools.AddChild(HierarchyManager.tHierarchyManager.GUIroot, Resources.Load("Game/MUCHHelp") as GameObject);
+            PublicStaticManage.IsShowJoystickHelp = false;
+            GameObject go = NGUITools.AddChild(HierarchyManager.Instance.GUIroot, Resources.Load("Game/MUCHHelp") as GameObject);
             go.SetActive(true);
         }
     }
@@ -70,8 +72,8 @@ public class HUDController : MonoBehaviour
         // enabled.
         Messenger.AddListener("ALVOZOUpdate", alvozoUpdate);
 
-        if (mInstance == null)
-            mInstance = this;
+        if (Instance == null)
+            Instance = this;
     }
 
 
@@ -94,11 +96,11 @@ public class HUDController : MonoBehaviour
             {
                 currentEnemyQty++;
                 Debug.Log("DataCentral.Visitor.StageManager.EnemyManager.MaxQty = "
-                    + DataCentral.Visitor.StageManager.EnemyManager.MaxQty);
+                    + DataCentral.Visitor.stageData.EnemyManager.MaxQty);
                 // Integer percentage of the stage's MaxQty, so MaxQty must be non-zero. With
                 // MaxQty 10, the eighth live enemy gives 80 and triggers the hint, while the
                 // seventh gives exactly 70 and does not.
-                if (currentEnemyQty * 100 / DataCentral.Visitor.StageManager.EnemyManager.MaxQty > 70)
+                if (currentEnemyQty * 100 / DataCentral.Visitor.stageData.EnemyManager.MaxQty > 70)
                 {
                     // The weapon hint flashes once per round. It is re-armed only below 70% and
                     // only when the round differs from the one recorded, or after the record has
@@ -106,12 +108,12 @@ public class HUDController : MonoBehaviour
                     if (changeWeaponFlag)
                     {
                         changeWeaponFlag = false;
-                        lastShowChangeWapons = DataCentral.Visitor.PlayerModel.Round;
+                        lastShowChangeWapons = DataCentral.Visitor.StageInfo.CurrentRush;
                         addHUDButtonFlash(m_Btns [2].gameObject);
                     }
                 } else
                 {
-                    if (lastShowChangeWapons != DataCentral.Visitor.PlayerModel.Round)
+                    if (lastShowChangeWapons != DataCentral.Visitor.StageInfo.CurrentRush)
                     {
                         changeWeaponFlag = true;
                     }
@@ -120,18 +122,18 @@ public class HUDController : MonoBehaviour
                 object currentEnemyIndex, currentHostIndex;
                 if (ev.TryGetValue("enemyindex", out currentEnemyIndex) && ev.TryGetValue("hostIndex", out currentHostIndex))
                 {
-                    EnemyModel em = DataCentral.Visitor.StageManager.EnemyManager.GetEnemy((int)currentEnemyIndex);
-                    // Vehicle and ship enemies point the player at button 7 while the tip is
-                    // showing, or at button 1 otherwise.
-                    if (em.enemyType == EnemyType.LandingBoat
-                        || em.enemyType == EnemyType.Cruiser
-                        || em.enemyType == EnemyType.APC
-                        || em.enemyType == EnemyType.Tank
-                        || em.enemyType == EnemyType.LightTank
-                        || em.enemyType == EnemyType.MediumTank
-                        || em.enemyType == EnemyType.HeavyTank)
+                    EnemyModel em = DataCentral.Visitor.stageData.EnemyManager.GetEnemy((int)currentEnemyIndex);
+                    // Vehicle and ship enemies point the player at button 7 in joystick mode, or
+                    // at button 1 otherwise.
+                    if (em.Type == DataCentral.EnemyType.LandingBoat
+                        || em.Type == DataCentral.EnemyType.Cruiser
+                        || em.Type == DataCentral.EnemyType.APC
+                        || em.Type == DataCentral.EnemyType.Tank
+                        || em.Type == DataCentral.EnemyType.LightTank
+                        || em.Type == DataCentral.EnemyType.MediumTank
+                        || em.Type == DataCentral.EnemyType.HeavyTank)
                     {
-                        if (PublicStaticManage.tipisShow)
+                        if (PublicStaticManage.useJoystickAndroid)
                         {
                             addHUDButtonFlash(m_Btns [7].gameObject);
                         } else
@@ -156,20 +158,20 @@ public class HUDController : MonoBehaviour
 
     void InitLables()
     {
-        m_Labels [0].text = DataCentral.Visitor.PlayerWeaponSys.GetWeapon(0).CurrentAmmoQty.ToString();
-        m_Labels [1].text = DataCentral.Visitor.PlayerPack.ShellQty.ToString();
-        m_Labels [2].text = DataCentral.Visitor.PlayerPack.bombQty.ToString();
-        m_Labels [5].text = DataCentral.Visitor.PlayerPack.ToucoinQty.ToString();
-        m_Labels [4].text = DataCentral.Visitor.PlayerPack.moneyQty.ToString();
-        m_Labels [3].text = DataCentral.Visitor.PlayerPack.drugQty.ToString();
+        m_Labels [0].text = DataCentral.Visitor.PlayerModel.GetWeapon(0).bulletQty.ToString();
+        m_Labels [1].text = DataCentral.Visitor.Items.Shell.ToString();
+        m_Labels [2].text = DataCentral.Visitor.Items.Bomb.ToString();
+        m_Labels [5].text = DataCentral.Visitor.Items.Diamond.ToString();
+        m_Labels [4].text = DataCentral.Visitor.Items.Gold.ToString();
+        m_Labels [3].text = DataCentral.Visitor.Items.MedKit.ToString();
 
         // Label 6 mirrors the shell count shown in the shop.
-        m_Labels [6].text = DataCentral.Visitor.PlayerPack.ShellQty.ToString();
+        m_Labels [6].text = DataCentral.Visitor.Items.Shell.ToString();
 
         m_GunAmmoBar.mScroll = 1;
         m_HpFilledSprite.fillAmount = 1;
         // The fill is set to 1 just above, so the next Update moves it straight to this ratio.
-        hpWill = (float)DataCentral.Visitor.PlayerModel.HPResidue / DataCentral.Visitor.PlayerModel.HPMax;
+        hpWill = (float)DataCentral.Visitor.PlayerModel.HP / DataCentral.Visitor.PlayerModel.MaxHP;
         SetStageLable();
         PlayHpSmallAnimation(false);
     }
@@ -184,10 +186,10 @@ public class HUDController : MonoBehaviour
             int oldvalue = (int)old;
             if (eventmsg < oldvalue)
             {                                                                    //受到伤害
-                // The threshold is 20% of m_HpStd: with m_HpStd 100, damage that leaves more than
+                // The threshold is 20% of MaxHP: with MaxHP 100, damage that leaves more than
                 // 20 HP restarts the red overlay fade, and damage leaving 20 or less starts the
                 // low-HP tween instead.
-                if (eventmsg > DataCentral.Visitor.PlayerModel.m_HpStd * 0.2f)
+                if (eventmsg > DataCentral.Visitor.PlayerModel.MaxHP * 0.2f)
                 {
                     m_BloodTimerCount = 1f;
                 }
@@ -202,12 +204,11 @@ public class HUDController : MonoBehaviour
             }
             // Stops the low-HP tween again whenever HP is back above the threshold, whether from a
             // heal or a smaller hit.
-            if (eventmsg > DataCentral.Visitor.PlayerModel.m_HpStd * 0.2f)
+            if (eventmsg > DataCentral.Visitor.PlayerModel.MaxHP * 0.2f)
             {
                 PlayHpSmallAnimation(false);
             }
-            // The bar target uses HPMax, while the warning threshold uses m_HpStd.
-            hpWill = (float)DataCentral.Visitor.PlayerModel.HPResidue / DataCentral.Visitor.PlayerModel.HPMax;
+            hpWill = (float)DataCentral.Visitor.PlayerModel.HP / DataCentral.Visitor.PlayerModel.MaxHP;
         }
     }
 
@@ -222,7 +223,7 @@ public class HUDController : MonoBehaviour
             if (eventmsg != oldvalue)
             {
                 m_Labels [0].text = eventmsg.ToString();
-                m_GunAmmoBar.mScroll = (float)eventmsg / DataCentral.Visitor.PlayerWeaponSys.GetWeapon(0).QtyMax;
+                m_GunAmmoBar.mScroll = (float)eventmsg / DataCentral.Visitor.PlayerModel.GetWeapon(0).capacity;
             }
             PlayItemChangeAnimaiton(oldvalue, eventmsg, m_Labels [0]);
 
@@ -299,7 +300,7 @@ public class HUDController : MonoBehaviour
     {
         // While the game is not running, every timer is frozen, including the bomb cooldown, the
         // blood fade and the HP bar. The reload prompt is hidden.
-        if (DataCentral.Visitor.PlayerModel.Status != GameStatus.Running)
+        if (DataCentral.Visitor.StageInfo.Status != GameStatus.Running)
         {
             if (m_ChangeBullet.activeInHierarchy)
                 m_ChangeBullet.SetActive(false);
@@ -317,7 +318,7 @@ public class HUDController : MonoBehaviour
 
     public static Vector3 HUDScale()
     {
-        return mInstance.m_ScalePlane.localScale;
+        return Instance.m_ScalePlane.localScale;
     }
 
     void OnApplicationPause(bool pause)
@@ -326,20 +327,20 @@ public class HUDController : MonoBehaviour
             return;
 
         // Stage 0 is never auto-paused when the app goes to the background.
-        if (DataCentral.Visitor.PlayerModel.StageIndex == 0)
+        if (DataCentral.Visitor.StageInfo.Stage == 0)
             return;
 
         //如果当前已经暂停则不作处理，未暂停，所在当前的panel为HUDPanel则暂停，提示。
         if (!CurPause() && CurPanelIsHUD())
         {
-            FrameDirector.mInstance.PushFrame(FrameIndexer.instacne.setting);
+            FrameDirector.Instance.PushFrame(FrameIndexer.Instance.SettingFrame);
             GameManager.GamePause();
         }
     }
 
     public bool CurPanelIsHUD()
     {
-        UIPanel[] showedpanels = FrameDirector.mInstance.mUIFrame.GetPanels();
+        UIPanel[] showedpanels = FrameDirector.Instance.ActiveFrame.GetPanels();
         // True only when the HUD panel is the single panel shown; any overlay frame blocks the
         // auto-pause.
         return showedpanels.Length == 1 && showedpanels [0].gameObject.name == "NewHUDPanel";
@@ -369,8 +370,8 @@ public class HUDController : MonoBehaviour
 
     public Vector3 scopeCenterWillBe
     {
-        get { return mCrossController.scopeCenterWillBe; }
-        set { mCrossController.scopeCenterWillBe = value; }
+        get { return mCrossController.CrossPos; }
+        set { mCrossController.CrossPos = value; }
     }
 
     public Vector3 mScopeCenterWillBeGui
@@ -421,10 +422,10 @@ public class HUDController : MonoBehaviour
 
     public void UpdateRound()
     {
-        if (DataCentral.Visitor.PlayerModel.Round == DataCentral.Visitor.PlayerModel.MaxRound)
+        if (DataCentral.Visitor.StageInfo.CurrentRush == DataCentral.Visitor.stageData.EnemyManager.MaxRound)
             m_RoundLable.text = Localization.instance.Get("lblGame0");
         else
-            m_RoundLable.text = Localization.instance.Get("lblGame1") + DataCentral.Visitor.PlayerModel.Round + "/" + DataCentral.Visitor.PlayerModel.MaxRound;
+            m_RoundLable.text = Localization.instance.Get("lblGame1") + DataCentral.Visitor.StageInfo.CurrentRush + "/" + DataCentral.Visitor.stageData.EnemyManager.MaxRound;
     }
 
     public void SetAttackShipLable(bool active)
@@ -443,12 +444,12 @@ public class HUDController : MonoBehaviour
 
     void AddShop()
     {
-        AddShop(FrameIndexer.instacne.mStore);
+        AddShop(FrameIndexer.Instance.ShopFrame);
     }
 
     public void AddShop(UINormalFrame frame)
     {
-        FrameDirector.mInstance.PushFrame(frame);
+        FrameDirector.Instance.PushFrame(frame);
         GameManager.GamePause();
     }
 
@@ -470,12 +471,12 @@ public class HUDController : MonoBehaviour
 
     void SetStageLable()
     {
-        int stage = DataCentral.Visitor.PlayerModel.StageIndex;
+        int stage = DataCentral.Visitor.StageInfo.Stage;
 
         if (stage == 0)
             m_StageLabel.text = Localization.instance.Get("lblGame2");
         else
-            m_StageLabel.text = Localization.instance.Get("lblGame3") + DataCentral.Visitor.PlayerModel.StageIndex;
+            m_StageLabel.text = Localization.instance.Get("lblGame3") + DataCentral.Visitor.StageInfo.Stage;
     }
 
     public void Reset()
@@ -527,9 +528,9 @@ public class HUDController : MonoBehaviour
 
     public void ResumeOfAmmo()
     {
-        IWeapon weapon = DataCentral.Visitor.PlayerWeaponSys.GetWeapon(0);
-        m_GunAmmoBar.mScroll = (float)weapon.CurrentAmmoQty / weapon.QtyMax;
-        m_Labels [0].text = weapon.CurrentAmmoQty.ToString();
+        IWeapon weapon = DataCentral.Visitor.PlayerModel.GetWeapon(0);
+        m_GunAmmoBar.mScroll = (float)weapon.bulletQty / weapon.capacity;
+        m_Labels [0].text = weapon.bulletQty.ToString();
     }
 
     void OnLevelUpOver()
@@ -561,8 +562,8 @@ public class HUDController : MonoBehaviour
 
     public void OnGunFireClick()
     {
-        // Ignored while the tip is shown. GunFireClick itself skips this check.
-        if (!PublicStaticManage.tipisShow)
+        // Ignored in joystick mode. GunFireClick itself skips this check.
+        if (!PublicStaticManage.useJoystickAndroid)
             GunFireClick();
     }
 
@@ -570,7 +571,7 @@ public class HUDController : MonoBehaviour
     {
         Messenger<HUDBTNNAME>.Invoke("HUD button click", HUDBTNNAME.GUNFIRE);
         MessageToTutorial(HUDBTNNAME.GUNFIRE);
-        if (DataCentral.Visitor.PlayerModel.m_WepPack.GetWeapon(0).CurrentAmmoQty > 0)
+        if (DataCentral.Visitor.PlayerModel.GetWeapon(0).bulletQty > 0)
         {
             PlayHUDBtnClickSound(true);
         }
@@ -583,14 +584,14 @@ public class HUDController : MonoBehaviour
 
     public void OnCannonFireClick()
     {
-        if (!PublicStaticManage.tipisShow)
+        if (!PublicStaticManage.useJoystickAndroid)
             CannonFireClick();
     }
 
     public void CannonFireClick()
     {
         Messenger<HUDBTNNAME>.Invoke("HUD button click", HUDBTNNAME.CANNONFIRE);
-        if (DataCentral.Visitor.PlayerModel.m_WepPack.GetWeapon(1).CurrentAmmoQty > 0)
+        if (DataCentral.Visitor.PlayerModel.GetWeapon(1).bulletQty > 0)
         {
             PlayHUDBtnClickSound(true);
         }
@@ -617,7 +618,7 @@ public class HUDController : MonoBehaviour
 
     void ClickUseItem(DataCentral.ItemType type, SoundType soundtype)
     {
-        DataCentral.Visitor.PlayerPack.UseItem(type, (ev) =>
+        DataCentral.Visitor.PlayerModel.UseItem(type, (ev) =>
             {
                 object result;
                 // Only the presence of "success" is checked, not its value.
@@ -643,21 +644,21 @@ public class HUDController : MonoBehaviour
                             if (type == DataCentral.ItemType.Bomb || type == DataCentral.ItemType.MedKits)
                             {
                                 isClickStart = true;
-                                PublicStaticManage.paytype = PayItemID.Speacial;
+                                PublicStaticManage.payItemId = PayItemID.Speacial;
                                 if (type == DataCentral.ItemType.Bomb)
                                 {
-                                    PublicStaticManage.betype = SpeacialItemID.Bomb;
-                                    PublicStaticManage.bugItem = 16;
+                                    PublicStaticManage.specialItemId = SpeacialItemID.Bomb;
+                                    PublicStaticManage.buyItemId = 16;
                                 }
                                 else
                                 {
-                                    PublicStaticManage.betype = SpeacialItemID.Medikit;
-                                    PublicStaticManage.bugItem = 17;
+                                    PublicStaticManage.specialItemId = SpeacialItemID.Medikit;
+                                    PublicStaticManage.buyItemId = 17;
                                 }
                                 PublicStaticManage.AndroidBuyItem();
                             }
                             else if (type == DataCentral.ItemType.Shell)
-                                AddShop(FrameIndexer.instacne.mStore);
+                                AddShop(FrameIndexer.Instance.ShopFrame);
                             break;
                         case DataCentral.EventResultID.HPFull:
                             PlayHUDBtnClickSound(false);
@@ -692,14 +693,14 @@ public class HUDController : MonoBehaviour
     public void OpenSetting()
     {
         PlayHUDBtnClickSound(true);
-        FrameDirector.mInstance.PushFrame(FrameIndexer.instacne.setting);
+        FrameDirector.Instance.PushFrame(FrameIndexer.Instance.SettingFrame);
         GameManager.GamePause();
         Iap.Show91Pause();
     }
 
     public void OnHUDBtnRelease()
     {
-        if (!PublicStaticManage.tipisShow)
+        if (!PublicStaticManage.useJoystickAndroid)
             Messenger.Invoke("HUD button release");
     }
 
@@ -710,8 +711,8 @@ public class HUDController : MonoBehaviour
 
     void CheckFire()
     {
-        // F sends its click directly. A and S go through the tip-checking wrappers, and every
-        // key-up sends the release through the tip check.
+        // F sends its click directly. A and S go through the joystick-checking wrappers, and every
+        // key-up sends the release through the joystick check.
         if (Input.GetKeyDown(KeyCode.F))
         {
             Messenger<HUDBTNNAME>.Invoke("HUD button click", HUDBTNNAME.KEYCODE_F);
@@ -754,13 +755,13 @@ public class HUDController : MonoBehaviour
     bool isClickStart = false;
 
     /// <summary>
-    /// Two gates must both pass: clickCash, and isClickStart from an out-of-stock bomb or med kit
-    /// tap. isClickStart is cleared before buying, so a repeated "ALVOZOUpdate" event does not buy
-    /// twice.
+    /// Two gates must both pass: isPaySucceeded, and isClickStart from an out-of-stock bomb or med
+    /// kit tap. isClickStart is cleared before buying, so a repeated "ALVOZOUpdate" event does not
+    /// buy twice.
     /// </summary>
     void alvozoUpdate()
     {
-        if (!PublicStaticManage.clickCash)
+        if (!PublicStaticManage.isPaySucceeded)
         {
             return;
         }
@@ -772,18 +773,18 @@ public class HUDController : MonoBehaviour
         {
             return;
         }
-        if (PublicStaticManage.paytype == PayItemID.Speacial)
+        if (PublicStaticManage.payItemId == PayItemID.Speacial)
         {
-            DataCentral.Visitor.PlayerPack.BuyItem(PublicStaticManage.bugItem, PaymentMethod.ByCash, -1, (ev) =>
+            DataCentral.Visitor.Items.BuyItem(PublicStaticManage.buyItemId, PaymentMethod.ByCash, -1, (ev) =>
             {
                 object result;
                 if (ev.TryGetValue("success", out result))
                 {
-                    PublicStaticManage.clickCash = false;
+                    PublicStaticManage.isPaySucceeded = false;
                     QualityManager.CFDebug("buy seccuss!");
                     // After the purchase succeeds, the item is used at once. Zero takes the bomb
                     // path with its 2-second cooldown, and any other value uses a med kit.
-                    if ((int)PublicStaticManage.betype == 0)
+                    if ((int)PublicStaticManage.specialItemId == 0)
                     {
                         ClickUseItem(DataCentral.ItemType.Bomb, SoundType.ClickBoom);
                         m_BtnTimeLimit = 2f;
@@ -828,7 +829,7 @@ public class HUDController : MonoBehaviour
     // 打开摇杆
     public void showJoystick()
     {
-        if (PublicStaticManage.tipisShow)
+        if (PublicStaticManage.useJoystickAndroid)
             mJoystick.SetActive(true);
     }
 

@@ -19,7 +19,7 @@ public class HelicopterController : BaseEnemy
         base.Awake();
         // Captured once, so every path setup jitters around the same spawn point instead of
         // drifting.
-        startPos = _transform.position;
+        startPos = cacheTransform.position;
     }
 
     protected override void Update()
@@ -31,7 +31,7 @@ public class HelicopterController : BaseEnemy
     public override Vector3 GetHatchPos()
     {
         //建造TNT的世界坐标
-        return new Vector3(_transform.position.x, _transform.position.y - 2, _transform.position.z + 2);
+        return new Vector3(cacheTransform.position.x, cacheTransform.position.y - 2, cacheTransform.position.z + 2);
     }
 
     /// <summary>
@@ -39,7 +39,7 @@ public class HelicopterController : BaseEnemy
     /// </summary>
     private void LineFly()
     {
-        if (_state == ENEMYSTATE.ENEMY_MOVING)
+        if (enemyState == ENEMYSTATE.ENEMY_MOVE)
         {
             time += Time.deltaTime;
             // Flight ends at aerialtime - 2 while the curve is sampled by time/aerialtime. With
@@ -49,20 +49,20 @@ public class HelicopterController : BaseEnemy
             {
                 Vector3 targetPosition = curveBezier.GetPointAtTime(time / aerialtime);
                 // A zero look direction is skipped, keeping the last rotation.
-                if (targetPosition - _transform.position != Vector3.zero)
-                    _transform.rotation = Quaternion.LookRotation(targetPosition - _transform.position);
-                _transform.position = targetPosition;
+                if (targetPosition - cacheTransform.position != Vector3.zero)
+                    cacheTransform.rotation = Quaternion.LookRotation(targetPosition - cacheTransform.position);
+                cacheTransform.position = targetPosition;
             }
             else
             {
-                _state = ENEMYSTATE.ENEMY_MISSING;
+                enemyState = ENEMYSTATE.ENEMY_MISSING;
             }
         }
     }
 
     protected override void StateChanged()
     {
-        if (_state == ENEMYSTATE.ENEMY_MISSING)//状态等于ENEMY_MISSING
+        if (enemyState == ENEMYSTATE.ENEMY_MISSING)//状态等于ENEMY_MISSING
         {
             //删除
             DestroyGameObject();
@@ -72,12 +72,12 @@ public class HelicopterController : BaseEnemy
     public override void SetPathWithOutParent()
     {
         // One random value is used on all axes, so the offset is diagonal, up to ±2 each.
-        _transform.position = startPos + UnityEngine.Random.Range(-2f, 2f) * Vector3.one;//位置
-        _transform.rotation = Quaternion.Euler(new Vector3(0, 270, 0));//角度
+        cacheTransform.position = startPos + UnityEngine.Random.Range(-2f, 2f) * Vector3.one;//位置
+        cacheTransform.rotation = Quaternion.Euler(new Vector3(0, 270, 0));//角度
         time = 0; //从0秒开始
 
         // At yaw 270 forward is -x, so endPos is position + (-100, 0, -50).
-        endPos = _transform.position + _transform.forward * 100 - Vector3.forward * 50; //结束位置
+        endPos = cacheTransform.position + cacheTransform.forward * 100 - Vector3.forward * 50; //结束位置
         // The middle control points are fixed world points. The integer Random.Range gives z from
         // 60 to 79.
         curveBezier = new Bezier(startPos, new Vector3(0, 0, Random.Range(60, 80)), Vector3.zero, endPos);//创建贝赛尔曲线

@@ -19,7 +19,7 @@ public class HeroSkillManager : LevelUpItemManager {
 	public override void InitContent(int itemID, DataCentral.IWeaponItem itemData) {
 		base.InitContent(itemID, itemData);
 		
-		description.text = itemData.GetDescription();
+		description.text = itemData.Info;
 		
 		// Renames the sprite's game object, not its sprite; ID 0 gives "Skill01".
 		image.name = "Skill0" + (ID + 1);
@@ -28,9 +28,9 @@ public class HeroSkillManager : LevelUpItemManager {
 	}
 	
 	public override void UpdateContent(bool needAnim) {
-		level.text = "lv. " + weaponItem.level;
-		description.text = weaponItem.GetDescription();
-		money.text = weaponItem.GetUpgradeMoney().ToString();
+		level.text = "lv. " + weaponItem.Level;
+		description.text = weaponItem.Info;
+		money.text = weaponItem.NextLvCost.ToString();
 		
 		// Started by name so the label swap waits one frame before reading the max-level state.
 		StartCoroutine("Swap");
@@ -46,7 +46,7 @@ public class HeroSkillManager : LevelUpItemManager {
 		yield return null;
 		
 		// At max level the "max" label replaces the price and button group.
-		if (weaponItem.IsMaxLevel()) {
+		if (weaponItem.IsMax) {
 			max.color = Color.yellow;
 			max.gameObject.SetActive(true);
 			show.SetActive(false);

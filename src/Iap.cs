@@ -33,7 +33,7 @@ public class Iap : MonoBehaviour {
 	[DllImport ("__Internal")] static extern void LoseIap(string hello);
 	[DllImport("__Internal")] static extern void ShowNdPuase();
 	[DllImport ("__Internal")] static extern void IapWithId(string productId);
-	static string[] productIds = new string[] {
+	internal static string[] productIds = new string[] {
 		"jaltevio.fortress.tw6",
 		"jaltevio.fortress.tw12",
 		"jaltevio.fortress.tw30",
@@ -58,7 +58,7 @@ public class Iap : MonoBehaviour {
 	Action<int, EventResultID, string> action;
 
 	public void CheckIapFromServer() {
-		if (string.IsNullOrEmpty(Visitor.record.UserToken) && !getAccessTokenStatus) {
+		if (string.IsNullOrEmpty(Visitor.itemManager.UserToken) && !getAccessTokenStatus) {
 			QualityManager.CFDebug("Login");
 			getAccessTokenStatus = true;	//防止多次登录
 			JsonObject jo = new JsonObject();
@@ -68,30 +68,30 @@ public class Iap : MonoBehaviour {
 			form.Add(key, Common.Base64.EncodeBase64(jo.ToString()));
 			StartCoroutine(this.Login("http://s1.game.example:11101/quick_login", form));
 		}
-		gameServerUrl = Visitor.record.GameServerUrl;
+		gameServerUrl = Visitor.itemManager.GameServerUrl;
 		if (string.IsNullOrEmpty(gameServerUrl)) {
 			getGameList();
-		} else if (!string.IsNullOrEmpty(Visitor.record.PendingReceipt) && !string.IsNullOrEmpty(Visitor.record.UserToken) && !checkingStatus) {
+		} else if (!string.IsNullOrEmpty(Visitor.itemManager.Receipt) && !string.IsNullOrEmpty(Visitor.itemManager.UserToken) && !checkingStatus) {
 			QualityManager.CFDebug("Check From ProductId");
-			Check(Visitor.record.PendingReceipt);
+			Check(Visitor.itemManager.Receipt);
 			checkingStatus = true;
 		}
 	}
 
 	public void StartIAp(int itemIndex, Action<int, EventResultID, string> callback) {
-		if (!string.IsNullOrEmpty(Visitor.record.PendingReceipt) || string.IsNullOrEmpty(Visitor.record.UserToken)) {
+		if (!string.IsNullOrEmpty(Visitor.itemManager.Receipt) || string.IsNullOrEmpty(Visitor.itemManager.UserToken)) {
 			CheckIapFromServer();
 			return;
 		}
 		if (action == null && CanPurchase()) {
 			this.itemIndex = productIds[itemIndex];
 			action = callback;
-			if (!string.IsNullOrEmpty(Visitor.record.UserToken)) {
+			if (!string.IsNullOrEmpty(Visitor.itemManager.UserToken)) {
 				QualityManager.CFDebug("Start Iap");
 				IapWithId(productIds[itemIndex]);
 			}
 		} else {
-			callback(itemIndex, EventResultID.IAPNotCompleted, EventResult.Messages[29]);
+			callback(itemIndex, EventResultID.IAPNotCompleted, EventResult.MSGS[29]);
 		}
 	}
 
@@ -114,8 +114,8 @@ public class Iap : MonoBehaviour {
 				string datajson = (string)jsonObject["data"];
 				string jsondata = Common.Base64.DecodeBase64(datajson);
 				JsonObject jo_data = (JsonObject)SimpleJson.SimpleJson.DeserializeObject(jsondata);
-				Visitor.record.AccessToken = (string)jo_data["accessToken"];
-				Visitor.record.UserToken = (string)jo_data["userToken"];
+				Visitor.itemManager.AccessToken = (string)jo_data["accessToken"];
+				Visitor.itemManager.UserToken = (string)jo_data["userToken"];
 				getAccessTokenStatus = true;
 				getGameList();
 			}
@@ -153,11 +153,10 @@ public class Iap : MonoBehaviour {
 					int currentServerIndex = UnityEngine.Random.Range(0, data.Count - 1);
 					string[] tempServer = new string[18];
 					for (int i = 0; i < 18; i++) {
-						tempServer[i] = data[currentServerIndex][i.ToString()].ToJson().Substring(1);
+						tempServer[i] = data[currentServerIndex][i.ToString()].ToJson().Trim('"');
 					}
-					tempServer[17] = tempServer[17].Substring(0, tempServer[17].Length - 1);
 					gameServerUrl = tempServer[1];
-					Visitor.record.GameServerUrl = gameServerUrl;
+					Visitor.itemManager.GameServerUrl = gameServerUrl;
 				}
 			}
 		}
@@ -190,7 +189,7 @@ public class Iap : MonoBehaviour {
 	}
 
 	void IapPurchaseSuccessed(string productId) {
-		Visitor.record.PendingReceipt = productId;
+		Visitor.itemManager.Receipt = productId;
 		CheckIapFromServer();
 		Visitor.request(VisitEvent.SaveRecord, null);
 	}
@@ -199,17 +198,17 @@ public class Iap : MonoBehaviour {
 		QualityManager.CFDebug("Check Iap");
 		string url = string.Empty;
 		JsonObject data = new JsonObject();
-		data.Add("accessToken", Visitor.record.AccessToken);
+		data.Add("accessToken", Visitor.itemManager.AccessToken);
 		data.Add("appBundleId", "com.jaltevio.fortress.tw");
 		data.Add("receipt", holo);
 		url = gameServerUrl +"/apple_charge";
 		QualityManager.CFDebug("*************url:"+url);
-		Visitor.record.ProductCheck = System.Guid.NewGuid().ToString();//防止以相同数据包重放
-		data.Add("rq", Visitor.record.ProductCheck);
+		Visitor.itemManager.ProductCheck = System.Guid.NewGuid().ToString();//防止以相同数据包重放
+		data.Add("rq", Visitor.itemManager.ProductCheck);
 		string key = "p";
 		Dictionary<string, string> form = new Dictionary<string, string>();
 		form.Add(key, Common.Base64.EncodeBase64(data.ToString()));
-		QualityManager.CFDebug("DataCentral.Visitor.Items.ProductCheck:" + Visitor.record.ProductCheck);
+		QualityManager.CFDebug("DataCentral.Visitor.Items.ProductCheck:" + Visitor.itemManager.ProductCheck);
 		StartCoroutine(this.CheckIap(url, form));
 	}
 
@@ -238,10 +237,10 @@ public class Iap : MonoBehaviour {
 			string jsondata = Common.Base64.DecodeBase64(datajson);
 			JsonObject jo_data = (JsonObject)SimpleJson.SimpleJson.DeserializeObject(jsondata);
 			QualityManager.CFDebug("Check Iap jo_data " + jo_data);
-			Visitor.record.PendingReceipt = string.Empty;
+			Visitor.itemManager.Receipt = string.Empty;
 			Visitor.request(VisitEvent.SaveRecord, null);
-			QualityManager.CFDebug("verified:"+(bool)jo_data["verified"]+"rs:"+(string)jo_data["rs"]+"ProductCheck:"+Visitor.record.ProductCheck);
-			if ((bool)jo_data["verified"] && (string)jo_data["rs"] == Visitor.record.ProductCheck) {
+			QualityManager.CFDebug("verified:"+(bool)jo_data["verified"]+"rs:"+(string)jo_data["rs"]+"ProductCheck:"+Visitor.itemManager.ProductCheck);
+			if ((bool)jo_data["verified"] && (string)jo_data["rs"] == Visitor.itemManager.ProductCheck) {
 				int num= 0;
 				string productId = (string)jo_data["productId"];
 				for (; num < productIds.Length; num++) {
@@ -250,13 +249,13 @@ public class Iap : MonoBehaviour {
 						break;
 					}
 				}
-				Visitor.record.FirstCharge = (bool)jo_data["firstCharge"];
+				Visitor.itemManager.FirstRecharge = (bool)jo_data["firstCharge"];
 				JsonObject productInfo = new JsonObject();
 				QualityManager.CFDebug("Check Iap jo_data 6"+num+" "+IapDesc.Length);
 				productInfo.Add("productName", IapDesc[num]);
 				UpdateAppleChargedInfo((string)jo_data["transactionId"], productInfo);
 				if (action == null) {
-					int cash = Visitor.record.RedoRecharge(num);
+					int cash = Visitor.Items.RedoRecharge(num);
 					LoseIap("恭喜您成功充值了"+cash.ToString()+"鑽石！");
 					QualityManager.CFDebug("Add Diamod");
 					return;
@@ -270,7 +269,7 @@ public class Iap : MonoBehaviour {
 			} else {
 				IapPurchaseFailed("购买失败");
 			}
-			Visitor.record.ProductCheck = string.Empty;
+			Visitor.itemManager.ProductCheck = string.Empty;
 			action = null;
 		} else if (type.Equals("error")) {
 			string msg = (string)jo["msg"];
@@ -279,8 +278,8 @@ public class Iap : MonoBehaviour {
 				QualityManager.CFDebug("RECEIPT_INPROCESS");
 				CheckIapFromServer();
 			}else{
-				Visitor.record.PendingReceipt = string.Empty;
-				Visitor.record.ProductCheck = string.Empty;
+				Visitor.itemManager.Receipt = string.Empty;
+				Visitor.itemManager.ProductCheck = string.Empty;
 				action = null;
 				Visitor.request(VisitEvent.SaveRecord, null);
 			}
@@ -290,7 +289,7 @@ public class Iap : MonoBehaviour {
 	
 	void UpdateAppleChargedInfo(string transactionId, JsonObject content) {
 		JsonObject data = new JsonObject();
-		data.Add("accessToken", Visitor.record.AccessToken);
+		data.Add("accessToken", Visitor.itemManager.AccessToken);
 		data.Add("transactionId", transactionId);
 		data.Add("chargedInfo", content.ToString());
 		QualityManager.CFDebug("transactionId:" + transactionId);
@@ -325,7 +324,7 @@ public class Iap : MonoBehaviour {
 		jo.Add("deviceId", SystemInfo.deviceUniqueIdentifier);
 		jo.Add("deviceName", SystemInfo.deviceName);
 		jo.Add("deviceIP", Network.player.ipAddress);
-		jo.Add("deviceMAC", Visitor.record.DeviceMac);
+		jo.Add("deviceMAC", Visitor.Items.DeviceID);
 		jo.Add("deviceBrand", string.Empty);
 		jo.Add("deviceModel", SystemInfo.deviceModel);
 		jo.Add("deviceManufacturer", string.Empty);
@@ -345,7 +344,7 @@ public class Iap : MonoBehaviour {
 		}
 		if (error.CompareTo("SKErrorPaymentCancelled") == 0) {
 			try{
-				action(-1, EventResultID.IAPCancel, EventResult.Messages[30]);
+				action(-1, EventResultID.IAPCancel, EventResult.MSGS[30]);
 			}catch (Exception e){
 
 			}
@@ -375,8 +374,8 @@ public class Iap : MonoBehaviour {
 		}
 
 		QualityManager.CFDebug("OnSinaShareSuccess::::" + flag);
-		IAchievementItem rewardInfo = Visitor.achievements.ShareRewardItem;
-		Visitor.achievements.ShareResult(flag);
+		IAchievementItem rewardInfo = Visitor.Achievements.CurrentItem;
+		Visitor.Achievements.ShareResult(flag);
 		Messenger<bool, IAchievementItem>.Invoke("onShareReward", flag, rewardInfo);
 		Messenger<bool>.Invoke("onShareReward", flag);
 	}
@@ -410,7 +409,7 @@ public class Iap : MonoBehaviour {
 		string result = string.Empty;
 		if (byte.Parse (data) == 1) {
 			result = "success";
-			Visitor.record.LoginRewardCode(ItemType.Money, 5000);
+			Visitor.Items.LoginRewardCode(ItemType.Money, 5000);
 		}
 		OnSinaShareSuccess(result);
 	}
@@ -464,14 +463,14 @@ public class Iap : MonoBehaviour {
 	private GameObject objMenu;
 
 	private void GotoMainMenu(string strTag) {
-		Visitor.stage.QuitGame(p => Application.LoadLevelAsync("Loading"));
+		Visitor.StageInfo.QuitGame(p => Application.LoadLevelAsync("Loading"));
 
 	}
 
 	void Update() {
 		if (Input.GetKeyUp(KeyCode.Escape) && Application.loadedLevelName == "Game") {
 
-			if (PublicStaticManage.IsJoystickMode) {
+			if (PublicStaticManage.useJoystickAndroid) {
 				if (objMenu == null) {
 					objMenu = NGUITools.AddChild(HierarchyManager.Instance.GUIroot, Resources.Load("Frame/Panel-Exit-Joy") as GameObject);
 				}

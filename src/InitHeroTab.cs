@@ -17,7 +17,7 @@ public class InitHeroTab : MonoBehaviour {
 		yield return new WaitForSeconds(0.1f);
 		
 		var tab = GetComponent<TabController>();
-		tab.CheckTab(DataCentral.Visitor.myMetaData.lastHero);
+		tab.CheckTab(DataCentral.Visitor.Items.SelectedHeroID);
 	}
 	// Update is called once per frame
 	void Update () {

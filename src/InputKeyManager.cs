@@ -54,12 +54,12 @@ public class InputKeyManager : MonoBehaviour {
 	
     private bool IsRootFrame()
     {
-        var frame = FrameDirector.Instance.currentFrame;
+        var frame = FrameDirector.Instance.FrameCount;
         return 1 == frame;
     }
 	private void PopQuitMenu()
 	{
-        if( PublicStaticManage.useGameExitPanel ) {
+        if( PublicStaticManage.useJoystickAndroid ) {
             // The quit panel is created once and reused on later presses.
             if( GUIQuitPanel == null ) {
                 GUIQuitPanel = NGUITools.AddChild(HierarchyManager.Instance.GUIroot, Resources.Load("Frame/Panel-Exit-Joy") as GameObject);
@@ -91,7 +91,7 @@ public class InputKeyManager : MonoBehaviour {
         DataCentral.Visitor.clear();
         if (Application.loadedLevelName == "Game" ) {
             QualityManager.CFDebug("+++++++++++++++++++++game was loaded");
-            DataCentral.Visitor.m_StageAdapter.StageLoaded();
+            DataCentral.Visitor.StageInfo.StageLoaded();
         }
 	}
 }

@@ -7,6 +7,6 @@ public class LabelManage : MonoBehaviour {
 	public string key;
 	// Use this for initialization
 	void Start () {
-		gameObject.GetComponent<UILabel>().text = Localization.Instance.Get(key);
+		gameObject.GetComponent<UILabel>().text = Localization.instance.Get(key);
 	}
 }

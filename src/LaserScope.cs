@@ -37,7 +37,7 @@ public class LaserScope : MonoBehaviour {
 			}
 		}
 
-		Ray ray = Camera.main.ScreenPointToRay(HUDController.C.crosshairPosition);
+		Ray ray = Camera.main.ScreenPointToRay(HUDController.Instance.mScopeCenterWillBeGui);
 		
 		// 扫光效果
 		renderer.material.mainTextureOffset 
@@ -53,7 +53,7 @@ public class LaserScope : MonoBehaviour {
 		if (Physics.Raycast(ray, out hit))
 			end = hit.point;
 		else if (isLaserGun)
-			end = Camera.main.ScreenToWorldPoint(HUDController.C.crosshairPosition + new Vector3(0, 0, 40));
+			end = Camera.main.ScreenToWorldPoint(HUDController.Instance.mScopeCenterWillBeGui + new Vector3(0, 0, 40));
 
 		// LineRenderer points are local, so the world end is converted.
 		end = transform.InverseTransformPoint(end);

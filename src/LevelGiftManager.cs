@@ -38,7 +38,7 @@ public class LevelGiftManager : MonoBehaviour {
 	}
 	void OkPanel(GameObject go) {
 		request = true;
-        PublicStaticManage.gPayItemId = PayItemID.UnlockHero_All;
+        PublicStaticManage.payItemId = PayItemID.UnlockHero_All;
 		PublicStaticManage.AndroidBuyItem();
 	}
 	void ClosePanel(GameObject go) {
@@ -47,7 +47,7 @@ public class LevelGiftManager : MonoBehaviour {
 	}
 	void alvozoUpdate() {
 		// The result message is ignored until payment data has arrived.
-		if( !PublicStaticManage.gotanData ) {
+		if( !PublicStaticManage.isPaySucceeded ) {
 			return;
 		}
         QualityManager.CFDebug("GiftManager -> alvozoUpdate!!!");
@@ -57,34 +57,34 @@ public class LevelGiftManager : MonoBehaviour {
             return;
         }   
         // Ignores results for other purchases started elsewhere.
-        if ( PublicStaticManage.gPayItemId != PayItemID.UnlockHero_All ) {
+        if ( PublicStaticManage.payItemId != PayItemID.UnlockHero_All ) {
             return ;
         }
         //Request buy hero_id = 1
-        DataCentral.Visitor.myMetaData.m_HeroItems[1].Unlock(DataCentral.PaymentMethod.ByCash, (data) => {
+        DataCentral.Visitor.Items.Heroes[1].Unlock(DataCentral.PaymentMethod.ByCash, (data) => {
             if ( data.ContainsKey("success") ) {
-                PublicStaticManage.gotanData = false ;                
+                PublicStaticManage.isPaySucceeded = false ;                
             } else {
                 AlertManager.Instance.NeedDiamond();
             }
         } );
         //Request buy hero_id == 2
-        DataCentral.Visitor.myMetaData.m_HeroItems[2].Unlock(DataCentral.PaymentMethod.ByCash, (data) => {
+        DataCentral.Visitor.Items.Heroes[2].Unlock(DataCentral.PaymentMethod.ByCash, (data) => {
             if ( data.ContainsKey("success") ) {
-                PublicStaticManage.gotanData = false ;
+                PublicStaticManage.isPaySucceeded = false ;
             } else {
                 AlertManager.Instance.NeedDiamond();
             }
         });
         
         //Request EndGame api.
-        DataCentral.Visitor.m_StageAdapter.QuitGame((data) =>
+        DataCentral.Visitor.StageInfo.QuitGame((data) =>
         {
             if (data.ContainsKey("failed"))
             {
-                AlertManager.Instance.InitContent(Localization.Instance.Get("lblYes"), data["failed"].ToString(), AlertManager.Instance.CancelAlert);
+                AlertManager.Instance.InitContent(Localization.instance.Get("lblYes"), data["failed"].ToString(), AlertManager.Instance.CancelAlert);
             } else {
-                PublicStaticManage.IsChangeLabel = true;
+                PublicStaticManage.IsChangeLogo = true;
                 Application.LoadLevelAsync("Loading");
             }
         });

@@ -36,7 +36,7 @@ public class LevelUpItemManager : MonoBehaviour, ILevelUpItemManager {
 	{
 		// Coin upgrade; on failure resultid 4, 3 and 27 each show their own message, and the fail
 		// sound plays for all.
-		DataCentral.Visitor.myMetaData.Upgrade(ID, itemData.Type, DataCentral.PaymentMethod.ByMoney, (jsonObject) => {
+		DataCentral.Visitor.Items.Upgrade(ID, itemData.Type, DataCentral.PaymentMethod.ByMoney, (jsonObject) => {
 			if (jsonObject.ContainsKey("success")){
 				QualityManager.CFDebug("success!"); 
 				UpdateContent(true);
@@ -45,7 +45,7 @@ public class LevelUpItemManager : MonoBehaviour, ILevelUpItemManager {
 				QualityManager.CFDebug("failed:" + jsonObject["failed"]);
                 // A missing resultid key on a failed response throws here.
                 if (((int)jsonObject["resultid"]) == 4) {
-                    PublicStaticManage.showToast(Localization.Instance.Get("lblSMSNeedMoney"));
+                    PublicStaticManage.showToast(Localization.instance.Get("lblSMSNeedMoney"));
                 } else if (((int)jsonObject["resultid"]) == 3) {
                     AlertManager.Instance.InitContent(DataCentral.EventResultID.CoinNotEnough);
                 } else if (((int)jsonObject["resultid"]) == 27) {
@@ -56,12 +56,12 @@ public class LevelUpItemManager : MonoBehaviour, ILevelUpItemManager {
 		});
 	}
     private void ClickSMSHandler(GameObject go) {
-        QualityManager.CFDebug(ID + "," + (int)itemData.Type + "," + itemData.price);
+        QualityManager.CFDebug(ID + "," + (int)itemData.Type + "," + itemData.NextLvCost);
         AndroidBuyItem();
     }
 	// Used when having enough coin to purchase.
 	private void BuyWithToneCoin( GameObject go ) {
-		DataCentral.Visitor.myMetaData.Upgrade(ID, itemData.Type, DataCentral.PaymentMethod.ByToneCoin, (jsonObject) => {
+		DataCentral.Visitor.Items.Upgrade(ID, itemData.Type, DataCentral.PaymentMethod.ByToneCoin, (jsonObject) => {
 			if (jsonObject.ContainsKey("success")){
 				QualityManager.CFDebug("success!");
 				UpdateContent(true);
@@ -85,13 +85,13 @@ public class LevelUpItemManager : MonoBehaviour, ILevelUpItemManager {
         // Cannon shells are paid as a special item; other types as a weapon level-up tagged with
         // type and ID.
         if (itemData.Type == DataCentral.WeaponItemType.CannonShell) {
-            PublicStaticManage.gPayItemId = PayItemID.Speacial;
-            PublicStaticManage.iWeaponID = ID;
-            PublicStaticManage.mSpeacialItemId = SpeacialItemID.Shell;
+            PublicStaticManage.payItemId = PayItemID.Speacial;
+            PublicStaticManage.selectedWeaponId = ID;
+            PublicStaticManage.specialItemId = SpeacialItemID.Shell;
         } else {
-            PublicStaticManage.gPayItemId = PayItemID.WeaponLevelup;
-            PublicStaticManage.iWeaponID = ID;
-            PublicStaticManage.iItemType = itemData.Type;
+            PublicStaticManage.payItemId = PayItemID.WeaponLevelup;
+            PublicStaticManage.selectedWeaponId = ID;
+            PublicStaticManage.weaponItemType = itemData.Type;
         }
         PublicStaticManage.AndroidBuyItem();
     }
@@ -114,24 +114,24 @@ public class LevelUpItemManager : MonoBehaviour, ILevelUpItemManager {
     /// upgrades.
     /// </summary>
     private void ALVOZOUpdate() {
-        if( !PublicStaticManage.gotanData ) {
+        if( !PublicStaticManage.isPaySucceeded ) {
 			return;
 		}
         QualityManager.CFDebug( "alvozo Update!!!" );
-        if (PublicStaticManage.gPayItemId == PayItemID.WeaponLevelup) {
-            if ( PublicStaticManage.iItemType == itemData.Type) {
-                DataCentral.Visitor.myMetaData.Upgrade(PublicStaticManage.iWeaponID, PublicStaticManage.iItemType, DataCentral.PaymentMethod.ByCash, (jsonObject) => {
+        if (PublicStaticManage.payItemId == PayItemID.WeaponLevelup) {
+            if ( PublicStaticManage.weaponItemType == itemData.Type) {
+                DataCentral.Visitor.Items.Upgrade(PublicStaticManage.selectedWeaponId, PublicStaticManage.weaponItemType, DataCentral.PaymentMethod.ByCash, (jsonObject) => {
                     if (jsonObject.ContainsKey("success")) {
-                        PublicStaticManage.gotanData = false;
+                        PublicStaticManage.isPaySucceeded = false;
                         UpdateContent(true);
                     }
                 });    
             }
-        } else if( PublicStaticManage.gPayItemId == PayItemID.Speacial ) {
+        } else if( PublicStaticManage.payItemId == PayItemID.Speacial ) {
             // The shell upgrade has no type check, so every enabled row sends this request.
-            DataCentral.Visitor.myMetaData.Upgrade(PublicStaticManage.iWeaponID, DataCentral.WeaponItemType.CannonShell, DataCentral.PaymentMethod.ByCash, (jsonObject) => {
+            DataCentral.Visitor.Items.Upgrade(PublicStaticManage.selectedWeaponId, DataCentral.WeaponItemType.CannonShell, DataCentral.PaymentMethod.ByCash, (jsonObject) => {
                 if (jsonObject.ContainsKey("success")) {
-                    PublicStaticManage.gotanData = false;
+                    PublicStaticManage.isPaySucceeded = false;
                     UpdateContent(true);
                 }
             });

@@ -28,7 +28,7 @@ public class LoginManager : MonoBehaviour {
 		iKeyKode = 0;
 		UIEventListener.Get(ReceiveButton).onClick = ClosePanel;
 		isFirst = true;
-		ReceiveButton.GetComponentInChildren<UILabel>().text = Localization.Instance.Get("lblLoginLottery");
+		ReceiveButton.GetComponentInChildren<UILabel>().text = Localization.instance.Get("lblLoginLottery");
 		Receive.SetActive(false);
 		Diamond.SetActive(false);
 	}
@@ -59,7 +59,7 @@ public class LoginManager : MonoBehaviour {
 		if(randkey > 30)  {
 			label.gameObject.SetActive(true);
 			// Draws 0 to 9: 9 gives money, 6 to 8 shell, 3 to 5 bomb, 0 to 2 med kits.
-			int key = DataCentral.Visitor.seedRandom.Next(10);
+			int key = DataCentral.Visitor.random.Next(10);
 			if(key > 8)	{
 				itemtype = DataCentral.ItemType.Money;
 			} else if(key > 5) {
@@ -72,10 +72,10 @@ public class LoginManager : MonoBehaviour {
 			// These casts assume ItemType values match the getValue cases.
 			label.text = "+" + getValue((int)itemtype);
             // getValue is called again only for the amount; it gives the same value.
-            DataCentral.Visitor.myMetaData.LoginRewardCode(itemtype, getValue((int)itemtype));
+            DataCentral.Visitor.Items.LoginRewardCode(itemtype, getValue((int)itemtype));
 			iKeyKode = 1;
 			ReceiveButton.SetActive(true);
-			ReceiveButton.GetComponentInChildren<UILabel>().text = Localization.Instance.Get("lblButtonReceive");
+			ReceiveButton.GetComponentInChildren<UILabel>().text = Localization.instance.Get("lblButtonReceive");
 
 			//烟花特效
 			GameObject panelShare = NGUITools.AddChild(Receive, Resources.Load("UI/Share/fxComplete") as GameObject);
@@ -90,8 +90,8 @@ public class LoginManager : MonoBehaviour {
 		case 0:
 		case 1:
 			icon.spriteName = "IconGold";
-            // Gold rises with m_x in steps of ten; m_x 25 gives 10000 * (2 + 1) = 30000.
-            value = 10000 * (DataCentral.Visitor.myPlayerData.m_x / 10 + 1 ) ;
+            // Gold rises with the stage progress in steps of ten; stage 25 gives 10000 * (2 + 1) = 30000.
+            value = 10000 * (DataCentral.Visitor.Items.Stage / 10 + 1 ) ;
 			break;
 		case 2:
 			icon.spriteName= "Iconbomb"; 
@@ -113,6 +113,7 @@ public class LoginManager : MonoBehaviour {
 		// First press starts the spin; the next press, after the reward, closes the panel.
 		if(isFirst) {
 			isFirst = false;
+			iKeyKode = -1;
 			ReceiveButton.SetActive(false);
 			Icons.SetActive(false);
 			Receive.SetActive(true);

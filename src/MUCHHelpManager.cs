@@ -24,7 +24,7 @@ public class MUCHHelpManager : MonoBehaviour {
 	void Close (GameObject o) {
 		if (mGamePause) {
 			mGamePause = false;
-			DataCentral.Visitor.Ins.ResumeGame (js => { });
+			DataCentral.Visitor.StageInfo.ResumeGame (js => { });
 		}
 		Destroy (this.gameObject);
 	}

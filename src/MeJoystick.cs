@@ -34,7 +34,7 @@ public class MeJoystick : MonoBehaviour
 	/// </summary>
 	public void setIsJoy()
 	{
-		if(PublicStaticManage.IsJoyControl == true)
+		if(PublicStaticManage.useJoystickAndroid == true)
 		{
             // Subscribed only here; OnDestroy unsubscribes under the same two flags, so both
             // conditions must stay in step.
@@ -109,7 +109,7 @@ public class MeJoystick : MonoBehaviour
 
 	void OnEnable()
 	{
-		if(PublicStaticManage.IsOpenJoy == true)
+		if(PublicStaticManage.useJoystickAndroid == true)
 		{
 			setIsJoy();
 		}
@@ -121,7 +121,7 @@ public class MeJoystick : MonoBehaviour
 
     void OnDestroy()
     {
-        if (PublicStaticManage.IsOpenJoy == true && PublicStaticManage.IsJoyControl == true)
+        if (PublicStaticManage.useJoystickAndroid == true && PublicStaticManage.useJoystickAndroid == true)
         {
             EasyTouch.On_TouchStart -= EasyTouch_On_TouchDown;
             EasyTouch.On_TouchUp -= EasyTouch_On_TouchUp;

@@ -23,7 +23,7 @@ public class MngrGeneral : MonoBehaviour
 	public UISprite buySprite;
 	public UIPanel needMoneyPanel;
 
-	DataCentral.PropertyPriceData propertyPriceData;
+	public DataCentral.PropertyPriceData propertyPriceData;
 	// Use this for initialization
 	void Start () 
 	{

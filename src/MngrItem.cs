@@ -18,7 +18,7 @@ public class MngrItem : MonoBehaviour {
 	public UISprite buySprite;
 	public UIPanel needMoneyPanel;
 
-	DataCentral.PropertyPriceData propertyPriceData;
+	public DataCentral.PropertyPriceData propertyPriceData;
 
 	// Use this for initialization
 	void Start () {

@@ -19,7 +19,7 @@ public class MngrPref : MonoBehaviour {
 	private static MngrPref _instance;
 	
 	//property
-	public static MngrPref Ins {
+	public static MngrPref Instance {
 		get{
 			if (_instance == null){
 				GameObject go = GameObject.FindGameObjectWithTag(Tag);
@@ -113,14 +113,14 @@ public class MngrPref : MonoBehaviour {
 				return true;
 			}
 		} else {
-			// If forceStick is set it always wins; otherwise defaultStick is also set to the
-			// default control.
+			// If forceStick is set it always wins; otherwise the default control, the Android
+			// joystick flag, is returned and also copied to defaultStick.
 			if ( quryPref == GamePref.Joystick){
 				if (PublicStaticManage.forceStick) {
 					return PublicStaticManage.forceStick;
 				}
-				PublicStaticManage.defaultStick = PublicStaticManage.defaultControl;
-				return PublicStaticManage.defaultControl;
+				PublicStaticManage.defaultStick = PublicStaticManage.useJoystickAndroid;
+				return PublicStaticManage.useJoystickAndroid;
 			} else 
 			{
 				PlayerPrefs.SetInt (quryPref.ToString(), 1);

@@ -14,7 +14,7 @@ public class MngrTrait : MonoBehaviour {
 	public UILabel cur;
 	public UILabel post;
 	//属性
-	public DataCentral.WeaponProperty weaponProperty;
+	public DataCentral.WeaponItemType weaponProperty;
 	//弹种
 	public int weaponId;
 
@@ -24,7 +24,7 @@ public class MngrTrait : MonoBehaviour {
 	public UISprite buySprite;
 	public UIPanel needMoneyPanel;
 	//Data Model
-	DataCentral.PropertyPriceData propertyPriceData;
+	public DataCentral.PropertyPriceData propertyPriceData;
 	//Class Model
 
 	DataCentral.IWeapon weapon;
@@ -110,14 +110,14 @@ public class MngrTrait : MonoBehaviour {
 	string d2str(double num)
 	{
 		switch(weaponProperty){
-		case DataCentral.WeaponProperty.SPEED:
+		case DataCentral.WeaponItemType.GunSpeed:
 			return (num*60).ToString ("n0");
-		case DataCentral.WeaponProperty.POWER:
+		case DataCentral.WeaponItemType.GunPower:
 			return (num*10).ToString ("n0");
-		case DataCentral.WeaponProperty.RELOADTIME:
+		case DataCentral.WeaponItemType.GunReload:
 			// A zero value gives an infinite result when divided.
 			return (100/num).ToString ("n0");
-		case DataCentral.WeaponProperty.AMMO:
+		case DataCentral.WeaponItemType.GunAmmo:
 			return num.ToString ("n0");
 		default:
 			// Large values drop their decimals; smaller ones show two places.

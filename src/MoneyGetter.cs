@@ -9,6 +9,10 @@ public class MoneyGetter : MonoBehaviour {
 	// Use this for initialization
 	void Start () 
 	{
+		UpdateMoney(DataCentral.Visitor.Items.Gold);
+		DataCentral.Visitor.on(DataCentral.VisitEvent.ItemQtyChanged, delegate(SimpleJson.JsonObject jsonObj) {
+			UpdateMoney(DataCentral.Visitor.Items.Gold);
+		});
 	}
 
 	void UpdateMoney(int num)

@@ -17,8 +17,8 @@ public class MusicObserver : MonoBehaviour {
 		}
 		// Subscribes again every time Start runs, which is needed because MngrPref clears
 		// listeners on each level load.
-		MngrPref.Ins.OnMusicTurn += SetMusics;
-		SetMusics(MngrPref.Ins.GetBoolPref(GamePref.Music));
+		MngrPref.Instance.OnMusicTurn += SetMusics;
+		SetMusics(MngrPref.Instance.GetBoolPref(GamePref.Music));
 	}
 	
 	// Update is called once per frame

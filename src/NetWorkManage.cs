@@ -36,7 +36,7 @@ public class NetWorkManage : MonoBehaviour
 
     void Awake()
     {
-        Visitor.Instance.deviceId = SystemInfo.deviceUniqueIdentifier;
+        Visitor.Items.DeviceID = SystemInfo.deviceUniqueIdentifier;
         PublicStaticManage.getVersionName();
     }
 
@@ -73,11 +73,11 @@ public class NetWorkManage : MonoBehaviour
             infoLabel.text = Localization.instance.Get("lblInfoC0");
 
             isExchanging = true;
-            if (string.IsNullOrEmpty(Visitor.Instance.userToken))
+            if (string.IsNullOrEmpty(Visitor.itemManager.UserToken))
             {
                 NetWork(NetType.QuickLogin);
             }
-            else if (string.IsNullOrEmpty(Visitor.Instance.gameServerUrl))
+            else if (string.IsNullOrEmpty(Visitor.itemManager.GameServerUrl))
             {
                 NetWork(NetType.Clusters);
             }
@@ -94,8 +94,8 @@ public class NetWorkManage : MonoBehaviour
 
     public string GetMacAddress()
     {
-        Visitor.Instance.deviceId = SystemInfo.deviceUniqueIdentifier;
-        return Visitor.Instance.deviceId;
+        Visitor.Items.DeviceID = SystemInfo.deviceUniqueIdentifier;
+        return Visitor.Items.DeviceID;
     }
 
 
@@ -115,26 +115,26 @@ public class NetWorkManage : MonoBehaviour
                 break;
             case NetType.AutoLogin:
                 url = serverUrl;
-                nv.Add("accessToken", Visitor.Instance.accessToken);
+                nv.Add("accessToken", Visitor.itemManager.AccessToken);
                 break;
             case NetType.Clusters:
                 url = serverUrl;
                 initLogin(nv);
                 break;
             case NetType.GameLogin:
-                url = Visitor.Instance.gameServerUrl;
-                nv.Add("accessToken", Visitor.Instance.accessToken);
+                url = Visitor.itemManager.GameServerUrl;
+                nv.Add("accessToken", Visitor.itemManager.AccessToken);
                 break;
             case NetType.RewardLogin:
-                url = Visitor.Instance.gameServerUrl;
-                nv.Add("accessToken", Visitor.Instance.accessToken);
+                url = Visitor.itemManager.GameServerUrl;
+                nv.Add("accessToken", Visitor.itemManager.AccessToken);
                 requestId = System.Guid.NewGuid().ToString();
                 nv.Add("rq", requestId);
                 break;
             case NetType.Exchange:
                 url = serverUrl;
                 initLogin(nv);
-                nv.Add("userToken", Visitor.Instance.userToken);
+                nv.Add("userToken", Visitor.itemManager.UserToken);
                 nv.Add("code", exchangeCode);
                 requestId = System.Guid.NewGuid().ToString();
                 nv.Add("rq", requestId);
@@ -193,16 +193,7 @@ public class NetWorkManage : MonoBehaviour
         WWW www = new WWW(url, form);
         yield return www;
 
-        if (currentNetType == NetType.RewardLogin)//第四步（已登陆） 
-        {
-            if (isExchanging)
-            {
-                isExchanging = false;
-                NetWork(NetType.Exchange);
-            }
-        }
-
-
+        NetType netType = currentNetType;
         if (www.error != null)
         {
             if (isExchanging)
@@ -216,6 +207,15 @@ public class NetWorkManage : MonoBehaviour
         {
             QualityManager.CFDebug("request ok");
             parseJson(www.text);
+        }
+
+        if (netType == NetType.RewardLogin)//第四步（已登陆） 
+        {
+            if (isExchanging)
+            {
+                isExchanging = false;
+                NetWork(NetType.Exchange);
+            }
         }
 
     }
@@ -237,8 +237,8 @@ public class NetWorkManage : MonoBehaviour
             switch (currentNetType)
             {
                 case NetType.QuickLogin:
-                    Visitor.Instance.accessToken = (string)jsonData["accessToken"];
-                    Visitor.Instance.userToken = (string)jsonData["userToken"];
+                    Visitor.itemManager.AccessToken = (string)jsonData["accessToken"];
+                    Visitor.itemManager.UserToken = (string)jsonData["userToken"];
                     NetWork(NetType.Clusters);
                     break;
                 case NetType.AutoLogin:
@@ -259,7 +259,7 @@ public class NetWorkManage : MonoBehaviour
                                 QualityManager.CFDebug(" -----> server = " + url);
                                 int port = (int)item["port"];
                                 QualityManager.CFDebug(" -----> port = " + port);
-                                if (item.Contains("enableExchange"))
+                                if (item.ContainsKey("enableExchange"))
                                 {
                                     QualityManager.enableExchange = (bool)item["enableExchange"];
                                 }
@@ -267,7 +267,7 @@ public class NetWorkManage : MonoBehaviour
                                 {
                                     QualityManager.enableExchange = false;
                                 }
-                                Visitor.Instance.gameServerUrl = "http://" + url + ":" + port;
+                                Visitor.itemManager.GameServerUrl = "http://" + url + ":" + port;
                                 NetWork(NetType.GameLogin);
                                 break;
                             }
@@ -275,9 +275,9 @@ public class NetWorkManage : MonoBehaviour
                     }
                     break;
                 case NetType.GameLogin:
-                    if (jsonData.Contains("firstCharged"))
+                    if (jsonData.ContainsKey("firstCharged"))
                     {
-                        Visitor.Instance.firstCharged = (bool)jsonData["firstCharged"];
+                        Visitor.itemManager.FirstRecharge = (bool)jsonData["firstCharged"];
                     }
                     NetWork(NetType.RewardLogin);
                     break;
@@ -288,11 +288,11 @@ public class NetWorkManage : MonoBehaviour
                         requestId = string.Empty;
                         if (!PublicStaticManage.isFormBillBoard)
                         {
-                            PublicStaticManage.isLogin = true;
+                            PublicStaticManage.isLoggedIn = true;
                         }
                         else
                         {
-                            GameObject go = NGUITools.AddChild(HierarchyManager.instance.GUIroot, Resources.Load("Frame/Panel-Login") as GameObject);
+                            GameObject go = NGUITools.AddChild(HierarchyManager.Instance.GUIroot, Resources.Load("Frame/Panel-Login") as GameObject);
                             go.SetActive(true);
 
                         }
@@ -319,16 +319,16 @@ public class NetWorkManage : MonoBehaviour
                             if (itemId == 10)   //解锁
                             {
                                 msg += "关卡解锁成功!";
-                                Visitor.Instance.levelUnlocked = true;
+                                Visitor.itemManager.IsUnlockLevel = true;
                                 PublicStaticManage.isUserExchangeCode = false;
 
                             }
                             else if (itemId == 11)
                             {
                                 msg += "拉蒂尼奥";
-                                if (Visitor.Instance.gMonster[1].unLock)
+                                if (Visitor.Items.Heroes[1].IsLocked)
                                 {
-                                    Visitor.Instance.gMonster[1].Unlock(DataCentral.PaymentMethod.ByCash, (JsonObject result) =>
+                                    Visitor.Items.Heroes[1].Unlock(DataCentral.PaymentMethod.ByCash, (JsonObject result) =>
                                     {
                                         if (result.ContainsKey("success"))
                                         {
@@ -352,9 +352,9 @@ public class NetWorkManage : MonoBehaviour
                             else if (itemId == 12)
                             {
                                 msg += "奥利维亚.波莉";
-                                if (Visitor.Instance.gMonster[2].unLock)
+                                if (Visitor.Items.Heroes[2].IsLocked)
                                 {
-                                    Visitor.Instance.gMonster[2].Unlock(DataCentral.PaymentMethod.ByCash, (JsonObject result) =>
+                                    Visitor.Items.Heroes[2].Unlock(DataCentral.PaymentMethod.ByCash, (JsonObject result) =>
                                     {
                                         if (result.ContainsKey("success"))
                                         {
@@ -375,12 +375,12 @@ public class NetWorkManage : MonoBehaviour
                             }
                             else
                             {
-                                msg += DataCentral.LocalData.itemInfos[itemId].name;
-                                EventResultID rt = Visitor.Instance.ExchangeCode((ItemType)itemId, ref count);
+                                msg += DataCentral.LocalData.Items[itemId].Name;
+                                EventResultID rt = Visitor.Items.ExchangeCode((ItemType)itemId, ref count);
                                 msg = msg + " +" + count;
                                 if (rt == EventResultID.ItemExchangeIsMax)
                                 {
-                                    msg = msg + "([FFFFFF]" + DataCentral.EventResult.messages[28] + "[-])";
+                                    msg = msg + "([FFFFFF]" + DataCentral.EventResult.MSGS[28] + "[-])";
                                 }
                             }
 
@@ -430,16 +430,27 @@ public class NetWorkManage : MonoBehaviour
 
         if (netType == NetType.RewardLogin)
         {
-            if (!string.IsNullOrEmpty(Visitor.Instance.pendingReceipt))
+            if (!string.IsNullOrEmpty(Visitor.itemManager.Receipt))
             {
                 GameObject _iap = GameObject.Find("Iap");
                 if (_iap != null)
                 {
-                    _iap.GetComponent<Iap>().Check(Visitor.Instance.pendingReceipt);
+                    _iap.GetComponent<Iap>().Check(Visitor.itemManager.Receipt);
                 }
             }
         }
 
     }
 
+}
+
+// The order follows urlArray: /quick_login, /auto_login, /login, /reward_login, /exchange, /clusters.
+public enum NetType
+{
+    QuickLogin,
+    AutoLogin,
+    GameLogin,
+    RewardLogin,
+    Exchange,
+    Clusters
 }

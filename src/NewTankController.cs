@@ -32,7 +32,7 @@ public class NewTankController : BaseEnemy {
 		base.OnEnable();
 		// The stage type is read here and again in OnDisable so the add and remove stay paired. It
 		// should not change while the tank is enabled.
-		if (GameManager.Instance.m_StageType == 1)
+		if (GameManager.Instance.mapIndex == 1)
 		{
 			m_Spline.EndCallBack += OnEnd;
 		}
@@ -41,7 +41,7 @@ public class NewTankController : BaseEnemy {
 	protected override void OnDisable()
 	{
 		base.OnDisable();
-		if (GameManager.Instance.m_StageType == 1)
+		if (GameManager.Instance.mapIndex == 1)
 		{
 			m_Spline.EndCallBack -= OnEnd;
 		}
@@ -55,7 +55,7 @@ public class NewTankController : BaseEnemy {
 		{
 			particle.Clear();
 		}
-		if (GameManager.Instance.m_StageType == 1 && Trigger != null && !Trigger.activeInHierarchy)
+		if (GameManager.Instance.mapIndex == 1 && Trigger != null && !Trigger.activeInHierarchy)
 		{
 			Trigger.SetActive(true);
 		}
@@ -67,7 +67,7 @@ public class NewTankController : BaseEnemy {
 	void OnCurrentIdChange()
 	{
 		m_CanMove = false;
-		m_State = ENEMYSTATE.ENEMY_SHOT;
+		enemyState = ENEMYSTATE.ENEMY_SHOT;
 		// Shoots for 3 to 5 seconds, then AttackOver resumes the spline unless the tank is dead.
 		Invoke("AttackOver", UnityEngine.Random.Range(3f, 5f));
 	}
@@ -76,7 +76,7 @@ public class NewTankController : BaseEnemy {
 	{
 		m_CanMove = false;
 		m_Spline.enabled = false;
-		m_State = ENEMYSTATE.ENEMY_SHOT;
+		enemyState = ENEMYSTATE.ENEMY_SHOT;
 		// After the spline ends, the tank stays in place and keeps aiming at the player every
 		// frame.
 		m_AutoMove = true;
@@ -88,7 +88,7 @@ public class NewTankController : BaseEnemy {
 		{
 			return;
 		}
-		m_State = ENEMYSTATE.ENEMY_MOVE;
+		enemyState = ENEMYSTATE.ENEMY_MOVE;
 		m_Spline.enabled = true;
 		m_CanMove = true;
 	}
@@ -110,7 +110,7 @@ public class NewTankController : BaseEnemy {
 			QualityManager.CFDebugError("Tank Point Error" + wayPonits.Length + "ChooseTs" + stageTs.Length);
 		}
 
-		m_ThisModel.position = stageTs[0].position;
+		cacheTransform.position = stageTs[0].position;
 
 		for (int i = 0; i < wayPonits.Length; i++)
 		{
@@ -127,38 +127,38 @@ public class NewTankController : BaseEnemy {
 			LookAtPlayer();
 		}
 
-		if (m_State == ENEMYSTATE.ENEMY_IDLE)
+		if (enemyState == ENEMYSTATE.ENEMY_IDLE)
 		{
-			if (GameManager.Instance.m_StageType == 0 || GameManager.Instance.m_StageType == 2)
+			if (GameManager.Instance.mapIndex == 0 || GameManager.Instance.mapIndex == 2)
 			{
-				m_ThisModel.position += m_ThisModel.forward * Time.deltaTime * m_MoveSpeed;
-				if (m_ThisModel.position.z < DConstNum.zFinishTower)
+				cacheTransform.position += cacheTransform.forward * Time.deltaTime * m_MoveSpeed;
+				if (cacheTransform.position.z < DConstNum.DEPTH_CONTROLLER)
 				{
-					m_State = ENEMYSTATE.ENEMY_SHOT;
+					enemyState = ENEMYSTATE.ENEMY_SHOT;
 					CanMove = false;
 				}
 			}
 
-		} else if (m_State == ENEMYSTATE.ENEMY_STOP)
+		} else if (enemyState == ENEMYSTATE.ENEMY_STOP)
 		{
 			// ENEMY_STOP, set by TankTrigger, becomes shooting on the next frame. Movement resumes
 			// once CheckCanMove finds the way ahead clear.
-			m_State = ENEMYSTATE.ENEMY_SHOT;
-			if (GameManager.Instance.m_StageType == 1)
+			enemyState = ENEMYSTATE.ENEMY_SHOT;
+			if (GameManager.Instance.mapIndex == 1)
 			{
 				m_Spline.enabled = false;
 			}
-		}else if (m_State == ENEMYSTATE.ENEMY_SHOT)
+		}else if (enemyState == ENEMYSTATE.ENEMY_SHOT)
 		{
 			if (CanMove)
 			{
 				if (CheckCanMove())
 				{
-					if (GameManager.Instance.m_StageType == 1)
+					if (GameManager.Instance.mapIndex == 1)
 					{
 						m_Spline.enabled = true;
 					}
-					m_State = ENEMYSTATE.ENEMY_MOVE;
+					enemyState = ENEMYSTATE.ENEMY_MOVE;
 				}
 			}
 		}
@@ -173,7 +173,7 @@ public class NewTankController : BaseEnemy {
 		}
 
 		Vector3 cameraPos = UnityEngine.Camera.main.transform.position;
-		cameraPos.y = m_ThisModel.position.y;
+		cameraPos.y = cacheTransform.position.y;
 		// The camera height is flattened so the tower only yaws. Multiplying by the rest rotation
 		// keeps the model's own orientation.
 		m_EndTowerRot = Quaternion.LookRotation(m_Tower.position - cameraPos) * m_BeginTowerRot;
@@ -193,9 +193,9 @@ public class NewTankController : BaseEnemy {
 	{
 		// In stage type 1, firing while not already shooting first stops the spline and schedules
 		// AttackOver.
-		if (GameManager.Instance.m_StageType == 1)
+		if (GameManager.Instance.mapIndex == 1)
 		{
-			if (m_State != ENEMYSTATE.ENEMY_SHOT)
+			if (enemyState != ENEMYSTATE.ENEMY_SHOT)
 			{
 				OnCurrentIdChange();
 			}
@@ -207,14 +207,14 @@ public class NewTankController : BaseEnemy {
 	private void EmitParticle()
 	{
 		ParticleManager.Instance.EmitPartical(m_ParticleS, m_ParticleN);
-		SoundManager.easyInstance.PlaySound(SoundType.TankFire, GetVolme(0.2f));
+		SoundManager.instance.PlaySound(SoundType.TankFire, GetVolme(0.2f));
 	}
 
 	protected override void PlayerBeHit()
 	{
 		Camera.main.GetComponent<CF3Camera>().StartShake(1.0f);
 		ParticleManager.Instance.AddPlayerHitPartical();
-		SoundManager.easyInstance.PlaySound(SoundType.PlayerBeCannonHit);
+		SoundManager.instance.PlaySound(SoundType.PlayerBeCannonHit);
 	}
 
 	private bool CheckCanMove()
@@ -222,7 +222,7 @@ public class NewTankController : BaseEnemy {
 		RaycastHit hitInfo;
 		// Blocked only by a collider tagged enemy, enemyTrigger or tankTrigger within 2 units
 		// ahead.
-		if (Physics.Raycast(m_ThisModel.position, m_ThisModel.forward, out hitInfo, 2.0f))
+		if (Physics.Raycast(cacheTransform.position, cacheTransform.forward, out hitInfo, 2.0f))
 		{
 			if (hitInfo.collider.tag == "enemy" || hitInfo.collider.tag == "enemyTrigger" || hitInfo.collider.tag == "tankTrigger")
 			{
@@ -238,9 +238,9 @@ public class NewTankController : BaseEnemy {
 	#region SplineMove
 	public override void SetPathWithOutParent()
 	{
-		if (GameManager.Instance.m_StageType == 0 || GameManager.Instance.m_StageType == 2)
+		if (GameManager.Instance.mapIndex == 0 || GameManager.Instance.mapIndex == 2)
 		{
-			m_ThisModel.position = new Vector3(UnityEngine.Random.Range(-10.0f, 10.0f), 0.55f, -90.0f);
+			cacheTransform.position = new Vector3(UnityEngine.Random.Range(-10.0f, 10.0f), 0.55f, -90.0f);
 			m_Spline.enabled = false;
 		}else
 		{
@@ -252,7 +252,7 @@ public class NewTankController : BaseEnemy {
 
 	public override void SetPathWithParent ()
 	{
-		if (GameManager.Instance.m_StageType == 1)
+		if (GameManager.Instance.mapIndex == 1)
 		{
 			m_Spline.enabled = true;
 			m_Spline.ResetTime();

@@ -36,7 +36,7 @@ public class OfficerController : BaseEnemy
 
     void Start()
     {
-        SoldierController.SetSpeed(mNavAgent.mNavigatorAgent);
+        SoldierController.SetSpeed(mNavAgent.navMeshAgent);
     }
 
     protected override void EnemyInit()
@@ -50,7 +50,7 @@ public class OfficerController : BaseEnemy
         isOfficer = false;
 		
 		//1136
-		if(!DataCentral.Visitor.GetHDFlag())
+		if(!DataCentral.Visitor.itemManager.IsIPad)
 		{
 			transform.localScale = DataCentral.ConstValue.GetEnemyScale1136()*Vector3.one;
 		}
@@ -73,7 +73,7 @@ public class OfficerController : BaseEnemy
     {
         base.Update();
         //如果navAgent在攻击状态,需要把它设到没有攻击
-		if (mNavAgent.AttackEnabled && mOfficerAnim.IsShootPlayOver())
+		if (mNavAgent.isNavOff && mOfficerAnim.IsShootPlayOver())
         {
             // Movement is only re-checked once the 1-second shot window has passed.
             mNavAgent.CheckCanMove();
@@ -83,7 +83,7 @@ public class OfficerController : BaseEnemy
         {
             // Within one unit of the barrier the officer turns to face the player and stays in the
             // shot state.
-            if (cacheTransform.position.z < GameStage.ms_BarrierZ + 1)
+            if (cacheTransform.position.z < GameStage.DEFALUT_POS + 1)
             {
                 cacheTransform.localRotation = Quaternion.Euler(new Vector3(0,180,0));
                 enemyState = ENEMYSTATE.ENEMY_SHOT;
@@ -106,7 +106,7 @@ public class OfficerController : BaseEnemy
     private void SetAgentEnable(bool bo)
     {
         mNavAgent.enabled = bo;
-        mNavAgent.mNavigatorAgent.enabled = bo;
+        mNavAgent.navMeshAgent.enabled = bo;
     }
     #region
     public override void AddAttackParticle(bool ishit)
@@ -123,11 +123,11 @@ public class OfficerController : BaseEnemy
             // Only on the first shot: halt the agent, flag attacking, pick the next destination
             // and shout once.
             enemyState = ENEMYSTATE.ENEMY_SHOT;
-            mNavAgent.mNavigatorAgent.speed = 0;
-            mNavAgent.AttackEnabled = true;
+            mNavAgent.navMeshAgent.speed = 0;
+            mNavAgent.isNavOff = true;
             mNavAgent.destination = RandomEndPos();
 
-            SoundManager.playSoundManager.PlaySound(SoundType.OfficerShout,GetVolme());
+            SoundManager.instance.PlaySound(SoundType.OfficerShout,GetVolme());
         }
     }
 
@@ -138,9 +138,9 @@ public class OfficerController : BaseEnemy
             return;
         }
 		
-        SoundManager.playSoundManager.PlaySound(SoundType.OfficerFire,GetVolme());
+        SoundManager.instance.PlaySound(SoundType.OfficerFire,GetVolme());
 				
-		ParticleManager.GetInstance.EmitPartical(mRocketBlastPar, mRocketBlastParIndex);
+		ParticleManager.Instance.EmitPartical(mRocketBlastPar, mRocketBlastParIndex);
        
 
         mOfficerAnim.AddRocket(isHit);
@@ -164,7 +164,7 @@ public class OfficerController : BaseEnemy
     {
         // AirModels 0 and 2 spawn on a fixed lane at z = -86, x in [-4, 4]; others use the snow
         // spawn point jittered by ±2 on x.
-        if (GameManager.Instance.AirModel == 0 || GameManager.Instance.AirModel == 2)
+        if (GameManager.Instance.mapIndex == 0 || GameManager.Instance.mapIndex == 2)
         {
             return new Vector3(Random.Range(-4f,4f), 0.55f, -86f);
         }
@@ -180,7 +180,7 @@ public class OfficerController : BaseEnemy
 		// Destination x is in [-8, 8] on the barrier line.
 		float Xpos = Random.Range(-8f, 8f);
 		
-		return new Vector3(Xpos, 0.55f, GameStage.ms_BarrierZ);
+		return new Vector3(Xpos, 0.55f, GameStage.DEFALUT_POS);
 	}
 	
     private void SetPoint(Vector3 pos)

@@ -27,7 +27,7 @@ public class ParaController : BaseEnemy
     {
         base.EnemyInit();
 		//1136
-		if(!DataCentral.Visitor.GetHDFlag())
+		if(!DataCentral.Visitor.itemManager.IsIPad)
 		{
 			transform.localScale = 1.5f*Vector3.one;
 		}
@@ -70,7 +70,7 @@ public class ParaController : BaseEnemy
         // The parent is despawned first, then GameStage spawns the soldier at the landing position
         // with the same soldier data.
         EnemyReachTarget();
-        Spawner.SpawnerDestroy(cacheTransform.parent.gameObject, mSoldierData.SoldierObject);
-        GameObject.Find("EnemyCreate").GetComponent<GameStage>().ParaTurnSolider(mSoldierData, cacheTransform.position);
+        Spawner.SpawnerDestroy(cacheTransform.parent.gameObject, Model.Index);
+        GameObject.Find("EnemyCreate").GetComponent<GameStage>().ParaTurnSolider(Model, cacheTransform.position);
     }
 }

@@ -26,13 +26,13 @@ public class ParticleManager : MonoBehaviour {
     public int[]            m_PlayerHitSystemNum;
     public GameObject m_PlayerHitFx;
 
-    public static ParticleManager instance;
+    public static ParticleManager Instance;
 
     public Color[]  m_DirtColors;
 
 	void Awake ()
     {
-        instance = this;
+        Instance = this;
 	}
 	
 	void Start ()
@@ -134,16 +134,15 @@ public class ParticleManager : MonoBehaviour {
     }
 
     /// <summary>
-    /// floorAudio, cast to int, indexes m_DirtColors, so there must be one colour for each floor
-    /// value.
+    /// mapIndex indexes m_DirtColors, so there must be one colour for each map.
     /// </summary>
     public void ChangeMaterial()
     {
-        m_GrapShot[0].renderer.material.SetColor("_TintColor", m_DirtColors[(int)GameManager.gameManager.floorAudio]);
+        m_GrapShot[0].renderer.material.SetColor("_TintColor", m_DirtColors[GameManager.Instance.mapIndex]);
     }
 
     public  Color  GetDirtColor()
     {
-        return m_DirtColors[(int)GameManager.gameManager.floorAudio]; ;
+        return m_DirtColors[GameManager.Instance.mapIndex]; ;
     }
 }

@@ -1,9 +1,6 @@
 using UnityEngine;
 using DataCentral;
-using DataCentral.Assisting;
 using SimpleJson;
-using DataCentral.Local;
-using DataCentral.UI;
 
 /// <summary>
 /// Game Controller for Wild Attack.
@@ -60,7 +57,7 @@ public class PlayerController : MonoBehaviour
     private bool isShoppingToPayCannonShell = false;
     public void BoomClicked()
     {
-        SoundManager.Instance.PlaySound(SoundType.ScreenBoom);
+        SoundManager.instance.PlaySound(SoundType.ScreenBoom);
         GameObject boom = Instantiate(m_AirBoomPrefab, Vector3.zero, Quaternion.identity) as GameObject;
         AirAttack a = boom.GetComponentInChildren<AirAttack>();
 
@@ -117,7 +114,7 @@ public class PlayerController : MonoBehaviour
 
     private void CheckGeneral(int pos)
     {
-        IWeapon weaponItem = Visitor.Instance.GetWeapon(pos);
+        IWeapon weaponItem = Visitor.PlayerModel.GetWeapon(pos);
         if (weaponItem != null )
         {
             // Any old instance is destroyed immediately so it cannot stay in the hierarchy beside
@@ -125,10 +122,10 @@ public class PlayerController : MonoBehaviour
             if (generals[pos])DestroyImmediate(generals[pos]);
             generals[pos] = null;
 
-            generals[pos] = InstantiateWeapon(weaponItem.prefabNum);
+            generals[pos] = InstantiateWeapon(weaponItem.weaponID);
             WeaponController wc = generals[pos].GetComponentInChildren<WeaponController>();
-            wc.index = pos;
-            wc.selectedWeapon = weaponItem;
+            wc.damage = pos;
+            wc.WeaponInfo = weaponItem;
 
             // Built inactive; only Swap turns the selected weapon on.
             generals[pos].SetActive(false);
@@ -175,7 +172,7 @@ public class PlayerController : MonoBehaviour
                 generals[i].SetActive(true);
                 WeaponController wc = generals[i].GetComponentInChildren<WeaponController>();
                 // Records the chosen slot in user data and updates the crosshair for that weapon.
-                Visitor.UserData.GunWorking.SelectWeapon(generalIndex, null);
+                Visitor.PlayerModel.SelectWeapon(generalIndex, null);
                 HUDController.Instance.ChangeCross(i, wc.isRoation);
             }
             else if (generals[i] != null)
@@ -279,15 +276,15 @@ public class PlayerController : MonoBehaviour
     private bool CheckHaveShell()
     {
         //判断炮弹有几个
-        if (generalIndex == 1 && Visitor.CurentBuyCenter.ShellholdNum <= 0 )
+        if (generalIndex == 1 && Visitor.Items.Shell <= 0 )
         {
             if (!PublicStaticManage.openShop)
             {
-                HUDController.Instance.AddShop(FrameIndexer.Instance.BottomShellFrame);
+                HUDController.Instance.AddShop(FrameIndexer.Instance.ShopFrame);
             }
             else
             {
-                Visitor.CurentBuyCenter.Upgrade(PublicStaticManage.CurSelectGroup, WeaponItemType.CannonShell, PaymentMethod.ByMoney,
+                Visitor.Items.Upgrade(PublicStaticManage.selectedIndex, WeaponItemType.CannonShell, PaymentMethod.ByMoney,
 			(data) =>
 			{
 				// If the money purchase does not report success, it falls back to a cash payment
@@ -296,8 +293,8 @@ public class PlayerController : MonoBehaviour
                 {
                     isShoppingToPayCannonShell = true;
 
-                    PublicStaticManage.purchaseID = PayItemID.Speacial;
-                    PublicStaticManage.speacialItemID = SpeacialItemID.Shell;
+                    PublicStaticManage.payItemId = PayItemID.Speacial;
+                    PublicStaticManage.specialItemId = SpeacialItemID.Shell;
 
                     PublicStaticManage.AndroidBuyItem();
                 }
@@ -349,12 +346,12 @@ public class PlayerController : MonoBehaviour
     }
     private void alvozoUpdate()
     {
-        if (!PublicStaticManage.payState)
+        if (!PublicStaticManage.isPaySucceeded)
         {
             return;
         }
 
-        QualityManager.CFDebug("alvozo Update!!!" + PublicStaticManage.curPayNumber);
+        QualityManager.CFDebug("alvozo Update!!!" + PublicStaticManage.payItemIndex);
 
         // Acts only on payments this controller started, and clears the flag so one payment is
         // applied once.
@@ -367,9 +364,9 @@ public class PlayerController : MonoBehaviour
             return;
         }
 
-        if (PublicStaticManage.purchaseID == PayItemID.Speacial && PublicStaticManage.speacialItemID == SpeacialItemID.Shell)
+        if (PublicStaticManage.payItemId == PayItemID.Speacial && PublicStaticManage.specialItemId == SpeacialItemID.Shell)
         {
-            Visitor.CurentBuyCenter.Upgrade(PublicStaticManage.CurSelectGroup, WeaponItemType.CannonShell, PaymentMethod.ByCash,
+            Visitor.Items.Upgrade(PublicStaticManage.selectedIndex, WeaponItemType.CannonShell, PaymentMethod.ByCash,
             (data) =>
             {
                 // Payment data is saved only after the shell upgrade reports success.

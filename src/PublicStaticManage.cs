@@ -5,7 +5,7 @@ public static class PublicStaticManage
 {
 	public static int currentLevel;
 
-	private static bool isPaying;
+	public static bool isPaying;
 
 	public static bool isFromAccomplishment;
 
@@ -106,6 +106,78 @@ public static class PublicStaticManage
 	public static int tempValue4 = 0;
 
 	/// <summary>
+	/// Shop id of the item being bought by SMS; -1 means none.
+	/// </summary>
+	public static int buyItemId = -1;
+
+	/// <summary>
+	/// Weapon item type whose upgrade was paid while its row was disabled; -1 means none.
+	/// </summary>
+	public static int buySuccWeaponType = -1;
+
+	public static int herobufferid;
+
+	public static bool ishero;
+
+	public static int PayPrice;
+
+	public static bool IsGift;
+
+	public static bool m_IsSpeAll;
+
+	public static int GunAmmoLevel;
+
+	public static bool IsBuyNewPlayerGift;
+
+	/// <summary>
+	/// Part of the save record's key (DataCentral.SymmetricMethod); 0 adds nothing to it.
+	/// </summary>
+	public static int alh;
+
+	public static bool isFirstStart = true;
+
+	public static bool IsFirstLogin = true;
+
+	public static bool hideLoginTip;
+
+	public static bool IsShowJoystickHelp;
+
+	public static bool IsChangeLogo;
+
+	public static bool mIsShowSMS;
+
+	public static bool openShop;
+
+	public static bool IsLiang;
+
+	public static bool IsStart;
+
+	public static bool isWL;
+
+	public static bool isPC;
+
+	public static bool _checkIsOpenBox;
+
+	public static bool IsJoystickDevice;
+
+	public static bool IsANZHI_JOYSTICK;
+
+	/// <summary>
+	/// Read by MngrPref when no joystick preference is saved yet.
+	/// </summary>
+	public static bool forceStick;
+
+	public static bool defaultStick;
+
+	public static bool is3Kingdoms;
+
+	public static bool isFormBillBoard;
+
+	public static bool isUserExchangeCode;
+
+	public static string appInitOSVersionName = string.Empty;
+
+	/// <summary>
 	/// Set before any SDK call, so a second goInitPaySdk call does nothing even if the first one
 	/// throws.
 	/// </summary>
@@ -139,7 +211,7 @@ public static class PublicStaticManage
 
 	public static void GotoAcoomplishment(GameObject sender)
 	{
-		FrameDirector.Instance.PushFrame(FrameIndexer.Instance.AchievementFrame);
+		FrameDirector.Instance.PushFrame(FrameIndexer.Instance.QuestFrame);
 		isFromAccomplishment = true;
 	}
 
@@ -166,7 +238,7 @@ public static class PublicStaticManage
 	{
 		if (isDemoVersion)
 		{
-			if (payItemId == PayItemID.FullVersion)
+			if (payItemId == PayItemID.UnlockLevel)
 			{
 				PaySucceed();
 			}
@@ -384,7 +456,7 @@ public static class PublicStaticManage
 		GameObject obj = NGUITools.AddChild(HierarchyManager.Instance.GUIroot, Resources.Load("UI/Share/Panel-Unlock-SMS") as GameObject);
 		if (isDemoVersion)
 		{
-			if (payItemId == PayItemID.FullVersion)
+			if (payItemId == PayItemID.UnlockLevel)
 			{
 				PaySucceed();
 			}
@@ -439,7 +511,7 @@ public static class PublicStaticManage
 	/// Joins keys and values with "[]" as the separator, for example {"a","b"} becomes "a[]b". When
 	/// keys are given, values must not be null.
 	/// </summary>
-	public static void sendUMeng(string eventId, int eventValue, string[] keys, string[] values)
+	public static void sendUMeng(string eventId, int eventValue, string[] keys = null, string[] values = null)
 	{
 		QualityManager.CFDebug("sendUMeng = " + eventId + "\nkeys = " + keys + "\nvalues = " + values);
 		AndroidJavaClass androidJavaClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");

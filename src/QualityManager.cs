@@ -5,6 +5,7 @@ using UnityEngine;
 public static class QualityManager 
 {
     public static bool isShowToast=false;
+    public static bool enableExchange=false;
     public enum Quality 
     {
         Lowest = 100,

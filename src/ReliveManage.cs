@@ -11,10 +11,10 @@ public class ReliveManage : MonoBehaviour {
   
   // Update is called once per frame
   void Update () {
-    if (DataCentral.Visitor.Status.PlayCount == 0) {						//第一次开始游戏
+    if (DataCentral.Visitor.Items.Stage == 0) {						//第一次开始游戏
       GameObject tutorialObj = GameObject.Find("Tutorial_Pub(Clone)");
       if(tutorialObj == null || (tutorialObj != null && !tutorialObj.activeSelf)) {
-        DataCentral.Visitor.Actions.TutorialStatus = DataCentral.Tutorial.FreeForAll;
+        DataCentral.Visitor.Items.TutorialFinished = true;
         GameObject guideObj = Resources.Load("Game/Tutorial_Pub", typeof(GameObject)) as GameObject;
         GameObject go = (GameObject)GameObject.Instantiate(guideObj, Vector3.zero, Quaternion.identity);
         go.transform.parent = gameObject.transform;
@@ -24,16 +24,16 @@ public class ReliveManage : MonoBehaviour {
         GameManager.GamePause();
       }
     }
-    if (PublicStaticManage.IsJoystickControl) {
+    if (PublicStaticManage.useJoystickAndroid) {
       if(!isShowUnlockLevel) {
-        if (DataCentral.Visitor.User.Grade == 3 && DataCentral.Visitor.Actions.Heroes[1].IsSealed && DataCentral.Visitor.Actions.Heroes[2].IsSealed) {
+        if (DataCentral.Visitor.StageInfo.HeroLevel == 3 && DataCentral.Visitor.Items.Heroes[1].IsLocked && DataCentral.Visitor.Items.Heroes[2].IsLocked) {
           isShowUnlockLevel = true;
           GameObject cover = NGUITools.AddChild(HierarchyManager.Instance.GUIroot, Resources.Load("Frame/Panel-LevelGift-Joy") as GameObject);
           cover.SetActive(true);
         }
       }
     } else {
-      if(!PublicStaticManage.IsGift && !isShowUnlockLevel && !DataCentral.Visitor.Actions.IsMessage && DataCentral.Visitor.User.Grade>= DataCentral.ConstValue.LevelUnlockLimit){
+      if(!PublicStaticManage.IsGift && !isShowUnlockLevel && !DataCentral.Visitor.itemManager.IsUnlockLevel && DataCentral.Visitor.StageInfo.HeroLevel>= DataCentral.ConstValue.LevelUnlockLimit){
         isShowUnlockLevel = true;
         showUnlockLevel(gameObject);
       }

@@ -7,11 +7,11 @@ public class ResumeButtonClick : MonoBehaviour
 
     void OnClick()
     {
-        if (Application.loadedLevelName == "Game" && DataCentral.Visitor.User.Status == DataCentral.GameStatus.Paused) {
-            DataCentral.Visitor.User.ResumeGame(delegate(JsonObject jsonResult) {
+        if (Application.loadedLevelName == "Game" && DataCentral.Visitor.StageInfo.Status == DataCentral.GameStatus.Paused) {
+            DataCentral.Visitor.StageInfo.ResumeGame(delegate(JsonObject jsonResult) {
                 if (jsonResult.ContainsKey("failed")) {
                 
-                    AlertManager.EasyAlert.InitContent(Localization.Instance.Get("lblYes"),((object)jsonResult["failed"]).ToString(),AlertManager.EasyAlert.CancelAlert);
+                    AlertManager.Instance.InitContent(Localization.instance.Get("lblYes"),((object)jsonResult["failed"]).ToString(),AlertManager.Instance.CancelAlert);
                 }
                 
             });

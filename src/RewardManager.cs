@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class RewardManager : MonoBehaviour {
 
-	public static RewardManager instance;
+	public static RewardManager SharedInstance;
 
 	public Transform m_RewardParent;
 
@@ -33,7 +33,7 @@ public class RewardManager : MonoBehaviour {
 	public string[] m_BuffTags = new string[] { "DefenseUp", "PowerUp", "SpeedUp"};
 
 	void Awake() {
-		instance = this;
+		SharedInstance = this;
 	}
 
 	// Use this for initialization

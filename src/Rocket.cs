@@ -18,7 +18,7 @@ public class Rocket : MonoBehaviour
 	/// </summary>
 	private void Update()
 	{
-		if (this.m_Type == RocketType.MS_NORMAL)
+		if (this.m_Type == RocketType.MS_LINEROCKET)
 		{
 			this.mt.position += this.mt.up * this.m_Speed * Time.deltaTime;
 			if (this.CheckRayCast())

@@ -24,7 +24,7 @@ public class RocketEmitter : MonoBehaviour {
 	public void OnFire(DataCentral.IWeapon weaponInfo) {
 		if (m_Type == RocketType.MS_GENEADE) {//手雷
 			LaunchProjectile(RocketTransform[0].position, RocketPrefab, ProjectileSpeed, weaponInfo);
-		} else if (m_Type == RocketType.BOMBROCKET) {
+		} else if (m_Type == RocketType.MS_LINEROCKET) {
 			Quaternion bulletRotation = transform.rotation;//子弹角度
 			GameObject tempRocket = Instantiate(RocketPrefab, RocketTransform[0].position, bulletRotation) as GameObject;//生成RocketPrefab对象
 			
@@ -49,12 +49,12 @@ public class RocketEmitter : MonoBehaviour {
 			grenade.name = "Grenade";
 			// Aims through the screen center plus crosshair offset; with no hit, aims 40 units
 			// out, slightly above center.
-			Ray ray = Camera.main.ScreenPointToRay(new Vector3(Screen.width * 0.5f, Screen.height * 0.5f, 0) + HUDController.C.crosshairOffset);
+			Ray ray = Camera.main.ScreenPointToRay(new Vector3(Screen.width * 0.5f, Screen.height * 0.5f, 0) + HUDController.Instance.scopeCenterWillBe);
 			RaycastHit hit;
 			if (Physics.Raycast(ray.origin, ray.direction, out hit)) {
 				grenade.rigidbody.velocity = (hit.point - start).normalized * initVelocity;
 			} else  {
-				grenade.rigidbody.velocity = (Camera.main.ScreenToWorldPoint(new Vector3(Screen.width * 0.5f, Screen.height * 0.55f, 40) + HUDController.C.crosshairOffset) - start).normalized * initVelocity;
+				grenade.rigidbody.velocity = (Camera.main.ScreenToWorldPoint(new Vector3(Screen.width * 0.5f, Screen.height * 0.55f, 40) + HUDController.Instance.scopeCenterWillBe) - start).normalized * initVelocity;
 			}
 			SetShell(weaponInfo, grenade);
 		}
@@ -63,6 +63,6 @@ public class RocketEmitter : MonoBehaviour {
 	{
 		BaseShell shell = tempRocket.GetComponent<BaseShell>();
 		// Speed comes from this emitter, damage and price from the weapon data.
-		shell.SetShell(ProjectileSpeed, weaponInfo.WeaponDamage, weaponInfo.RocketPrice);
+		shell.SetShell(ProjectileSpeed, weaponInfo.attack, weaponInfo.RocketPrice);
 	}
 }

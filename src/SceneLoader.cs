@@ -19,13 +19,13 @@ public class SceneLoader : MonoBehaviour {
 		DataCentral.Visitor.start ();
 
     _loadProceess = Application.LoadLevelAsync(GetSceneName());
-    Localization.Instance.CurrentLan = "Simplified";
+    Localization.instance.currentLanguage = "Simplified";
 
-    if (PublicStaticManage.IsChangeLogo == false && PublicStaticManage.CurrentUsedSdk != SdkID.ChinaBase) {
+    if (PublicStaticManage.IsChangeLogo == false && PublicStaticManage.sdkId != SdkID.ChinaBase) {
       AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
       AndroidJavaObject currentActivity = jc.GetStatic<AndroidJavaObject>("currentActivity");
       string channel = currentActivity.Call<string>("getChannel");
-      if (PublicStaticManage.CurrentUsedSdk == SdkID.ChinaYou2Pay && channel.IndexOf("WO") == -1 && channel.IndexOf("ALL") == -1) {
+      if (PublicStaticManage.sdkId == SdkID.ChinaYou2Pay && channel.IndexOf("WO") == -1 && channel.IndexOf("ALL") == -1) {
         foreground.SetActive(false);
         progressground.SetActive(false);
         logo.SetActive(true);
@@ -37,7 +37,7 @@ public class SceneLoader : MonoBehaviour {
   void Update () 
   {
     if(_loadProceess != null) {
-      progressBar.value = _loadProceess.progress;
+      progressBar.sliderValue = _loadProceess.progress;
       progress.text = (_loadProceess.progress * 100).ToString("n0") + "%";
     } else {
       QualityManager.CFDebugWarnning ("cant find _loadProceess");
@@ -45,7 +45,7 @@ public class SceneLoader : MonoBehaviour {
 	}
 
   string GetSceneName() {
-    if (DataCentral.Visitor.User.IsFirstLogin) {
+    if (DataCentral.Visitor.Items.IsNewPlayer) {
       return "Game";
     } else {
       return "Lobby";

@@ -111,7 +111,7 @@ public class ScreenFX : MonoBehaviour
 	private void EnemyBoom(Vector3 boomPost)
 	{
 		// Bombs deal no damage before the tutorial step passes 0.
-		if (Visitor.gameData.mTutorialStep <= 0)
+		if (Visitor.Items.TutorialStep <= 0)
 		{
 			return;
 		}

@@ -1,6 +1,5 @@
 using UnityEngine;
 using SimpleJson;
-using PublicStaticDefine;
 
 public class SealedCharacterTab : MonoBehaviour {
 
@@ -14,13 +13,13 @@ public class SealedCharacterTab : MonoBehaviour {
     public bool isSealed = true;
 
 	void Start () {
-        isSealed = DataCentral.Visitor.Actions.Heroes[HeroID].IsSealed;
+        isSealed = DataCentral.Visitor.Items.Heroes[HeroID].IsLocked;
         QualityManager.CFDebug(HeroID + "===================== isSealed = " + isSealed);
-        QualityManager.CFDebug(HeroID + "===================== Name = " + DataCentral.Visitor.Actions.Heroes[HeroID].Name);
+        QualityManager.CFDebug(HeroID + "===================== Name = " + DataCentral.Visitor.Items.Heroes[HeroID].Name);
         
 
         UIEventListener.Get(gameObject).onClick = OnTabClicked;
-        sealedMoney.text = DataCentral.Visitor.Actions.Heroes[HeroID].Price.ToString();
+        sealedMoney.text = DataCentral.Visitor.Items.Heroes[HeroID].Price.ToString();
         SetSeal(isSealed);
 
         if (!isSealed) {
@@ -53,7 +52,7 @@ public class SealedCharacterTab : MonoBehaviour {
   void OnEnable()
   {
     Messenger.AddListener("ALVOZOUpdate",alvozoUpdate);
-    isSealed = DataCentral.Visitor.Actions.Heroes[HeroID].IsSealed;
+    isSealed = DataCentral.Visitor.Items.Heroes[HeroID].IsLocked;
     SetSeal(isSealed);
   }
 
@@ -62,40 +61,40 @@ public class SealedCharacterTab : MonoBehaviour {
     Messenger.RemoveListener("ALVOZOUpdate",alvozoUpdate);
   }
 	void unlockHero(){
-		PublicStaticManage.unlockHero = HeroID;
+		PublicStaticManage.selectedHeroId = HeroID;
 		if (HeroID == 2) {
-			PublicStaticManage.currentPayItem = PayItemID.UnlockHero_Girl;
+			PublicStaticManage.payItemId = PayItemID.UnlockHero_Girl;
 		} else {
-			PublicStaticManage.currentPayItem = PayItemID.UnlockHero_Boy;
+			PublicStaticManage.payItemId = PayItemID.UnlockHero_Boy;
 		}
-		PublicStaticManage.unlockHero = HeroID;
+		PublicStaticManage.selectedHeroId = HeroID;
 		PublicStaticManage.AndroidBuyItem();
 	}
   private void alvozoUpdate(){
-  	if (!PublicStaticManage.NeedPay) {
+  	if (!PublicStaticManage.isPaySucceeded) {
   		return;
   	}
   	QualityManager.CFDebug("SealedCharacterTab -> alvozoUpdate!!!");
-  	if (PublicStaticManage.currentPayItem != PayItemID.UnlockHero_All && 
-  	    PublicStaticManage.currentPayItem != PayItemID.UnlockHero_Girl && 
-  		PublicStaticManage.currentPayItem != PayItemID.UnlockHero_Boy
+  	if (PublicStaticManage.payItemId != PayItemID.UnlockHero_All && 
+  	    PublicStaticManage.payItemId != PayItemID.UnlockHero_Girl && 
+  		PublicStaticManage.payItemId != PayItemID.UnlockHero_Boy
   	    )
   		return;
   	
-  	if (PublicStaticManage.unlockHero != HeroID)
+  	if (PublicStaticManage.selectedHeroId != HeroID)
   		return;
-  	DataCentral.Visitor.Actions.Heroes[PublicStaticManage.unlockHero].Unlock (DataCentral.PaymentMethod.ByCash, 
+  	DataCentral.Visitor.Items.Heroes[PublicStaticManage.selectedHeroId].Unlock (DataCentral.PaymentMethod.ByCash, 
         (result)=>{
       if (result.ContainsKey("success")) {
-        PublicStaticManage.NeedPay = false;
+        PublicStaticManage.isPaySucceeded = false;
         QualityManager.CFDebug ("success!");
         SetSeal (false);
-        if(PublicStaticManage.IsJoystickControl) {
+        if(PublicStaticManage.useJoystickAndroid) {
           GameObject levelUpObj = GameObject.Find("LevelUp");
           levelUpObj.GetComponent<LevelUpManager>().closeUnlockCover();
         }
 		  } else {
-        AlertManager.EasyAlert.InitContent((DataCentral.EventResultID)((int)result["resultid"]));
+        AlertManager.Instance.InitContent((DataCentral.EventResultID)((int)result["resultid"]));
 		  }
       
 		});

@@ -12,18 +12,18 @@ public class ShellItemManager : LevelUpItemManager {
 	{
 	 	 
 		base.InitContent(id, item);
-    hpLabel.text = Localization.Instance.Get ("lblShell");
+    hpLabel.text = Localization.instance.Get ("lblShell");
     UpdateContent(false);
         
   }
 
   public override void UpdateContent(bool isWin) {
-    hpGrow.text = "+" + (CurrentItem._gHp - CurrentItem._oHp).ToString();
-    hpOld.text = CurrentItem._hp.ToString();
+    hpGrow.text = "+" + (weaponItem.NextLvValue - weaponItem.Value).ToString();
+    hpOld.text = weaponItem.Value.ToString();
     StatusItemMessage itemMsg;
     itemMsg = new StatusItemMessage();
-    itemMsg.statusTypes = new DataCentral.ItemType[] { DataCentral.ItemType.Shell };
-    itemMsg.startPoint = this.transform;
+    itemMsg.Items = new DataCentral.ItemType[] { DataCentral.ItemType.Shell };
+    itemMsg.Target = this.transform;
 
     if (isWin)
     {

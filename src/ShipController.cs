@@ -34,7 +34,7 @@ public class ShipController : BaseEnemy
         base.OnEnable();
 
         // The HUD label shows while the ship is active and is cleared in DestroyGameObject.
-        HUDController.instance.SetAttackShipLable(true);
+        HUDController.Instance.SetAttackShipLable(true);
     }
 
     void Start()
@@ -75,7 +75,7 @@ public class ShipController : BaseEnemy
     {
         base.DestroyGameObject();
       
-        HUDController.instance.SetAttackShipLable(false);
+        HUDController.Instance.SetAttackShipLable(false);
     }
 
     private void Attack()
@@ -83,7 +83,7 @@ public class ShipController : BaseEnemy
         // Ammo starts at a random x offset of ±2, 1 below and 5 back in world z from the ship.
         Vector3 pos = new Vector3(Random.Range(-2f, 2f), -1,-5f);
 
-		ParticleManager.GetInstance.EmitPartical(mRocketBlastPar, mRocketBlastParIndex);
+		ParticleManager.Instance.EmitPartical(mRocketBlastPar, mRocketBlastParIndex);
 
         GameObject ammmoIns = Instantiate(m_Ammo, pos+cacheTransform.position, Quaternion.identity) as GameObject;
         // The player is only damaged when this ammo lands, through OnShipAmmoOver.
@@ -96,15 +96,15 @@ public class ShipController : BaseEnemy
 
     void OnShipAmmoOver()
     {
-        ParticleManager.GetInstance.AddPlayerHitPartical(cacheTransform.position.x);
+        ParticleManager.Instance.AddPlayerHitPartical(cacheTransform.position.x);
         Camera.main.GetComponent<CF3Camera>().StartShake(1f);
         AttackPlayer();
     }
 
     public override void OnShoot(bool ishit)
     {
-        // At most one attack per 3 s after attackTime and only while moving; a miss fires nothing.
-        if (Time.time < attackTime + 3)
+        // At most one attack per 3 s after elapse and only while moving; a miss fires nothing.
+        if (Time.time < elapse + 3)
         {
             return;
         }

@@ -28,9 +28,9 @@ public class ShopItemManager : MonoBehaviour
         Costsprite.gameObject.SetActive(false);
         cost.gameObject.SetActive(false);
         QuickBuy.gameObject.SetActive(true);
-        QuickBuy.text = Localization.Instance.Get("lblQuickBuy");
-        sprite.spriteName = GetImageName(itemData.Id);
-        id = itemData.Id;
+        QuickBuy.text = Localization.instance.Get("lblQuickBuy");
+        sprite.spriteName = GetImageName(itemData.ID);
+        id = itemData.ID;
         QualityManager.CFDebug("id:" + id);
     }
 
@@ -40,7 +40,7 @@ public class ShopItemManager : MonoBehaviour
         Costsprite.gameObject.SetActive(false);
         cost.gameObject.SetActive(false);
         QuickBuy.gameObject.SetActive(true);
-        QuickBuy.text = Localization.Instance.Get("lblQuickBuy");
+        QuickBuy.text = Localization.instance.Get("lblQuickBuy");
     }
 
   void ClickHandler(GameObject go) 
@@ -62,8 +62,8 @@ public class ShopItemManager : MonoBehaviour
     NGUITools.AddChild(gameObject, firework);
     StatusItemMessage itemMsg;
     itemMsg = new StatusItemMessage();
-    itemMsg.statusTypes = affectedItemTypes;
-    itemMsg.startPoint = transform;
+    itemMsg.Items = affectedItemTypes;
+    itemMsg.Target = transform;
     SendMessageUpwards("StartPlay", itemMsg);
   }
 
@@ -121,24 +121,24 @@ public class ShopItemManager : MonoBehaviour
     QualityManager.CFDebug("id = " + purchaseId);
     switch(purchaseId) {
 		case (int)GoodsType.sword:
-      		PublicStaticManage.currentPayItem = PayItemID.MiniPackage;
+      		PublicStaticManage.payItemId = PayItemID.MiniPackage;
       		break;
 		case (int)GoodsType.sickle:
-      		PublicStaticManage.currentPayItem = PayItemID.BigPackage;
+      		PublicStaticManage.payItemId = PayItemID.BigPackage;
       		break;
 		case (int)GoodsType.buzzsaw:
-      		PublicStaticManage.currentPayItem = PayItemID.LuxuryPackage;
+      		PublicStaticManage.payItemId = PayItemID.LuxuryPackage;
       		break;
 		case (int)GoodsType.bomb:
-      		PublicStaticManage.currentPayItem = PayItemID.Speacial;
+      		PublicStaticManage.payItemId = PayItemID.Speacial;
       		PublicStaticManage.specialItemId = SpeacialItemID.Bomb;
       		break;
 		case (int)GoodsType.redBox:
-      		PublicStaticManage.currentPayItem = PayItemID.Speacial;
+      		PublicStaticManage.payItemId = PayItemID.Speacial;
       		PublicStaticManage.specialItemId = SpeacialItemID.Medikit;
       		break;
 		case (int)GoodsType.goldBar:
-      		PublicStaticManage.currentPayItem = PayItemID.Speacial;
+      		PublicStaticManage.payItemId = PayItemID.Speacial;
       		PublicStaticManage.specialItemId = SpeacialItemID.Gold;
       		break;
     }
@@ -157,7 +157,7 @@ public class ShopItemManager : MonoBehaviour
     }
     
     private void alvozoUpdate(){
-    	if (!PublicStaticManage.NeedPay) {
+    	if (!PublicStaticManage.isPaySucceeded) {
     		return;
     	}
     	if (operation) {
@@ -168,10 +168,10 @@ public class ShopItemManager : MonoBehaviour
 
     	if (id == PublicStaticManage.buyItemId) {
         PublicStaticManage.buyItemId = -1;
-        DataCentral.Visitor.Actions.BuyItem(id,DataCentral.PaymentMethod.ByCash,-1,(a)=>{
+        DataCentral.Visitor.Items.BuyItem(id,DataCentral.PaymentMethod.ByCash,-1,(a)=>{
           object val;
           if (a.TryGetValue("success", out val)) {
-            PublicStaticManage.NeedPay = false;
+            PublicStaticManage.isPaySucceeded = false;
             QualityManager.CFDebug("buy seccuss!");
             PlayEffect(GetPurchasedItemTypes(a));
             PlayAudio();
@@ -181,11 +181,11 @@ public class ShopItemManager : MonoBehaviour
 
             if((int)a["resultid"] != 1)
             {
-              AlertManager.EasyAlert.InitContent((string)a["failed"]);
+              AlertManager.Instance.InitContent((string)a["failed"]);
             }
             else
             {
-              AlertManager.EasyAlert.InitContent(Localization.Instance.Get("lblYes"),((object)a["failed"]).ToString(),AlertManager.EasyAlert.CancelAlert);
+              AlertManager.Instance.InitContent(Localization.instance.Get("lblYes"),((object)a["failed"]).ToString(),AlertManager.Instance.CancelAlert);
             }
             PlayFailedAudio();
           }
@@ -194,4 +194,12 @@ public class ShopItemManager : MonoBehaviour
       }
     	PublicStaticManage.savePayData();
     }
+}
+
+/// <summary>
+/// Shop item ids: rows 12 to 20 of DataCentral.LocalData.Items.
+/// </summary>
+public enum GoodsType
+{
+	sword = 12, shell, sickle, buzzsaw, bomb, redBox, goldBar, goldCase, goldenCase
 }

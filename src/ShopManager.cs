@@ -6,7 +6,7 @@ public class ShopManager : MonoBehaviour {
 
 	void Start () 
   {
-        shopItems = DataCentral.Visitor.Actions.Items;
+        shopItems = DataCentral.Visitor.Items.ShopItems;
         
         foreach (DataCentral.IShopItem item in shopItems) {
             GameObject shopItem = NGUITools.AddChild(this.gameObject, Resources.Load("UI/Shop/ShopItem") as GameObject);

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 
 /**********************************************************
  *  Class to hold the members and methods of the signalbroadcaster script
@@ -32,4 +33,18 @@ public class SignalSender{
 	}
 			
 
+}
+
+/// <summary>One receiver of a signal: after its delay, the action is sent to the receiver object.</summary>
+[System.Serializable]
+public class ReceiverItem{
+	public GameObject receiver;
+	public string action="OnSignal";
+	public float delay;
+
+	public IEnumerator SendWithDelay(MonoBehaviour sender){
+		yield return new WaitForSeconds(delay);
+		if(receiver)
+			receiver.SendMessage(action);
+	}
 }

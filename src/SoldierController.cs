@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Soldier enemy moved by a NavAgent toward the GameStage.zFinishTower line, where it stops and
+/// Soldier enemy moved by a NavAgent toward the GameStage.DEFALUT_POS line, where it stops and
 /// switches to shooting.
 /// </summary>
 public class SoldierController : BaseEnemy
@@ -18,7 +18,7 @@ public class SoldierController : BaseEnemy
 
 	void Start ()  
 	{
-		SetSpeed(m_NavAgent.m_Agent);
+		SetSpeed(m_NavAgent.navMeshAgent);
 	}
 
 	protected override void OnEnable()
@@ -42,7 +42,7 @@ public class SoldierController : BaseEnemy
 		SetAgentEnable(true);
 		m_EndPosition = Vector3.zero;
 		m_NavAgent.Reset();
-		if (!DataCentral.Visitor.m_VisitorData.m_BHaveComeIn_600_DummyUnlocked)
+		if (DataCentral.Visitor.Items.Heroes[2].IsLocked)
 		{
 			transform.localScale = DataCentral.ConstValue.m_SoldierNotVIPScale * Vector3.one;
 		}
@@ -63,17 +63,17 @@ public class SoldierController : BaseEnemy
 			return;
 		}
 		base.Update();
-		if (m_NavAgent.m_bMoveOver)
+		if (m_NavAgent.isNavOff)
 		{
 			m_NavAgent.CheckCanMove();
 		}
 
-		if (m_State == ENEMYSTATE.ENEMY_IDLE)
+		if (enemyState == ENEMYSTATE.ENEMY_IDLE)
 		{
-			m_NavAgent.m_Agent.enabled = true;
+			m_NavAgent.navMeshAgent.enabled = true;
 			// Within 1 unit of the finish line the soldier starts shooting. The return skips the
 			// retarget countdown for that frame.
-			if (m_ThisModel.position.z <= GameStage.zFinishTower + 1.0f)
+			if (cacheTransform.position.z <= GameStage.DEFALUT_POS + 1.0f)
 			{
 				ChangeAttack();
 				return;
@@ -88,11 +88,11 @@ public class SoldierController : BaseEnemy
 				SetPoint(RandomEndPos());
 			}
 		}
-		else if (m_State == ENEMYSTATE.ENEMY_SHOT)
+		else if (enemyState == ENEMYSTATE.ENEMY_SHOT)
 		{
 			LookAtForward();
 			// The agent is off while shooting so navigation cannot move the soldier off the line.
-			m_NavAgent.m_Agent.enabled = false;
+			m_NavAgent.navMeshAgent.enabled = false;
 			EnemyReachTarget();
 		}
 	}
@@ -100,13 +100,13 @@ public class SoldierController : BaseEnemy
 	//随机生成在相机中的点
 	public override void SetPathWithOutParent()
 	{
-		m_ThisModel.localPosition = RandomCreatePos();
+		cacheTransform.localPosition = RandomCreatePos();
 		SetPoint(RandomEndPos());
 	}
 
 	public override void SetPathWithParent()
 	{
-		GameObject spawnerGameObject = Spawner.GetGameObjectByIndex(m_SpawnerId);
+		GameObject spawnerGameObject = Spawner.GetGameObjectByIndex(BornIndex);
 		// Soldiers from an object named "Truck(clone)" head 2 units left or right of their own x.
 		// The integer Range gives 0..99, so "> 50" takes 49 of 100 values.
 		if (spawnerGameObject.name == "Truck(clone)")
@@ -114,10 +114,10 @@ public class SoldierController : BaseEnemy
 			Vector3 des = Vector3.zero;
 			if(UnityEngine.Random.Range(0, 100) > 50)
 			{
-				des = new Vector3(m_ThisModel.position.x + 2.0f, 0.55f, GameStage.zFinishTower);
+				des = new Vector3(cacheTransform.position.x + 2.0f, 0.55f, GameStage.DEFALUT_POS);
 			}else
 			{
-				des = new Vector3(m_ThisModel.position.x - 2.0f, 0.55f, GameStage.zFinishTower);
+				des = new Vector3(cacheTransform.position.x - 2.0f, 0.55f, GameStage.DEFALUT_POS);
 			}
 			SetPoint(des);
 		}else
@@ -128,7 +128,7 @@ public class SoldierController : BaseEnemy
 
 	protected override void StateChanged()
 	{
-		m_SolderAnimation.PlayAnimation(m_State);
+		m_SolderAnimation.PlayAnimation(enemyState);
 	}
 
 	//override
@@ -141,20 +141,20 @@ public class SoldierController : BaseEnemy
 		m_SolderAnimation.PlayShootAnimation();
 		if (callWithinGame)
 		{
-			SoundManager.easyInstance.PlaySound(SoundType.SoldierFire, GetVolme(0));
+			SoundManager.instance.PlaySound(SoundType.SoldierFire, GetVolme(0));
 		}
 	}
 
 	protected override void PlayerBeHit()
 	{
-		SoundManager.easyInstance.PlaySound(SoundType.PlayerBeGunHit);
+		SoundManager.instance.PlaySound(SoundType.PlayerBeGunHit);
 	}
 
 	public override void OnShoot(bool callWithinGame)
 	{
 		// Effects play only in ENEMY_SHOT. AttackPlayer is scheduled only when callWithinGame is
 		// true.
-		if (m_State != ENEMYSTATE.ENEMY_SHOT)
+		if (enemyState != ENEMYSTATE.ENEMY_SHOT)
 			return;
 		if (callWithinGame)
 		{
@@ -165,7 +165,7 @@ public class SoldierController : BaseEnemy
 
 	private void OnChange(ENEMYSTATE state)
 	{
-		m_State = state;
+		enemyState = state;
 	}
 
 	public void CreateSoldierFormPara()
@@ -185,21 +185,21 @@ public class SoldierController : BaseEnemy
 	private void SetAgentEnable(bool enable)
 	{
 		m_NavAgent.enabled = enable;
-		m_NavAgent.m_Agent.enabled = enable;
+		m_NavAgent.navMeshAgent.enabled = enable;
 	}
 
 	private void LookAtForward()
 	{
-		if (m_ThisModel.localRotation != Quaternion.Euler(new Vector3(0.0f, 180.0f, 0.0f)))
+		if (cacheTransform.localRotation != Quaternion.Euler(new Vector3(0.0f, 180.0f, 0.0f)))
 		{
-			m_ThisModel.localRotation = Quaternion.Euler(new Vector3(0.0f, 180.0f, 0.0f));
+			cacheTransform.localRotation = Quaternion.Euler(new Vector3(0.0f, 180.0f, 0.0f));
 		}
 		
 	}
 
 	private void ChangeAttack()
 	{
-		m_State = ENEMYSTATE.ENEMY_SHOT;
+		enemyState = ENEMYSTATE.ENEMY_SHOT;
 		m_NavAgent.EndAttack();
 	}
 
@@ -218,7 +218,7 @@ public class SoldierController : BaseEnemy
 	/// </summary>
 	public static void SetSpeed(NavMeshAgent agent)
 	{
-		if (GameManager.Instance.m_StageType == 1)
+		if (GameManager.Instance.mapIndex == 1)
 		{
 			agent.speed *= 1.5f;
 		}
@@ -226,7 +226,7 @@ public class SoldierController : BaseEnemy
 
 	private Vector3 RandomCreatePos()
 	{
-		if (GameManager.Instance.m_StageType == 0)
+		if (GameManager.Instance.mapIndex == 0)
 		{
 			float x = UnityEngine.Random.Range(-8.0f, 8.0f);
 			// In the tutorial, x spans -6..6 and z is an integer from -100 to -86, because the
@@ -238,7 +238,7 @@ public class SoldierController : BaseEnemy
 			{
 				return new Vector3(x, 0.55f, m_zBeginPosition);
 			}
-		} else if(GameManager.Instance.m_StageType == 2)
+		} else if(GameManager.Instance.mapIndex == 2)
 		{
 			float x = UnityEngine.Random.Range(-12.0f, 12.0f);
 			return new Vector3(x, 0.55f, m_zBeginPosition);
@@ -254,7 +254,7 @@ public class SoldierController : BaseEnemy
 	{
 		float range;
 		// Stage type 1 uses end points within ±6 in x; other stages use ±8.
-		if (GameManager.Instance.m_StageType == 1)
+		if (GameManager.Instance.mapIndex == 1)
 		{
 			range = 6.0f;
 		} else
@@ -263,7 +263,7 @@ public class SoldierController : BaseEnemy
 		}
 
 		float x = UnityEngine.Random.Range(-range, range);
-		return new Vector3(x, 0.55f, GameStage.zFinishTower);
+		return new Vector3(x, 0.55f, GameStage.DEFALUT_POS);
 	}
 
 	/// <summary>
@@ -272,6 +272,6 @@ public class SoldierController : BaseEnemy
 	public void SetPoint(Vector3 des)
 	{
 		m_NavAgent.SetPoint(des);
-		m_State = ENEMYSTATE.ENEMY_MOVE;
+		enemyState = ENEMYSTATE.ENEMY_MOVE;
 	}
 }

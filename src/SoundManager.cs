@@ -43,9 +43,9 @@ public class SoundManager : MonoBehaviour
 
 		void Start ()
 		{
-				MngrPref.instance.OnMusicTurn += OnMusicTurn;
-				MngrPref.instance.OnSoundTurn += OnSoundTurn;
-				MngrPref.instance.OnPostureChange += OnPostureChange;
+				MngrPref.Instance.OnMusicTurn += OnMusicTurn;
+				MngrPref.Instance.OnSoundTurn += OnSoundTurn;
+				MngrPref.Instance.OnPostureChange += OnPostureChange;
 				// Saved settings are read before the first PlayMusic call, so a saved "music off"
 				// stops it from starting.
 				GetPlayerPrefsValue();
@@ -53,10 +53,10 @@ public class SoundManager : MonoBehaviour
 		}
 		
 		void GetPlayerPrefsValue(){
-			isSoundOpen = MngrPref.instance.GetBoolPref(GamePref.Sound);
-			isMusicOPen = MngrPref.instance.GetBoolPref(GamePref.Music);
+			isSoundOpen = MngrPref.Instance.GetBoolPref(GamePref.Sound);
+			isMusicOPen = MngrPref.Instance.GetBoolPref(GamePref.Music);
 			// The saved posture is also applied to the accelerometer anchor here.
-			m_Acc.ReSetAnchor(MngrPref.instance.GetInPref(GamePref.Posture));
+			m_Acc.ReSetAnchor(MngrPref.Instance.GetInPref(GamePref.Posture));
 		}
 	
 		public void PlaySound (AudioClip clip)
@@ -225,14 +225,14 @@ public class SoundManager : MonoBehaviour
 		void OnSoundTurn (bool value)
 		{
 				// The argument is ignored and the state is re-read from prefs.
-				isSoundOpen = MngrPref.instance.GetBoolPref(GamePref.Sound);
+				isSoundOpen = MngrPref.Instance.GetBoolPref(GamePref.Sound);
 		}
 		
 		void OnMusicTurn (bool value)
 		{
 				// Turning music on replays whatever clips the sources last held, which may be the
 				// win or lose clip.
-				isMusicOPen = MngrPref.instance.GetBoolPref(GamePref.Music);
+				isMusicOPen = MngrPref.Instance.GetBoolPref(GamePref.Music);
 				if (isMusicOPen) {
 						m_MusicSource.Play ();
 						m_AmbientSource.Play();
@@ -272,13 +272,13 @@ public class SoundManager : MonoBehaviour
 		void PlayAmbient(){
 			if(isMusicOPen){
 				m_AmbientSource.gameObject.SetActive(true);
-				if(GameManager.instance.GetIsRain()){
+				if(GameManager.Instance.GetIsRain()){
 					// Rain uses ambient slot 3 at 0.4 volume, so m_AmbientSounds needs at least
 					// four entries. Otherwise the environment index picks the slot.
 					m_AmbientSource.clip = m_AmbientSounds[3];
 					m_AmbientSource.volume = 0.4f;
 				}else{
-					m_AmbientSource.clip = m_AmbientSounds[GameManager.instance.m_EnvironmentIndex];
+					m_AmbientSource.clip = m_AmbientSounds[GameManager.Instance.mapIndex];
 					m_AmbientSource.volume = 1f;
 				}
 				m_AmbientSource.Play();

@@ -119,4 +119,13 @@ public class Spawner : MonoBehaviour
 				return newGO2;				
 		
 		}
+
+		/// <summary>
+		/// The pooled instances of one prefab.
+		/// </summary>
+		class ObjectCache
+		{
+				public GameObject prefab;
+				public ArrayList GOs;
+		}
 }

@@ -17,27 +17,27 @@ public class StartManager : MonoBehaviour {
 	void Start () 
 	{
 			//免费版修改
-			if(PublicStaticManage.isFree){
+			if(PublicStaticManage.isDemoVersion){
 				Demo.SetActive(true);
 			}
 			
 		  PublicStaticManage.LevelEvent(0,"-2"); //酷推首发事件,每次启动游戏执行
 		  //如果第一次进来展示tips界面，渠道不区分免费版收费版
-		  if(!PublicStaticManage.tipIsShow){
+		  if(!PublicStaticManage.isTipShown){
 		
 		  		// Set before showing the tip so the login tip and the sound sync run only once per
 		  		// process.
-		  		PublicStaticManage.tipIsShow = true;
+		  		PublicStaticManage.isTipShown = true;
 		  		if(!PublicStaticManage.hideLoginTip){
 			  		GameObject LoginTip = NGUITools.AddChild(HierarchyManager.Instance.GUIroot,Resources.Load("Frame/Panel-Login-Joy") as GameObject);
 			  		LoginTip.SetActive(true);
 			  	}
-			  	if(PublicStaticManage.picMsg == SdkID.ChinaBase){
+			  	if(PublicStaticManage.sdkId == SdkID.ChinaBase){
 					  AndroidJavaClass  jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 				      AndroidJavaObject myObject = jc.GetStatic<AndroidJavaObject>("currentActivity");
 				      // Sound and music prefs both follow the single value the activity reports
 				      // for this channel.
-				      bool isSound = myObject.Call<bool>("isMusicEnabled",(int)PublicStaticManage.picMsg);
+				      bool isSound = myObject.Call<bool>("isMusicEnabled",(int)PublicStaticManage.sdkId);
 				      MngrPref.Instance.SetBoolPref(GamePref.Sound, isSound);
 					  MngrPref.Instance.SetBoolPref(GamePref.Music, isSound);
 			  	}
@@ -51,7 +51,7 @@ public class StartManager : MonoBehaviour {
 		  	Invoke("gotoHero",0.01f);//首次启动从角色界面打开
 		  }
 		  //请您先隐藏"更多游戏"功能,后面可以用
-		  if(PublicStaticManage.picMsg != SdkID.ChinaYou2Pay){
+		  if(PublicStaticManage.sdkId != SdkID.ChinaYou2Pay){
 		    moreButton.SetActive(false);
 		  }
 		  // Hidden for every channel here; only the check below can show it again.
@@ -62,7 +62,7 @@ public class StartManager : MonoBehaviour {
 
 				// The "More" button returns only for this channel when its channel name contains
 				// "CT".
-				if(PublicStaticManage.picMsg == SdkID.ChinaYou2Pay && ChannelName.IndexOf("CT") != -1){
+				if(PublicStaticManage.sdkId == SdkID.ChinaYou2Pay && ChannelName.IndexOf("CT") != -1){
 					moreButton.SetActive(true);
 					if(moreButton != null){
 						
@@ -99,7 +99,7 @@ public class StartManager : MonoBehaviour {
 		Messenger.AddListener("ALVOZOKeyEvent", ALVOZOKeyEvent);
 		StartCoroutine(PlayNewAchievementFx());
 		// Resets the ad award counter every time this screen is enabled.
-		DataCentral.Visitor.prop.adAwardBegin=0;
+		DataCentral.Visitor.Items.adAwardBegin=0;
 		 // Delayed one second; needs a scene object named "Iap" carrying NetWorkManage.
 		 Invoke("QuikLogin",1f);
 		 PublicStaticManage.openAds();
@@ -119,14 +119,14 @@ public class StartManager : MonoBehaviour {
 	IEnumerator PlayNewAchievementFx(){
 		
 		// Hidden right away so a stale effect does not show during the half-second wait.
-		if (DataCentral.Visitor.achievement.newAchievement <= 0) {
+		if (DataCentral.Visitor.Achievements.CompletedCount <= 0) {
 			achievementFX.SetActive(false);
 		}
 
 		yield return new WaitForSeconds(0.5f);
 		
 		
-		if (DataCentral.Visitor.achievement.newAchievement > 0) {
+		if (DataCentral.Visitor.Achievements.CompletedCount > 0) {
 			achievementFX.SetActive(true);
 			UISpriteAnimation anim = achievementFX.GetComponentInChildren<UISpriteAnimation>();
 			anim.loop = true;
@@ -142,7 +142,7 @@ public class StartManager : MonoBehaviour {
 	
 	 void SetUdid(string udid){
 		
-		DataCentral.Visitor.prop.CardID = udid;
+		DataCentral.Visitor.Items.DeviceID = udid;
 		
 	}
 	

@@ -36,7 +36,7 @@ public class StatMessenger : MonoBehaviour
 	{
 		// Total health is read once. Later, percent = m_Health / total; for example, 30 of 120
 		// gives 0.25.
-		controlbarTotalHealth = enemyBase.m_Attribute.m_OrginHealth;
+		controlbarTotalHealth = enemyBase.Model.MaxHP;
 		controlbarCurrentHealth = controlbarTotalHealth;
 		HUDPlane = GameObject.Find("HUDPlane");
 		bloodPrefab = Resources.Load("HealthBar") as GameObject;
@@ -86,9 +86,9 @@ public class StatMessenger : MonoBehaviour
 			return;
 		}
 		// The bar is only updated when health has changed since the last frame.
-		if (controlbarCurrentHealth != enemyBase.m_Attribute.m_Health)
+		if (controlbarCurrentHealth != enemyBase.Model.HP)
 		{
-			controlbarCurrentHealth = enemyBase.m_Attribute.m_Health;
+			controlbarCurrentHealth = enemyBase.Model.HP;
 			float percent = controlbarCurrentHealth / controlbarTotalHealth;
 			healthBar.UpdateValue(percent);
 			if (controlbarCurrentHealth <= 0)

@@ -35,17 +35,17 @@ public class StatusBar : MonoBehaviour {
 
 	public void UpdateCost(){
 
-		gold.text	=	DataCentral.Visitor.prop.gold.ToString();
+		gold.text	=	DataCentral.Visitor.Items.Gold.ToString();
 	}
 	/// <summary>
 	/// Full refresh; the diamond label is never written here.
 	/// </summary>
 	public void UpdateContent(){
 
-		gold.text	=	DataCentral.Visitor.prop.gold.ToString();
-		bomb.text	=	DataCentral.Visitor.prop.bombNum.ToString();
-		medicine.text	=	DataCentral.Visitor.prop.MedKitsNum.ToString();
-		rocket.text	=	DataCentral.Visitor.prop.bullet4Num.ToString();
+		gold.text	=	DataCentral.Visitor.Items.Gold.ToString();
+		bomb.text	=	DataCentral.Visitor.Items.Bomb.ToString();
+		medicine.text	=	DataCentral.Visitor.Items.MedKit.ToString();
+		rocket.text	=	DataCentral.Visitor.Items.Shell.ToString();
 
 	}
 	/// <summary>
@@ -56,22 +56,22 @@ public class StatusBar : MonoBehaviour {
 		
 		switch(itemtype){
 			case DataCentral.ItemType.Bomb:
-				bomb.text = DataCentral.Visitor.prop.bombNum.ToString();
+				bomb.text = DataCentral.Visitor.Items.Bomb.ToString();
 				PlayEffect(bomb.gameObject);
 			break;
 			case DataCentral.ItemType.ToneCoin:
 			// Diamonds have no label update or pulse in this bar.
 			break;
 			case DataCentral.ItemType.Money:
-				gold.text = DataCentral.Visitor.prop.gold.ToString();
+				gold.text = DataCentral.Visitor.Items.Gold.ToString();
 				PlayEffect(gold.gameObject);
 			break;
 			case DataCentral.ItemType.MedKits:
-				medicine.text = DataCentral.Visitor.prop.MedKitsNum.ToString();
+				medicine.text = DataCentral.Visitor.Items.MedKit.ToString();
 				PlayEffect(medicine.gameObject);
 			break;
 			case DataCentral.ItemType.Shell:
-				rocket.text = DataCentral.Visitor.prop.bullet4Num.ToString();
+				rocket.text = DataCentral.Visitor.Items.Shell.ToString();
 				PlayEffect(rocket.gameObject);
 			break;
 			default:

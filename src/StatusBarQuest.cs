@@ -22,34 +22,34 @@ public class StatusBarQuest : MonoBehaviour {
 
 	public void UpdateContent(){
 
-		gold.text	=	DataCentral.Visitor.prop.gold.ToString();
-		diamond.text=	DataCentral.Visitor.prop.toneCoin.ToString();
-		bomb.text	=	DataCentral.Visitor.prop.bombNum.ToString();
-		medicine.text	=	DataCentral.Visitor.prop.MedKitsNum.ToString();
-		rocket.text	=	DataCentral.Visitor.prop.bullet4Num.ToString();
+		gold.text	=	DataCentral.Visitor.Items.Gold.ToString();
+		diamond.text=	DataCentral.Visitor.Items.Diamond.ToString();
+		bomb.text	=	DataCentral.Visitor.Items.Bomb.ToString();
+		medicine.text	=	DataCentral.Visitor.Items.MedKit.ToString();
+		rocket.text	=	DataCentral.Visitor.Items.Shell.ToString();
 	}
 
 
 	void UpdateContent(DataCentral.ItemType type){
 		switch(type){
 			case DataCentral.ItemType.Money:
-				gold.text = DataCentral.Visitor.prop.gold.ToString();
+				gold.text = DataCentral.Visitor.Items.Gold.ToString();
 				PlayEffect(gold.transform.parent.gameObject);
 			break;
 			case DataCentral.ItemType.ToneCoin:
-				diamond.text = DataCentral.Visitor.prop.toneCoin.ToString();
+				diamond.text = DataCentral.Visitor.Items.Diamond.ToString();
 				PlayEffect(diamond.transform.parent.gameObject);
 			break;
 			case DataCentral.ItemType.Bomb:
-				bomb.text = DataCentral.Visitor.prop.bombNum.ToString();
+				bomb.text = DataCentral.Visitor.Items.Bomb.ToString();
 				PlayEffect(bomb.transform.parent.gameObject);
 			break;
 			case DataCentral.ItemType.MedKits:
-				medicine.text = DataCentral.Visitor.prop.MedKitsNum.ToString();
+				medicine.text = DataCentral.Visitor.Items.MedKit.ToString();
 				PlayEffect(medicine.transform.parent.gameObject);
 			break;
 			case DataCentral.ItemType.Shell:
-				rocket.text = DataCentral.Visitor.prop.bullet4Num.ToString();
+				rocket.text = DataCentral.Visitor.Items.Shell.ToString();
 				PlayEffect(rocket.transform.parent.gameObject);
 			break;
 			default:

@@ -29,10 +29,10 @@ public class StatusItemSpawner : MonoBehaviour {
 	/// </summary>
 	void StartPlay(StatusItemMessage msg){
 
-		for(int i = 0;i < msg.itemTypeArray.Length; i++){
+		for(int i = 0;i < msg.Items.Length; i++){
 			// Every icon starts at once, since the delay passed is 0 and not the interval
 			// constant.
-			StartCoroutine(Emit(0f, msg.parentTransform,msg.itemTypeArray[i]));
+			StartCoroutine(Emit(0f, msg.Target,msg.Items[i]));
 		}
 
 	}

@@ -209,8 +209,8 @@ public class TabPanelListener : MonoBehaviour
 
 			QualityManager.CFDebug("TabPanelListener: "+number);
 
-			FrameDirector.Instance.mPanelManager.SetPanels(loadRanks);
-			QualityManager.CFDebug("haah"+FrameDirector.Instance.mPanelManager);
+			FrameDirector.Instance.ActiveFrame.SetPanels(loadRanks);
+			QualityManager.CFDebug("haah"+FrameDirector.Instance.ActiveFrame);
 			SetPanelActive(true);
 
 		} else {

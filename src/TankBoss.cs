@@ -61,14 +61,14 @@ public class TankBoss : BaseEnemy
 	protected override void Update ()
 	{
 		base.Update();
-		if (m_State == ENEMYSTATE.ENEMY_IDLE)
+		if (enemyState == ENEMYSTATE.ENEMY_IDLE)
 		{
-			m_ThisModel.position += m_ThisModel.forward * Time.deltaTime * mSpeed;
+			cacheTransform.position += cacheTransform.forward * Time.deltaTime * mSpeed;
 			// Stops at z -100 and switches to shooting.
-			if (m_ThisModel.position.z < -100.0f)
+			if (cacheTransform.position.z < -100.0f)
 			{
 				EnemyReachTarget();
-				m_State = ENEMYSTATE.ENEMY_SHOT;
+				enemyState = ENEMYSTATE.ENEMY_SHOT;
 			}
 		}
 	}
@@ -76,16 +76,16 @@ public class TankBoss : BaseEnemy
 	//override
 	public override void AddAttackParticle(bool callWithinGame)
 	{
-		// With OrginHealth 1000: health 800 uses the first pattern, 500 the second, and 200
+		// With MaxHP 1000: health 800 uses the first pattern, 500 the second, and 200
 		// charges only once the boss is at z <= -100. Otherwise it uses the second pattern.
-		if (m_Attribute.m_Health > m_Attribute.m_OrginHealth * 0.7f)
+		if (Model.HP > Model.MaxHP * 0.7f)
 		{
 			StartCoroutine(AttackPlayerFirst());
 		}
-		else if (m_Attribute.m_Health > m_Attribute.m_OrginHealth * 0.3f)
+		else if (Model.HP > Model.MaxHP * 0.3f)
 		{
 			StartCoroutine(AttackPlayerSecond());
-		} else if (m_ThisModel.position.z <= -100.0f)
+		} else if (cacheTransform.position.z <= -100.0f)
 		{
 			HitPlayer();
 		} else
@@ -96,7 +96,7 @@ public class TankBoss : BaseEnemy
 
 	public override void SetPathWithOutParent()
 	{
-		m_ThisModel.position = new Vector3(0, 0.55f, -80);
+		cacheTransform.position = new Vector3(0, 0.55f, -80);
 	}
 
 	IEnumerator AttackPlayerFirst()
@@ -202,19 +202,19 @@ public class TankBoss : BaseEnemy
 	{
 		// Only one threshold is handled per hit. If one hit drops health from above 70% to below
 		// 30%, the second stage waits for the next hit.
-		if (m_Attribute.m_Health <= m_Attribute.m_OrginHealth * 0.7f && !hurt1)
+		if (Model.HP <= Model.MaxHP * 0.7f && !hurt1)
 		{
 			hurt1 = true;
 			GameObject.Instantiate(mBoomPrefab, mTankTransforms[0].position, Quaternion.identity);
 			TankHurt(0);
-		} else if (m_Attribute.m_Health <= m_Attribute.m_OrginHealth * 0.3f && !hurt2)
+		} else if (Model.HP <= Model.MaxHP * 0.3f && !hurt2)
 		{
 			hurt2 = true;
 			GameObject.Instantiate(mBoomPrefab, mTankTransforms[1].position, Quaternion.identity);
 			GameObject.Instantiate(mBoomPrefab, mTankTransforms[2].position, Quaternion.identity);
 			TankHurt(1);
 		}
-		if (m_Attribute.m_Health <= 0)
+		if (Model.HP <= 0)
 		{
 			// Destroying the iTweens stops any charge in progress, so its oncomplete callbacks no
 			// longer fire.

@@ -43,14 +43,14 @@ public class TankController : BaseEnemy
     private void LookAtPlayer()
     {
         Vector3 cameraPos = UnityEngine.Camera.main.transform.position;
-        cameraPos.y = m_ThisModel.position.y;
+        cameraPos.y = cacheTransform.position.y;
         // Camera height is flattened so the tower only yaws. The state becomes ENEMY_SHOT once
         // aimed.
         m_EndTowerRot = Quaternion.LookRotation(m_Tower.position - cameraPos) * m_BeginTowerRot;
         m_Tower.rotation = Quaternion.Lerp(m_Tower.rotation, m_EndTowerRot, Time.deltaTime);
         if (IsLookAtPlayerOver())
         {
-            m_State = ENEMYSTATE.ENEMY_SHOT;
+            enemyState = ENEMYSTATE.ENEMY_SHOT;
         }
     }
 
@@ -77,7 +77,7 @@ public class TankController : BaseEnemy
     private bool CheckCanMove()
     {
         RaycastHit hitInfo;
-        if (Physics.Raycast(m_ThisModel.position, m_ThisModel.forward, out hitInfo, 2.0f))
+        if (Physics.Raycast(cacheTransform.position, cacheTransform.forward, out hitInfo, 2.0f))
         {
             if (hitInfo.collider.tag == "enemy" || hitInfo.collider.tag == "enemyTrigger" || hitInfo.collider.tag == "tankTrigger")
             {
@@ -100,22 +100,22 @@ public class TankController : BaseEnemy
     public override void SetPathWithOutParent()
     {
         TankInit();
-        m_ThisModel.position = new Vector3(UnityEngine.Random.Range(-10.0f, 10.0f), 0.55f, -90.0f);
+        cacheTransform.position = new Vector3(UnityEngine.Random.Range(-10.0f, 10.0f), 0.55f, -90.0f);
     }
 #endregion
 
     #region combine with boom
     /// <summary>
     /// Order matters: disable updates, raise Dead, hand the parent and start position to the
-    /// spawner, then remove the attribute and hide the particles. Requires m_ThisModel to have a
+    /// spawner, then remove the attribute and hide the particles. Requires cacheTransform to have a
     /// parent.
     /// </summary>
     public override void DestroyGameObject()
     {
         enabled = false;
         CallDead();
-        Spawner.SpawnerDestroyWithObstacle(m_ThisModel.parent.gameObject, m_Attribute.m_StartPos);
-        m_Attribute.Remove(true, null);
+        Spawner.SpawnerDestroyWithObstacle(cacheTransform.parent.gameObject, Model.Index);
+        Model.Remove(true, null);
         m_ParticlePool.SetActive(false);
     }
     #endregion

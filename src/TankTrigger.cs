@@ -8,14 +8,14 @@ public class TankTrigger : MonoBehaviour
 	private void OnTriggerEnter(Collider obj)
 	{
 		// Only an idle enemy is stopped. Its controller turns ENEMY_STOP into shooting.
-		if (baseEnemy.m_State != ENEMYSTATE.ENEMY_IDLE)
+		if (baseEnemy.enemyState != ENEMYSTATE.ENEMY_IDLE)
 		{
 			return;
 		}
 
 		if (obj.tag == "enemy" || obj.tag == "enemyTrigger" || obj.tag == "tankTrigger")
 		{
-			baseEnemy.m_State = ENEMYSTATE.ENEMY_STOP;
+			baseEnemy.enemyState = ENEMYSTATE.ENEMY_STOP;
 		}
 	}
 }

@@ -34,7 +34,7 @@ public class TruckController : BaseEnemy
         Avatar.SetActive(true);
         
         // TargetZ needs an entry for every value CurrentLine can take, or this indexing throws.
-        targetZ = TargetZ[GameManager.Instance.CurrentLine];
+        targetZ = TargetZ[GameManager.Instance.mapIndex];
     }
     
     /// <summary>
@@ -52,26 +52,26 @@ public class TruckController : BaseEnemy
     {
         base.Update();
 
-        if(CurrState == ENEMYSTATE.ENEMY_MOVE)
+        if(enemyState == ENEMYSTATE.ENEMY_MOVE)
         {
-            Ctrler.position += Speed * Time.deltaTime * Ctrler.forward;
+            cacheTransform.position += Speed * Time.deltaTime * cacheTransform.forward;
 
             // The van moves along its forward axis and only stops once z drops below targetZ. If
             // forward does not lead toward lower z, it never arrives.
-            if (Ctrler.position.z < targetZ)
+            if (cacheTransform.position.z < targetZ)
             {
                 // The state leaves ENEMY_MOVE before EnemyReachTarget runs, so later frames no
                 // longer advance the position.
-                CurrState = ENEMYSTATE.ENEMY_CREATE;
+                enemyState = ENEMYSTATE.ENEMY_CREATE;
                 EnemyReachTarget();
             }
         }
-        else if (CurrState == ENEMYSTATE.ENEMY_STOP)
+        else if (enemyState == ENEMYSTATE.ENEMY_STOP)
         {
             // A stopped van resumes only when the forward probe finds nothing blocking it.
             if (CheckCanMove())
             {
-                CurrState = ENEMYSTATE.ENEMY_MOVE;
+                enemyState = ENEMYSTATE.ENEMY_MOVE;
             }
         }
     }
@@ -119,7 +119,7 @@ public class TruckController : BaseEnemy
 
         // The probe reaches 2 units ahead. A miss, or a hit on any tag other than the three
         // listed, counts as free to move.
-        if (Physics.Raycast(Ctrler.position, Ctrler.forward, out hit, 2.0f))
+        if (Physics.Raycast(cacheTransform.position, cacheTransform.forward, out hit, 2.0f))
         {
             if (hit.collider.tag == "enemy" || hit.collider.tag == "enemyTrigger" || hit.collider.tag == "tankTrigger")
             {
@@ -142,7 +142,7 @@ public class TruckController : BaseEnemy
     public override void SetPathWithParent()
     {
         // Height 0.55 matches the y used by RandomCreatePos.
-        Ctrler.position = new Vector3(Ctrler.position.x, 0.55f, Ctrler.position.z);
+        cacheTransform.position = new Vector3(cacheTransform.position.x, 0.55f, cacheTransform.position.z);
     }
 
     /// <summary>
@@ -150,7 +150,7 @@ public class TruckController : BaseEnemy
     /// </summary>
     public override void SetPathWithOutParent()
     {
-        Ctrler.position = RandomCreatePos();
+        cacheTransform.position = RandomCreatePos();
     }
     
     /// <summary>
@@ -161,7 +161,7 @@ public class TruckController : BaseEnemy
     {
         // Lines 0 and 2 spawn with x in [-8, 8] at z = -88. Every other line spawns with x in [-3,
         // 6] at z = -80.
-        if (GameManager.Instance.CurrentLine == 0 || GameManager.Instance.CurrentLine == 2)
+        if (GameManager.Instance.mapIndex == 0 || GameManager.Instance.mapIndex == 2)
             return new Vector3(Random.Range(-8f, 8f), 0.55f, -88);
 
         else return new Vector3(Random.Range(-3f, 6f), 0.55f, -80);

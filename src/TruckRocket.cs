@@ -78,9 +78,9 @@ public class TruckRocket : BaseShell {
 			}
 			cspeed += Time.deltaTime * 0.8f * 0.5f;
 			cspeed = Mathf.Clamp01(cspeed);
-			// Forward speed here scales with m_Damage, so a shell with zero damage never moves in
-			// this phase.
-			m_Transform.position += m_Transform.forward * m_Damage * cspeed * Time.deltaTime * 1.5f;
+			// Forward speed here scales with the Speed its emitter set, so a shell with zero speed
+			// never moves in this phase.
+			m_Transform.position += m_Transform.forward * Speed * cspeed * Time.deltaTime * 1.5f;
 		}
 	}
 	
@@ -108,10 +108,10 @@ public class TruckRocket : BaseShell {
 		{
 			BaseEnemy enemy = go.GetComponent<BaseEnemy>();
 			// Dead enemies are skipped so the rocket never chases a corpse.
-			if (enemy.CenterHealth.currentHealth <= 0)
+			if (enemy.Model.HP <= 0)
 				continue;
 			
-			Vector3 relation = HUDController.C.crosshairPosition - cam.WorldToScreenPoint(go.transform.position);
+			Vector3 relation = HUDController.Instance.mScopeCenterWillBeGui - cam.WorldToScreenPoint(go.transform.position);
 			// m_FindRange is a half-width in screen pixels around the crosshair, not a world
 			// distance.
 			if (Mathf.Abs(relation.x) < m_FindRange && Mathf.Abs(relation.y) < m_FindRange) {
@@ -157,7 +157,7 @@ public class TruckRocket : BaseShell {
 	/// </summary>
 	private bool GetIsMesh(GameObject target) {
 		BaseEnemy tempEnemy = target.GetComponent<BaseEnemy>();
-		if (tempEnemy.m_EnemyType != EnemyType.NORMAL && tempEnemy.m_EnemyType != EnemyType.ENEMY_OFFICER && tempEnemy.m_EnemyType != EnemyType.ENEMY_PARABOY && tempEnemy.m_EnemyType != EnemyType.ENEMY_AIRCRAFT)
+		if (tempEnemy.m_EnemyType != EnemyType.ENEMY_SOLDIER && tempEnemy.m_EnemyType != EnemyType.ENEMY_OFFICER && tempEnemy.m_EnemyType != EnemyType.ENEMY_PARABOY && tempEnemy.m_EnemyType != EnemyType.ENEMY_AIRCRAFT)
 			return true;
 		
 		return false;
@@ -167,7 +167,7 @@ public class TruckRocket : BaseShell {
 		for (int i = 0; i < array.Count; i++) {
 			GameObject temp = (GameObject)array[i];
 			BaseEnemy targetEnemy = temp.GetComponent<BaseEnemy>();
-			if (targetEnemy.m_EnemyType != EnemyType.NORMAL && targetEnemy.m_EnemyType != EnemyType.ENEMY_OFFICER && targetEnemy.m_EnemyType != EnemyType.ENEMY_PARABOY) {
+			if (targetEnemy.m_EnemyType != EnemyType.ENEMY_SOLDIER && targetEnemy.m_EnemyType != EnemyType.ENEMY_OFFICER && targetEnemy.m_EnemyType != EnemyType.ENEMY_PARABOY) {
 				if (targetEnemy.m_EnemyType == EnemyType.ENEMY_AIRCRAFT) {
 					// An aircraft with x below -15 ends the search and yields null, even if a
 					// later entry would match.

@@ -2,29 +2,6 @@ using UnityEngine;
 using System.Collections;
 using DataCentral;
 
-public enum HUDBTNNAME
-{
-    CANNONFIRE,
-    SHIELD,
-    BOOM,
-    GUN,
-    LEDGER,
-    LEVELUP,
-    PAUSE,
-    GUNFIRE,
-}
-
-public enum TutorialName
-{
-    Welcome,
-    DeviceShake,
-    GunFire,
-    GunScroll,
-    CannonFire,
-    Boom,
-    LevelUp,
-    GoodLuck
-};
 /// <summary>
 /// 教程控制器。
 /// </summary>
@@ -48,15 +25,15 @@ public class TutorialController : MonoBehaviour
     /// </summary>
     public void OnNextRound()
     {
-        if (DataCentral.Visitor.Instance.CurrentRound == 2)
+        if (DataCentral.Visitor.StageInfo.CurrentRush == 2)
         {
             FirsrRoundOver();
         }
-        else if (DataCentral.Visitor.Instance.CurrentRound == 3)
+        else if (DataCentral.Visitor.StageInfo.CurrentRush == 3)
         {
             SecondRoundOver();
         }
-        else if (DataCentral.Visitor.Instance.CurrentRound == 4)
+        else if (DataCentral.Visitor.StageInfo.CurrentRush == 4)
         {
             ThirdRoundOver();
         }
@@ -134,10 +111,10 @@ public class TutorialController : MonoBehaviour
 
     private void OnGoodLuckClick()
     {
-        DataCentral.Visitor.Instance.ResumeGame(null);
+        DataCentral.Visitor.StageInfo.ResumeGame(null);
 
         callTutorialBtn(TutorialName.GoodLuck);
-        DataCentral.Visitor.Instance.ResumeGame(null);
+        DataCentral.Visitor.StageInfo.ResumeGame(null);
 
         // Removes the whole tutorial once the last screen is dismissed.
         Destroy(gameObject);
@@ -177,7 +154,7 @@ public class TutorialController : MonoBehaviour
     {
         if (ResumeGame)
         {
-            DataCentral.Visitor.Instance.ResumeGame(null);
+            DataCentral.Visitor.StageInfo.ResumeGame(null);
         }
         if (HUDBtnClick != null)
         {
@@ -189,7 +166,7 @@ public class TutorialController : MonoBehaviour
     {
         // Listeners hear GunFire before the game pauses and the scroll screen opens.
         callTutorialBtn(TutorialName.GunFire);
-        DataCentral.Visitor.Instance.PauseGame(null);
+        DataCentral.Visitor.StageInfo.PauseGame(null);
         m_BackGround.SetActive(true);
         m_TurObjs[3].SetActive(true);
     }
@@ -215,6 +192,6 @@ public class TutorialController : MonoBehaviour
         m_TurObjs[6].SetActive(true);
         callHUDBtn(HUDBTNNAME.LEVELUP, true);
 
-        DataCentral.Visitor.Instance.PauseGame(null);
+        DataCentral.Visitor.StageInfo.PauseGame(null);
     }
 }

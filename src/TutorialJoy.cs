@@ -10,7 +10,7 @@ public class TutorialJoy : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         // Exactly one of the two hints is shown: the joystick hint or the device-shake hint.
-        if (PublicStaticManage._HaveJoy)
+        if (PublicStaticManage.useJoystickAndroid)
         {
             DeviceShakeLabel.SetActive(false);
             DeviceObject.SetActive(false);

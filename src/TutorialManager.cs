@@ -36,7 +36,7 @@ public class TutorialManager : MonoBehaviour {
     {
         // A Tutorial value of 0 means the tutorial has not been finished; any other value skips
         // every tutorial step.
-        return DataCentral.Visitor.Stage.Tutorial == 0;
+        return DataCentral.Visitor.Items.TutorialStep == 0;
     }
 
     //  第一轮游戏结束后的提示；
@@ -73,7 +73,7 @@ public class TutorialManager : MonoBehaviour {
         m_LightTip = Instantiate(m_LightTipPrefab,Vector3.zero,Quaternion.Euler(new Vector3(270,0,0))) as GameObject;
         m_LightTip.SetActive(false);
         // The game stays paused until the tutorial resumes it.
-        DataCentral.Visitor.Stage.PauseGame(null);
+        DataCentral.Visitor.StageInfo.PauseGame(null);
     }
      
     void OnHUDBtnTutorial(HUDBTNNAME hb)
@@ -97,7 +97,7 @@ public class TutorialManager : MonoBehaviour {
 
         // In joystick mode, index 1 targets the joystick fire button instead of the entry in
         // m_LightTipTransforms.
-        if(PublicStaticManage.m_IsJoystickMode && index == 1)
+        if(PublicStaticManage.useJoystickAndroid && index == 1)
         {
             // Subtracting z along forward flattens the target to z = 0 before z is set explicitly
             // below.

@@ -13,6 +13,6 @@ public class UIFrameClick : MonoBehaviour {
 	
     void OnClick()
     {
-        FrameDirector.Instance.PushFrame(FrameIndexer.Instance.MainConfigure);
+        FrameDirector.Instance.PushFrame(FrameIndexer.Instance.SettingFrame);
     }
 }

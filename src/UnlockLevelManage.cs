@@ -19,7 +19,9 @@ public class UnlockLevelManage : MonoBehaviour {
     
 	// Use this for initialization
 	void Start () {
-	
+		UIEventListener.Get(SALEUnlockButton).onClick = OnSALEUnlock;
+		UIEventListener.Get(UnlockButton).onClick = OnUnlock;
+		UIEventListener.Get(Cancel).onClick = OnCancel;
 	}
 	
 	void OnSALEUnlock(GameObject go)
@@ -32,7 +34,7 @@ public class UnlockLevelManage : MonoBehaviour {
 	/// </summary>
 	void OnUnlock(GameObject go)
 	{
-        PublicStaticManage.payItemID = PayItemID.UnlockLevel;
+        PublicStaticManage.payItemId = PayItemID.UnlockLevel;
 
         PublicStaticManage.goAndroidPay();
 	}
@@ -42,7 +44,7 @@ public class UnlockLevelManage : MonoBehaviour {
         // Resumes the game before quitting the session, and loads the Loading scene only after the
         // session callback.
         GameManager.GameResume();
-        DataCentral.Visitor.Session.QuitGame(
+        DataCentral.Visitor.StageInfo.QuitGame(
             (jsonObj) =>
             {
                 Application.LoadLevelAsync("Loading");
@@ -75,6 +77,14 @@ public class UnlockLevelManage : MonoBehaviour {
 	
 	void ALVOZOUpdate()
 	{		
+		// The full version is granted only when its own payment succeeded.
+		if (PublicStaticManage.isPaySucceeded && PublicStaticManage.payItemId == PayItemID.UnlockLevel)
+		{
+			PublicStaticManage.isPaySucceeded = false;
+			DataCentral.Visitor.itemManager.IsUnlockLevel = true;
+			GameManager.GameResume();
+			Destroy(this.gameObject);
+		}
 		PublicStaticManage.savePayData();
 	}
 }

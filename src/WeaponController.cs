@@ -77,12 +77,12 @@ public class WeaponController : MonoBehaviour
 
     public virtual void FirePressed()
     {
-		Visitor.C.commandWeapon.Fire(true, null);
+		Visitor.PlayerModel.Fire(true, null);
     }
 
     public virtual void FireRelease()
     {
-		Visitor.C.commandWeapon.Fire(false, null);
+		Visitor.PlayerModel.Fire(false, null);
     }
 
     /// <summary>
@@ -97,14 +97,14 @@ public class WeaponController : MonoBehaviour
         }
         //播放射击音效
         PlaySound();
-        HUDController.C.OnShoot();
+        HUDController.Instance.OnShoot();
     }
 
     protected void PlaySound()
     {
         if (m_ShootClip != null)
         {
-            SoundManager.C.PlaySound(m_ShootClip);
+            SoundManager.instance.PlaySound(m_ShootClip);
         }
     }
 

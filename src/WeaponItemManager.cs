@@ -26,18 +26,18 @@ public class WeaponItemManager : LevelUpItemManager
 	public override void InitContent(int heroId , IWeaponItem wItem)
 	{
 		base.InitContent(heroId , wItem);
-		name.text = lItem.namekey;
-		name2.text = lItem.namekey;
+		name.text = weaponItem.Name;
+		name2.text = weaponItem.Name;
 		UpdateContent(false);
 	}
 
 	public override void UpdateContent(bool playSound)
 	{
-		level.text = 		"lv. " + lItem.currentLevel.ToString();
-		level2.text = 		"lv. " + lItem.currentLevel.ToString();
-		gold.text = lItem.price.ToString();
-		currentValue.text = Reformat(lItem.currentValue , lItem.wItemType);
-		NextValue.text =    Reformat(lItem.nextValue    , lItem.wItemType);
+		level.text = 		"lv. " + weaponItem.Level.ToString();
+		level2.text = 		"lv. " + weaponItem.Level.ToString();
+		gold.text = weaponItem.NextLvCost.ToString();
+		currentValue.text = Reformat(weaponItem.Value , weaponItem.Type);
+		NextValue.text =    Reformat(weaponItem.NextLvValue    , weaponItem.Type);
 		StartCoroutine("Swap");
 
 		if(playSound)
@@ -52,7 +52,7 @@ public class WeaponItemManager : LevelUpItemManager
 		// Waits one frame so these colors and the MAX text are applied after UpdateContent has
 		// written the labels, overriding the next value text.
 		yield return null;
-		if(lItem.isMax)
+		if(weaponItem.IsMax)
 		{
 			currentValue.color = Color.yellow;
 			NextValue.text = "MAX";
@@ -81,9 +81,9 @@ public class WeaponItemManager : LevelUpItemManager
 
 	void PlayAudio()
 	{
-		if(! MngrPref.pref.soundOn)
+		if(! MngrPref.Instance.soundOn)
 			return;
-		NGUITools.PlaySound(AudioIndexer.Indexer.levelUp);
+		NGUITools.PlaySound(AudioIndexer.Instance.levelUp);
 	}
 
 	string Reformat(float value ,WeaponItemType type)

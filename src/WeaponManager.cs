@@ -27,16 +27,16 @@ public class WeaponManager : MonoBehaviour {
 	void Start () 
 	{
 		setTutorial(5);
-		tabController.OnTabSelectHandler += TabHandler;
+		tabController.onTabSlected += TabHandler;
 		// Fills the content at once for the tab already selected, since the handler only fires on
 		// later tab changes.
-		TabHandler(tabController.currentNum);
+		TabHandler(tabController.tabIndex);
 	}
 
 	void OnEnable()
 	{
-		// Opens on the tab matching the player's isStartGame value.
-		tabController.currentNum = Visitor.Self.player.isStartGame;
+		// Opens on the tab matching the selected hero.
+		tabController.tabIndex = Visitor.Items.SelectedHeroID;
 	}
 
 	void OnDisable()
@@ -62,7 +62,7 @@ public class WeaponManager : MonoBehaviour {
 			QualityManager.CFDebug("_go = " + _go);
 			// A sealed hero gets the unlock cover over the LevelUp object; an unsealed one has it
 			// removed.
-			bool isSealed = Visitor.Self.heroItems[heroId].isSealed;
+			bool isSealed = Visitor.Items.Heroes[heroId].IsLocked;
 			QualityManager.CFDebug(heroId +"__isSealed = " + isSealed);
 			if (isSealed)
 			{
@@ -73,12 +73,12 @@ public class WeaponManager : MonoBehaviour {
 				_go.GetComponent<LevelUpManager>().closeUnlockCover();
 			}
 		}
-		gunName.text = Visitor.Self.heroItems[heroId].gun.namekey;
-		gunImage.spriteName = GetWeaponName (Visitor.Self.heroItems[heroId].gun.imageType);
-		CannonName.text = Visitor.Self.heroItems[heroId].cannon.namekey;
-		CannonImage.spriteName = GetWeaponName (Visitor.Self.heroItems[heroId].cannon.imageType);
+		gunName.text = Visitor.Items.Heroes[heroId].MainWeapon.Name;
+		gunImage.spriteName = GetWeaponName (Visitor.Items.Heroes[heroId].MainWeapon.wp);
+		CannonName.text = Visitor.Items.Heroes[heroId].SubWeapon.Name;
+		CannonImage.spriteName = GetWeaponName (Visitor.Items.Heroes[heroId].SubWeapon.wp);
 		skillImage.spriteName = GetSkillSpriteName (heroId);
-		wItems = Visitor.Self.HeroWeaponItems(heroId);
+		wItems = Visitor.Items.HeroWeaponItems(heroId);
 		// Assumes ItemManagers holds at least as many entries as the hero has weapon items.
 		for(int i = 0 , length = wItems.Length ; i < length ; i++)
 		{
@@ -132,7 +132,7 @@ public class WeaponManager : MonoBehaviour {
 	private void setTutorial(int tutorialID){
 
 		// Runs only when the saved tutorial flag is on this step.
-		if(Visitor.Self.player.tutorialFlag !=tutorialID)
+		if(Visitor.Items.TutorialStep !=tutorialID)
 		{
 			return;			
 		}

@@ -28,7 +28,7 @@ public class WeaponView : MonoBehaviour
 
     public void Init()
     {
-        m_particleManager = ParticleManager.S;
+        m_particleManager = ParticleManager.Instance;
     }
 
     public virtual void Shoot(int count)

@@ -5,6 +5,6 @@ public class alvozo001 : MonoBehaviour {
     void OnClick()
     {
         // Removes the misGun object on click.
-        Destroy(FrameIndexer.Indexer.misGun.gameObject);
+        Destroy(FrameIndexer.Instance.misGun.gameObject);
     }
 }

@@ -23,7 +23,7 @@ namespace DataCentral
 			this.waitingItems=new List<AchievementItem>();
 			this.inProcessItems=new List<AchievementItem>();
 			this.closedItems=new List<AchievementItem>();
-			this.items=new AchievementItem[LocalData.vm.Length];
+			this.items=new AchievementItem[LocalData.Achievements.Length];
 			for(int i=0;i<this.items.Length;i++){
 				this.items[i]=new AchievementItem(i);
 			}
@@ -43,8 +43,8 @@ namespace DataCentral
 		{
 			JsonObject args = new JsonObject();
             args.Add("achievement", id);
-            args.Add("name", this.items[id].ࡢ);
-            args.Add("icon", this.items[id].ࡔ);
+            args.Add("name", this.items[id].Name);
+            args.Add("icon", this.items[id].Icon);
 			switch(status){
 				case AchievementStatus.InProcess:
 					if(this.items[id].ࣇ==AchievementStatus.Waiting){
@@ -60,15 +60,15 @@ namespace DataCentral
                             && this.items[id].bdj != AchievementTriggerEvent.StageClearWithoutItem
                             && this.items[id].bdj != AchievementTriggerEvent.StageClearWithPlane)
 						{
-							this.items[id].CheckProgress(this.protocol.bem);
+							this.items[id].CheckProgress(this.protocol.collect);
 						}
 						// For CurrentStage this value replaces whatever CheckProgress just set.
 						if(this.items[id].ࣁ==AchievementDataType.CurrentStage){
-							this.items[id].bdo=this.protocol.bek.ࡏ;
+							this.items[id].Progress=this.protocol.item.Stage;
 						}
 						// A goal met on opening jumps straight to Completed here, without the
 						// push, trigger and post of the Completed case.
-						if(this.items[id].bdo >= this.items[id].bdp)
+						if(this.items[id].Progress >= this.items[id].Target)
 						{
 							this.items[id].ࣇ=AchievementStatus.Completed;
 						}
@@ -79,9 +79,9 @@ namespace DataCentral
 					if(this.items[id].ࣇ==AchievementStatus.InProcess){
 						this.items[id].ࣇ=status;
 						Visitor.processMessage(MessageType.Push, 0 , VisitEvent.AchievementCompleted , args);
-						Visitor.ࠎ.Trigge(TriggeEvent.AfterCompleteAchievement, ref args);
+						Visitor.triggerManager.Trigge(TriggeEvent.AfterCompleteAchievement, ref args);
 
-                        Iap.ࡗ.PostAchievement(this.items[id].bdl);
+                        Iap.Instance.PostAchievement(this.items[id].ID);
 					}
 					break;
 				// The item leaves the in-process list only here, once its award is taken.
@@ -92,7 +92,7 @@ namespace DataCentral
 						this.items[id].ࣇ=status;
 						Visitor.processMessage(MessageType.Push, 0 , VisitEvent.AchievementClosed , args);
 
-						Visitor.ࠎ.Trigge(TriggeEvent.AfterCompleteAward, ref args);
+						Visitor.triggerManager.Trigge(TriggeEvent.AfterCompleteAward, ref args);
 					}
 					break;
 				default:
@@ -112,18 +112,18 @@ namespace DataCentral
 				// The status test skips Completed items still kept in this list.
 				if(this.inProcessItems[i].bdj==triggerEvent && this.inProcessItems[i].ࣇ==AchievementStatus.InProcess)
 				{
-					if(!this.inProcessItems[i].bdq){
-						this.inProcessItems[i].CheckProgress(this.protocol.bem);
+					if(!this.inProcessItems[i].IsCompleted){
+						this.inProcessItems[i].CheckProgress(this.protocol.collect);
 					}
-					if(this.inProcessItems[i].bdo >= this.inProcessItems[i].bdp)
+					if(this.inProcessItems[i].Progress >= this.inProcessItems[i].Target)
 					{
 						//完成此成就
-						this.SetAchievementStatus(this.inProcessItems[i].bdl, AchievementStatus.Completed);
+						this.SetAchievementStatus(this.inProcessItems[i].ID, AchievementStatus.Completed);
 
 						//开启之前对此成就的所有依赖成就
 						for(int j=this.waitingItems.Count-1;j>=0;j--){
-							if(this.waitingItems[j].bdi==this.inProcessItems[i].bdl){
-								this.SetAchievementStatus(this.waitingItems[j].bdl, AchievementStatus.InProcess);
+							if(this.waitingItems[j].bdi==this.inProcessItems[i].ID){
+								this.SetAchievementStatus(this.waitingItems[j].ID, AchievementStatus.InProcess);
 							}
 						}
 					}
@@ -141,31 +141,29 @@ namespace DataCentral
             if (!data.TryGetValue("achievement", out value))
 			{
 				data.Add("resultid", EventResultID.InvalidParam);
-				data.Add("failed", EventResult.ࢉ[2]);
+				data.Add("failed", EventResult.MSGS[2]);
 			}
 			else
 			{
 				// An unboxing cast, so the value must be a boxed int; a boxed long or double
 				// throws InvalidCastException.
 				int index = (int)value;
-				if(index < 0 || index >= LocalData.vm.Length){
+				if(index < 0 || index >= LocalData.Achievements.Length){
 					data.Add("resultid" , EventResultID.IndexOutOfRange);
-					data.Add("failed" , EventResult.ࢉ[11]);
+					data.Add("failed" , EventResult.MSGS[11]);
 				}
 				else if(this.items[index].ࣇ != AchievementStatus.Completed)
 				{
 					data.Add("resultid" , EventResultID.AchievementNotCompleted);
-					data.Add("failed" , EventResult.ࢉ[12]);
+					data.Add("failed" , EventResult.MSGS[12]);
 				}
 				else
 				{
-					// If the item visitor is not an ItemManager, nothing is granted and the item
-					// stays Completed, but the response is still sent without success.
-					ItemManager itemManager = (Visitor.bde as ItemManager);
+					ItemManager itemManager = Visitor.itemManager;
 					if(itemManager!=null){
 						// The reward is granted before closing, so the AfterCompleteAward trigger
 						// runs after the items are added.
-						itemManager.GainItemByType(this.items[index].bdr, this.items[index].ࠃ, "achievement" , data);
+						itemManager.GainItemByType(this.items[index].AwardItem, this.items[index].AwardQty, "achievement" , data);
 						this.SetAchievementStatus(index , AchievementStatus.Closed);
 						data.Add("success", true);
 					}
@@ -182,7 +180,7 @@ namespace DataCentral
 			if(this.sharingIndex != -1)
 			{
 				data.Add("resultid" , EventResultID.IAPNotCompleted);
-				data.Add("failed" , EventResult.ࢉ[29]);
+				data.Add("failed" , EventResult.MSGS[29]);
 			}
 			else
 			{
@@ -190,14 +188,14 @@ namespace DataCentral
                 if (!data.TryGetValue("achievement", out value))
 				{
 					data.Add("resultid" , EventResultID.InvalidParam);
-					data.Add("failed" , EventResult.ࢉ[2]);
+					data.Add("failed" , EventResult.MSGS[2]);
 				}
 				else
 				{
 					int index = (int)value;
-					if(index < 0 || index >= LocalData.vm.Length){
+					if(index < 0 || index >= LocalData.Achievements.Length){
 						data.Add("resultid" , EventResultID.IndexOutOfRange);
-						data.Add("failed" , EventResult.ࢉ[11]);
+						data.Add("failed" , EventResult.MSGS[11]);
 					}
 					else
 					{
@@ -217,14 +215,14 @@ namespace DataCentral
 		/// <summary>
 		/// 正在进行中的成就
 		/// </summary>
-        public IAchievementItem[] ࡌ
+        public IAchievementItem[] InProcessItems
 		{
 			get { return this.inProcessItems.ToArray();}
 		}
 		/// <summary>
 		/// 已经关闭的成就
 		/// </summary>
-        public IAchievementItem[] ࢺ
+        public IAchievementItem[] CompletedItems
 		{
 			get { return this.closedItems.ToArray();}
 		}
@@ -232,17 +230,17 @@ namespace DataCentral
 		/// <summary>
 		/// 返回所有开放的中途完成了的成就。
 		/// </summary>
-        public IAchievementItem[] ࢁ
+        public IAchievementItem[] AllItems
 		{
 			get { 
 				List<IAchievementItem> result=new List<IAchievementItem>();
 				foreach(IAchievementItem item in this.inProcessItems){
-					if(item.baq){
+					if(item.IsCompleted){
 						result.Add(item);
 					}
 				}
 				foreach(IAchievementItem item in this.closedItems){
-					if(item.baq){
+					if(item.IsCompleted){
 						result.Add(item);
 					}
 				}
@@ -253,12 +251,12 @@ namespace DataCentral
 		/// <summary>
 		/// 可以领取奖励的成就数量
 		/// </summary>
-        public int bdg
+        public int CompletedCount
 		{
 			get { 
 				int count=0;
 				foreach(AchievementItem item in this.inProcessItems){
-					if(item.bdq){
+					if(item.IsCompleted){
 						count++;
 					}
 				}
@@ -313,7 +311,7 @@ namespace DataCentral
 		/// 正在分享的成就对象
 		/// </summary>
 		/// <value>正在分享的成就对象</value>
-        public IAchievementItem bdh
+        public IAchievementItem CurrentItem
 		{
 			get { 
 				if(this.sharingIndex!=-1){
@@ -346,7 +344,7 @@ namespace DataCentral
 			{
 				int value = BitConverter.ToInt32(data, offset);
 				// An arithmetic shift, so negative progress keeps its sign.
-				this.items[i].bdo=value >> 8;
+				this.items[i].Progress=value >> 8;
 				this.items[i].ࢭ=(value & 128)>0;
 				this.items[i].ࣇ=(AchievementStatus)(value & 127);
 				switch(this.items[i].ࣇ)
@@ -377,10 +375,10 @@ namespace DataCentral
 		{
 			this.waitingItems.Clear();
 			this.inProcessItems.Clear();
-			for(int i=0;i<LocalData.vm.Length;i++)
+			for(int i=0;i<LocalData.Achievements.Length;i++)
 			{
 				if(this.items[i].ࣇ!=AchievementStatus.Closed){
-					this.items[i].bdo=0;
+					this.items[i].Progress=0;
 					this.items[i].ࣇ=AchievementStatus.Waiting;
 					// It must be added to the waiting list first, since SetAchievementStatus only
 					// opens Waiting items and removes them from this list.
@@ -412,7 +410,7 @@ namespace DataCentral
 			{
 				// Progress must stay within 23 bits plus sign (±8,388,607); larger values lose
 				// their high bits.
-				int progress = this.items[i].bdo << 8;
+				int progress = this.items[i].Progress << 8;
 				int sharedFlag;
 				if(this.items[i].ࢭ){
 					sharedFlag=128;
@@ -440,17 +438,17 @@ namespace DataCentral
 
 		public AchievementItem(int id)
 		{
-			this.bdl =id;
+			this.ID =id;
 			this.ࣇ=AchievementStatus.Waiting;
 		}
 
         public int bdi
 		{
-			get { return LocalData.vm[this.bdl].ࡓ; }
+			get { return LocalData.Achievements[this.ID].PrerequisiteId; }
 		}
         public AchievementTriggerEvent bdj
 		{
-			get { return (AchievementTriggerEvent)LocalData.vm[this.bdl].ࢨ; }
+			get { return (AchievementTriggerEvent)LocalData.Achievements[this.ID].ConditionType; }
 		}
         public AchievementStatus ࣇ
 		{
@@ -461,15 +459,15 @@ namespace DataCentral
 		
         public AchievementDataType ࣁ
 		{
-			get { return (AchievementDataType)LocalData.vm[this.bdl].ࡨ; }
+			get { return (AchievementDataType)LocalData.Achievements[this.ID].StatType; }
 		}
         public int ࡄ
 		{
-			get { return LocalData.vm[this.bdl].yr; }
+			get { return LocalData.Achievements[this.ID].CheckTime; }
 		}
         public float bdk
 		{
-			get { return LocalData.vm[this.bdl].ࣅ; }
+			get { return LocalData.Achievements[this.ID].Target; }
 		}
 
 		public void CheckProgress(DataCollect collect)
@@ -480,7 +478,7 @@ namespace DataCentral
 			{
 				case AchievementDataType.CurrentStage:
 					// A negative stage number counts as 0.
-					value=(Visitor.ࡐ.bch>0)?Visitor.ࡐ.bch:0;
+					value=(Visitor.StageInfo.Stage>0)?Visitor.StageInfo.Stage:0;
 					break;
 				case AchievementDataType.BuyShellQty:
                     value = collect.QueryItemTotalQty(ItemType.Shell, ItemDataType.QtyBought);
@@ -552,7 +550,7 @@ namespace DataCentral
 					break;
 				case AchievementDataType.HitRate:
                     // Float division, so a rh of zero gives infinity, or NaN when ri is also zero.
-                    value = (float)collect.bdv.ri / (float)collect.bdv.rh;
+                    value = (float)collect.stageRecord.HeroAttackDamageRealized / (float)collect.stageRecord.HeroAttacks;
 					break;
 				case AchievementDataType.PlaneRunAwayInStage:
                     value = collect.QueryEnemyQtyInStage(EnemyType.Transport, EnemyDataType.QtyRunAway);
@@ -570,13 +568,13 @@ namespace DataCentral
                     value = collect.QueryEnemyQtyInStage(EnemyType.Count, EnemyDataType.QtyReachFront);
 					break;
 				case AchievementDataType.ContinuedStageClear:
-                    value = collect.ࢢ.bdx;
+                    value = collect.recordData.gameTotalWin;
 					break;
 				case AchievementDataType.HoldGoldMax:
-                    value = collect.ࢢ.ࠀ;
+                    value = collect.recordData.holdMoneyMax;
 					break;
 				case AchievementDataType.ResidueHP:
-                    value = collect.bdv.ࠒ;
+                    value = collect.stageRecord.expPercent;
 					break;
 				case AchievementDataType.UseShellQtyInStage:
                     value = collect.QueryItemQtyInStage(ItemType.Shell, ItemDataType.QtyUsed);
@@ -585,9 +583,9 @@ namespace DataCentral
                     value = collect.QueryItemQtyInStage(ItemType.MedKits, ItemDataType.QtyUsed);
 					break;
 				case AchievementDataType.RetryQty:
-					// The first attempt is not a retry: ࡇ of 3 gives 2, and anything below 1 gives
+					// The first attempt is not a retry: gameContWin of 3 gives 2, and anything below 1 gives
 					// 0.
-					value=(collect.ࢢ.ࡇ<1)?0:collect.ࢢ.ࡇ-1;
+					value=(collect.recordData.gameContWin<1)?0:collect.recordData.gameContWin-1;
 					break;
 				default:
 					break;
@@ -600,25 +598,25 @@ namespace DataCentral
 				case 3:
 					// An exact float comparison, so only an exact match counts.
 					if(value==this.bdk){
-						this.bdo += 1;
+						this.Progress += 1;
 					}
 					break;
 				case 8:
 					if(value>=this.bdk){
-						this.bdo += 1;
+						this.Progress += 1;
 					}
 					break;
 				case 9:
 					if(value<=this.bdk){
-						this.bdo += 1;
+						this.Progress += 1;
 					}
 					break;
                 case -1:
                     // Truncated toward zero: a hit rate of 0.87 becomes 0.
-                    this.bdo = (int)value;
+                    this.Progress = (int)value;
                     break;
 				default:
-					this.bdo += 1;
+					this.Progress += 1;
 					break;
 			}
 		}
@@ -631,41 +629,41 @@ namespace DataCentral
 			if(!this.ࢭ)
 			{
 				this.ࢭ=true;
-				Visitor.bdf.GainItemByType(ItemType.ToneCoin, ConstValue.ࠐ, "share", null);
+				Visitor.itemManager.GainItemByType(ItemType.ToneCoin, ConstValue.SHARE_REWARD, "share", null);
 				JsonObject args=new JsonObject();
-				Visitor.ࠎ.Trigge(TriggeEvent.AfterCompleteShare, ref args );
+				Visitor.triggerManager.Trigge(TriggeEvent.AfterCompleteShare, ref args );
 			}
 		}
 
-		public int bdl
+		public int ID
 		{
 			get { return this.achievementId; }
 			private set { this.achievementId = value; }
 		}
 
-        public string ࡔ
+        public string Icon
         {
             // For example, 3 and 7 give "duty3_07".
-            get { return string.Format("duty{0:D1}_{1:D2}", LocalData.vm[bdl].ࢇ, LocalData.vm[bdl].ࢁ); }
+            get { return string.Format("duty{0:D1}_{1:D2}", LocalData.Achievements[ID].Group, LocalData.Achievements[ID].Order); }
         }
-        public string ࡢ
+        public string Name
         {
-            get { return LocalData.vm[bdl].ࢡ; }
+            get { return LocalData.Achievements[ID].Name; }
         }
 
-		public string bdm
+		public string Description
 		{
-            get { return LocalData.vm[bdl].ࡹ; }
+            get { return LocalData.Achievements[ID].Description; }
 		}
 
-		public static string bdn
+		public static string ShareMedalText
 		{
 			get { 
-				return StringList.ࠏ;
+				return StringList.InviteDesc;
 			}
 		}
 
-		public int bdo
+		public int Progress
 		{
 			get { return this.progress; }
 			set { this.progress = value; }
@@ -675,19 +673,24 @@ namespace DataCentral
         /// In mode -1 the target is the threshold itself, so 500 kills needs progress 500. Every
         /// other mode completes after one matching step.
         /// </summary>
-        public int bdp
+        public int Target
 		{
 			get { 
-				if(LocalData.vm[this.bdl].yr == -1){
-                    return (int)LocalData.vm[bdl].ࣅ;
+				if(LocalData.Achievements[this.ID].CheckTime == -1){
+                    return (int)LocalData.Achievements[ID].Target;
 				}
 				return 1;
 			}
 		}
 
-	    public bool bdq
+	    public bool IsCompleted
 		{
 			get { return this.ࣇ==AchievementStatus.Completed; }
+		}
+
+	    public bool IsReceived
+		{
+			get { return this.ࣇ==AchievementStatus.Closed; }
 		}
 
 		public bool ࢭ
@@ -696,21 +699,21 @@ namespace DataCentral
 			internal set { this.isShared = value; }
 		}
 
-		public ItemType bdr
+		public ItemType AwardItem
 		{
-            get { return (ItemType)LocalData.vm[bdl].ys; }
+            get { return (ItemType)LocalData.Achievements[ID].RewardType; }
 		}
 
-        public int ࠃ
+        public int AwardQty
         {
-            get { return LocalData.vm[bdl].yt; }
+            get { return LocalData.Achievements[ID].RewardAmount; }
         }
 
 		public void ReceiveAwards(Action<JsonObject> callback)
 		{
-			AchievementManager manager=(Visitor.ࡲ as AchievementManager);
+			AchievementManager manager=(Visitor.Achievements as AchievementManager);
 			if(null!=manager){
-				manager.ReceiveAwards(this.bdl, callback);
+				manager.ReceiveAwards(this.ID, callback);
 			}
 		}
 	}

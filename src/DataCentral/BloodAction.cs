@@ -6,10 +6,10 @@ namespace DataCentral
     {
         public override void OnResponse(ref double id, double arg)
         {
-            if (LocalData.itemData[(int)id].type == 1)
-                Visitor.pL.perk.bloodMinLevel++;
+            if (LocalData.Enemies[(int)id].Type == 1)
+                Visitor.stageData.HeroModel.HP++;
             else
-                Visitor.pL.perk.bloodMinLevel += 5;
+                Visitor.stageData.HeroModel.HP += 5;
         }
     }
 }

@@ -38,7 +38,7 @@ namespace DataCentral
             get
             {
                 // Bounds on BuffID are checked only when the list is indexed.
-                return (BuffType)LocalData.HeroTrainingList[BuffID].keylibmin;
+                return (BuffType)LocalData.Buffs[BuffID].EffectType;
             }
         }
 
@@ -51,7 +51,7 @@ namespace DataCentral
             {
                 // The training entry's money and diamond fields are read here as the duration and
                 // interval.
-                return LocalData.HeroTrainingList[BuffID].money;
+                return LocalData.Buffs[BuffID].EffectValue;
             }
         }
 
@@ -62,7 +62,7 @@ namespace DataCentral
         {
             get
             {
-                return LocalData.HeroTrainingList[BuffID].diamond;
+                return LocalData.Buffs[BuffID].DiamondPrice;
             }
         }
         #endregion
@@ -73,7 +73,7 @@ namespace DataCentral
         /// </summary>
         public override void OnResponse()
         {
-            Visitor.stageModel.BuffManager.AddBuff(Buff, new BuffData(BuffID), DataCentral.BuffManager.BuffOverlay.Replace);
+            Visitor.stageData.BuffManager.AddBuff(Buff, new BuffData(BuffID), DataCentral.BuffManager.BuffOverlay.Replace);
         }
         #endregion
     }

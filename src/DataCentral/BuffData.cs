@@ -69,14 +69,14 @@ namespace DataCentral
         {
             ID = id;
 
-            // The id must exist in LocalData.tableBuffInfo. RemoveBuff(int) and HasBuff(int) also
+            // The id must exist in LocalData.Buffs. RemoveBuff(int) and HasBuff(int) also
             // build a BuffData to find the type, so they carry the same requirement.
-            BuffInfo data = LocalData.tableBuffInfo[id];
-            Type = (BuffType)data.Type;
-            RemainTime = data.Time;
+            LocalData.BuffData data = LocalData.Buffs[id];
+            Type = (BuffType)data.EffectType;
+            RemainTime = data.Duration;
 
             AdditionalOffsetValue = 0f;
-            RatioForce = data.Force;
+            RatioForce = data.EffectValue;
         }
 
         /// <summary>
@@ -88,12 +88,13 @@ namespace DataCentral
         {
             // The strength grows linearly with grade. For example, a base of 0.1 plus 0.05 per
             // grade at grade 2 gives 0.2.
-            float v = LocalData.tableEnviromentInfo[type].BaseForceFactor + LocalData.tableEnviromentInfo[type].ForceFactorPerGrade * grade;
+            float v = LocalData.Skills[type].BaseValue + LocalData.Skills[type].ValuePerLevel * grade;
 
             ID = -1;
 
             // Only types 0, 1 and 2 are mapped; any other value throws. MultiLevel takes v as a
-            // flat offset, while the other two take it as a ratio.
+            // flat offset, while the other two take it as a ratio; DamageOff's ratio is negative,
+            // as it reduces the damage taken.
             switch (type)
             {
                 case 0:
@@ -104,7 +105,7 @@ namespace DataCentral
                 case 1:
                     Type = BuffType.DamageOff;
                     AdditionalOffsetValue = 0;
-                    RatioForce = v;
+                    RatioForce = -v;
                     break;
                 case 2:
                     Type = BuffType.MultiLevel;

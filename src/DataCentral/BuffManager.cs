@@ -60,7 +60,7 @@ namespace DataCentral
 
                     JsonObject argument = new JsonObject();
                     argument.Add("buffid", value.ID);
-                    Visitor.processMessage(MessageType.Push, 0u, global::VisitEvent.BuffAdded, argument);
+                    Visitor.processMessage(MessageType.Push, 0u, VisitEvent.BuffAdded, argument);
                 }
             }
             else
@@ -71,7 +71,7 @@ namespace DataCentral
 
                 JsonObject argument = new JsonObject();
                 argument.Add("buffid", value.ID);
-                Visitor.processMessage(MessageType.Push, 0u, global::VisitEvent.BuffAdded, argument);
+                Visitor.processMessage(MessageType.Push, 0u, VisitEvent.BuffAdded, argument);
             }
 
             return true;
@@ -101,7 +101,7 @@ namespace DataCentral
 
                     JsonObject argument = new JsonObject();
                     argument.Add("buffid", b.ID);
-                    Visitor.processMessage(MessageType.Push, 0u, global::VisitEvent.BuffRemoved, argument);
+                    Visitor.processMessage(MessageType.Push, 0u, VisitEvent.BuffRemoved, argument);
                 }
             }
         }

@@ -12,7 +12,7 @@ namespace DataCentral
         /// <summary>
         /// 檔案長度
         /// </summary>
-        public static readonly int ࢯ = 336 * 12 + 12;
+        public static readonly int size = 336 * 12 + 12;
 
         /// <summary>
         /// 混淆密碼
@@ -29,12 +29,12 @@ namespace DataCentral
         public static byte[] confuse(byte[] value, int length)
         {
             // The output is always 336 * 12 + 12 = 4044 bytes. Every byte the payload does not
-            // cover is random filler from qt.
-            byte[] datas = new byte[ࢯ];
+            // cover is random filler from Visitor.random.
+            byte[] datas = new byte[size];
             // The payload starts at offset 336, so length may be at most 4044 - 336 = 3708.
             int start = 336;
 
-            Visitor.qt.NextBytes(datas);
+            Visitor.random.NextBytes(datas);
 
             for (int i = 0; i < length; i++)
             {
@@ -50,7 +50,7 @@ namespace DataCentral
 
             // This is a checksum: the XOR of every 6-byte block except the one at 330..335, which
             // holds the result. 4044 is an exact multiple of 6, at 674 blocks.
-            for(int i = 0; i < ࢯ; i += 6)
+            for(int i = 0; i < size; i += 6)
             {
                 if(i == start - 6)
                 {
@@ -78,7 +78,7 @@ namespace DataCentral
         /// </summary>
         public static byte[] deconfuse(byte[] source)
         {
-            byte[] datas = new byte[ࢯ];
+            byte[] datas = new byte[size];
             int start = 336;
             
             byte[] key =
@@ -87,7 +87,7 @@ namespace DataCentral
 			};
 
             // This recomputes the same checksum. source must be at least 4044 bytes long.
-            for(int i = 0; i < ࢯ; i += 6)
+            for(int i = 0; i < size; i += 6)
             {
                 if(i == start - 6)
                 {
@@ -111,7 +111,7 @@ namespace DataCentral
 
 			// The result is 4044 bytes. Only the first 3708 come from the payload and the rest
 			// stay zero, so the caller must know the real length.
-			for (int i = 0; i < ࢯ - start; i++)
+			for (int i = 0; i < size - start; i++)
 			{
 				datas[i] = (byte)(source[start + i] ^ ConfusionKey[i % ConfusionKey.Length]);
 			}

@@ -87,5 +87,62 @@ namespace DataCentral
         public readonly static int MAX_BRIEFNUM = 5;
 
         public readonly static float FINAL_CREDIT_TIECOF = 1.3f;
+
+        /// <summary>
+        /// 道具初始数量 Item quantities of a new record
+        /// </summary>
+        public readonly static int ITEM_TONECOIN_INITIAL_QTY = 0;
+        public readonly static int ITEM_MONEY_INITIAL_QTY = 0;
+        public readonly static int ITEM_SHELL_INITIAL_QTY = 0;
+        public readonly static int ITEM_BOMB_INITIAL_QTY = 0;
+        public readonly static int MEDKIT = 0;
+
+        /// <summary>
+        /// 兑换码可兑换的最大数量 The most of each item exchange codes may give, as much as can be held
+        /// </summary>
+        public readonly static int MAX_EXCHANGE_TONECOIN = 9999999;
+        public readonly static int MAX_EXCHANGE_MONEY = 9999999;
+        public readonly static int MAX_EXCHANGE_SHELL = 999;
+        public readonly static int MAX_EXCHANGE_BOMB = 99;
+        public readonly static int MAX_EXCHANGE_MEDKIT = 99;
+
+        /// <summary>
+        /// 激光武器编号 The weapon row of the hero's third weapon
+        /// </summary>
+        public readonly static int LaserWeapon = 6;
+
+        /// <summary>
+        /// 邂逅价格(钻石) Diamonds a meeting costs
+        /// </summary>
+        public readonly static int meetPrice = 10;
+
+        /// <summary>
+        /// 免费邂逅冷却时间、守护时间(秒) Free meeting cooldown and guard time, in seconds
+        /// </summary>
+        public readonly static int freeTryCoolTime = 1200;
+        public readonly static int tryCoolTime = 7200;
+
+        /// <summary>
+        /// 第一个礼物的道具编号 Items row of the first gift
+        /// </summary>
+        public readonly static int gift_inital = 21;
+
+        /// <summary>
+        /// 分享成就奖励的钻石 Diamonds given for sharing an achievement
+        /// </summary>
+        public readonly static int SHARE_REWARD = 5;
+
+        /// <summary>
+        /// 1136屏幕上敌人的缩放 Enemy scale on 1136-wide (phone) screens
+        /// </summary>
+        public static float GetEnemyScale1136()
+        {
+            return 1.5f;
+        }
+
+        /// <summary>
+        /// VIP英雄未解锁时士兵的缩放 Soldier scale while the VIP hero is locked
+        /// </summary>
+        public readonly static float m_SoldierNotVIPScale = 1.5f;
     }
 }

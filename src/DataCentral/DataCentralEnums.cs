@@ -188,4 +188,191 @@ namespace DataCentral
         Running,
         Paused
     }
+
+    internal enum ItemDataType
+    {
+        QtyReceived,
+        QtyBought,
+        QtyUsed,
+        QtyExchanged
+    }
+
+    /// <summary>
+    /// Values are the row positions in LocalData.Items: the code casts a row index to ItemType
+    /// and indexes the rows by it. The names are also the keys of the saved item counts.
+    /// </summary>
+    public enum ItemType
+    {
+        Null = -1,
+        ToneCoin,
+        Money,
+        Shell,
+        Bomb,
+        MedKits,
+        SmallMK,
+        Clip,
+        PowerUp,
+        SpeedUp,
+        DamageOff,
+        Count,
+        All
+    }
+
+    public enum LocalLanguage
+    {
+        ZH,
+        ZHT,
+        EN
+    }
+
+    internal enum MessageType
+    {
+        Response,
+        Push
+    }
+
+    public enum PaymentMethod
+    {
+        ByToneCoin,
+        ByMoney,
+        ByCash
+    }
+
+    /// <summary>
+    /// Values 13 to 18 are the event ids held in the LocalData.Buffs rows.
+    /// </summary>
+    internal enum TriggeEvent
+    {
+        AfterCompleteAchievement,
+        AfterCompleteAward,
+        AfterCompleteShare,
+        AfterConsumeItem,
+        AfterGainItem,
+        AfterGameLose,
+        AfterGameWin,
+        AfterHoldCoinMax,
+        AfterHoldMoneyMax,
+        AfterRecharged,
+        AfterSelectHero,
+        AfterStartGame,
+        AfterUpgraded,
+        AfterHeroDamaged = 13,
+        BeforeEnemyDamaged,
+        BeforeHeroDead,
+        AfterTankKilled,
+        BeforeDropMoney,
+        AfterEnemyKilledByGun
+    }
+
+    internal enum TriggerTag
+    {
+        Unknown,
+        StageLayer,
+        DataLayer
+    }
+
+    /// <summary>
+    /// Values 0 to 47 follow StringList.VisitName.
+    /// </summary>
+    public enum VisitEvent
+    {
+        LoadRecord,
+        SaveRecord,
+        ResetRecord,
+        ItemQtyChanged,
+        UnlockHero,
+        SelectHero,
+        UpgradeWeaponItem,
+        BuyShopItem,
+        Recharge,
+        AchievementOpened,
+        AchievementCompleted,
+        AchievementClosed,
+        ReceiveAwards,
+        ShareAchievement,
+        AchievementShared,
+        StartGame,
+        QuitGame,
+        PauseGame,
+        ResumeGame,
+        NextRound,
+        GameStatusChanged,
+        GameStart,
+        GameWin,
+        GameOver,
+        HPChanged,
+        BulletQtyChanged,
+        CapacityChanged,
+        BuffAdded,
+        BuffRemoved,
+        HeroShoot,
+        ReloadStart,
+        ReloadOver,
+        UseItem,
+        SelectWeapon,
+        Fire,
+        Reload,
+        HitHero,
+        BombHero,
+        Relive,
+        EnemyCreated,
+        EnemyStartHatch,
+        EnemyHatchOver,
+        HitEnemy,
+        EnemyDied,
+        EnemyRemoved,
+        EnemyAllowFire,
+        EnemyFire,
+        EnemyReachTarget,
+        CancelRelive,
+        GirlNoHurt,
+        GirlCrit,
+        GirlRelive,
+        GirlMoney,
+        GuardLost,
+        Unknown
+    }
+
+    /// <summary>
+    /// Gun types come first up to GunReload, then cannon types up to CannonShell; the values
+    /// are the slots of a hero's weapon items.
+    /// </summary>
+    public enum WeaponItemType
+    {
+        GunPower,
+        GunSpeed,
+        GunAmmo,
+        GunReload,
+        CannonPower,
+        CannonReload,
+        CannonRadius,
+        CannonShell,
+        HeroSkill
+    }
+
+    /// <summary>
+    /// Values are the row positions in LocalData.Weapons.
+    /// </summary>
+    public enum WeaponType
+    {
+        Gatling,
+        Shotgun,
+        HellfireGatling,
+        Bazooka,
+        Bomb,
+        HurricaneBazooka,
+        Grenade
+    }
+}
+
+namespace Constant
+{
+    /// <summary>
+    /// Weapon indices of a hit: 0 gun, 1 cannon, 2 the last hero weapon; 3 is the bomb.
+    /// </summary>
+    public enum IndexWeapon
+    {
+        Machine = 2,
+        Bomb = 3
+    }
 }

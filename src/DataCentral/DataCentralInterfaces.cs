@@ -108,6 +108,8 @@ namespace DataCentral
         int BuffDuration { get; }
         string Portrait { get; }
         string Greeting { get; }
+        int buffId { get; }
+        float guardTime { get; }
     }
 
     public interface IHeroItem
@@ -152,6 +154,7 @@ namespace DataCentral
 
     public interface IHeroWeapon
     {
+        int wp { get; }
         int Power { get; }
         int Capacity { get; }
         string Name { get; }
@@ -197,6 +200,10 @@ namespace DataCentral
         byte SdkType { get; set; }
         int ReliveCount { get; set; }
         bool IsPaid { get; set; }
+        int TutorialStep { get; set; }
+        int ClearingDiscount { get; set; }
+        byte ClearingDiscount_GoodId { get; set; }
+        byte ClearingDiscount_Discount { get; set; }
         IHeroItem[] Heroes { get; }
         int SelectedHeroID { get; }
         IHeroItem SelectedHero { get; }
@@ -238,5 +245,95 @@ namespace DataCentral
         void OnEnterStage();
         void OnUpdate(float deltaTime);
         void OnExitStage();
+    }
+
+    public interface IStageVisitor
+    {
+        int Stage { get; }
+        int PreviousStage { get; }
+        int StageTotalEnemy { get; }
+        int HeroLevel { get; }
+        int CurrentRush { get; }
+        bool IsOnGoing { get; }
+        int Credit { get; }
+        int HumanKilled { get; }
+        int VehicleKilled { get; }
+        int ShipKilled { get; }
+        int TransportKilled { get; }
+        float StageProgress { get; }
+        float MissRate { get; }
+        int HeroIndex { get; }
+        HeroBuff[] HeroBuffs { get; }
+        IHeroVisitor HeroState { get; }
+        GameStatus Status { get; }
+        void StageLoaded();
+        void StartGame(int heroid, Action<JsonObject> callback);
+        void NextGame(int buffid, Action<JsonObject> callback);
+        void QuitGame(Action<JsonObject> callback);
+        void PauseGame(Action<JsonObject> callback);
+        void ResumeGame(Action<JsonObject> callback);
+        IEnemyVisitor GetEnemy(int index);
+        void OnUpdate(float deltaTime);
+    }
+
+    internal interface ITrigger
+    {
+        bool isDel { get; set; }
+        TriggerTag tag { get; set; }
+        int maxTimes { get; }
+        int curTimes { get; }
+        VisitEvent vE { get; set; }
+        bool Trigge(double arg = 0);
+    }
+
+    internal interface ITriggerAction
+    {
+        void OnResponse();
+        void OnResponse(ref JsonObject jo);
+        void OnResponse(ref double info, double arg);
+    }
+
+    internal interface ITriggerManager
+    {
+        void Add(TriggeEvent te, ITrigger iT, ITriggerAction iTA, TriggerTag tg);
+        void Remove(TriggeEvent te, ITrigger iT);
+        void Remove(TriggeEvent te, TriggerTag tg);
+        void Remove(TriggerTag tg);
+        void Clear();
+        bool Trigge(TriggeEvent te);
+        bool Trigge(TriggeEvent te, ref JsonObject jo);
+        bool Trigge(TriggeEvent te, ref double info, double arg);
+    }
+
+    /// <summary>
+    /// weaponType is the weapon index: 0 gun, 1 cannon, 2 laser.
+    /// </summary>
+    public interface IWeapon
+    {
+        int weaponType { get; }
+        int weaponID { get; }
+        float attack { get; }
+        int capacity { get; }
+        int bulletQty { get; }
+        void OnUpgrade();
+        EventResultID SetFire(bool fire);
+        EventResultID Reload();
+    }
+
+    public interface IWeaponItem
+    {
+        int Id { get; }
+        int HeroId { get; }
+        WeaponItemType Type { get; }
+        int Level { get; }
+        bool IsMax { get; }
+        int NextLvCost { get; }
+        float Value { get; }
+        float NextLvValue { get; }
+        string Name { get; }
+        string FullName { get; }
+        string Info { get; }
+        void Upgrade(PaymentMethod method, Action<JsonObject> action);
+        void UpgradeMax();
     }
 }

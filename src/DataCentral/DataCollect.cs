@@ -159,7 +159,7 @@ namespace DataCentral
                     {
                         // A Shell upgrade counts as buying one Shell. Any other weapon item counts
                         // as a skill upgrade.
-                        if ((WeaponItemType)result == WeaponItemType.Shell)
+                        if ((WeaponItemType)result == WeaponItemType.CannonShell)
                         {
                             OnItemEvent(ItemType.Shell, ItemDataType.QtyBought, 1);
 
@@ -172,26 +172,26 @@ namespace DataCentral
                 case VisitEvent.BuyShopItem:
                     if (data.TryGetValue("item", out result))
                     {
-                        // An ItemIndex of −1 means the shop entry has no item row, so no item
+                        // A PackageId of −1 means the shop entry has no package, so no item
                         // counts change. BuyItem still fires.
-                        int index = LocalData.tableShopItem[(int)result].ItemIndex;
+                        int index = LocalData.Items[(int)result].PackageId;
                         if (index != -1)
                         {
-                            if (LocalData.tableItem[index].Money > 0)
+                            if (LocalData.Packages[index].Gold > 0)
                             {
                                 // Money is counted by its amount, while Shell, Bomb and MedKits
                                 // each count as 1 bought, whatever their quantity.
-                                OnItemEvent(ItemType.Money, ItemDataType.QtyBought, LocalData.tableItem[index].Money);
+                                OnItemEvent(ItemType.Money, ItemDataType.QtyBought, LocalData.Packages[index].Gold);
                             }
-                            if (LocalData.tableItem[index].Shell > 0)
+                            if (PackageItemQty(index, ItemType.Shell) > 0)
                             {
                                 OnItemEvent(ItemType.Shell, ItemDataType.QtyBought, 1);
                             }
-                            if (LocalData.tableItem[index].Bomb > 0)
+                            if (PackageItemQty(index, ItemType.Bomb) > 0)
                             {
                                 OnItemEvent(ItemType.Bomb, ItemDataType.QtyBought, 1);
                             }
-                            if (LocalData.tableItem[index].MedKits > 0)
+                            if (PackageItemQty(index, ItemType.MedKits) > 0)
                             {
                                 OnItemEvent(ItemType.MedKits, ItemDataType.QtyBought, 1);
                             }
@@ -211,10 +211,9 @@ namespace DataCentral
                 case VisitEvent.GameWin:
                     mRecordData.gameTotalWin++;
                     mRecordData.gameTotalStage++;
-                    mRecordData.gameContWin = 0;
 
-                    // maxExp must not be 0, or expPercent becomes NaN or infinity.
-                    mStageRecord.expPercent = (float)mParent.mController.inform.exp / (float)mParent.mController.inform.maxExp;
+                    // MaxHP must not be 0, or expPercent becomes NaN or infinity.
+                    mStageRecord.expPercent = (float)mParent.stageModel.HeroModel.HP / (float)mParent.stageModel.HeroModel.MaxHP;
                     achievement.Trigge(AchievementTriggerEvent.StageClear);
                     // The stage checks read the per-stage arrays, which StartGame clears through
                     // ClearStageData.
@@ -224,8 +223,10 @@ namespace DataCentral
                         achievement.Trigge(AchievementTriggerEvent.StageClearWithPlane);
                     if (QueryEnemyQtyInStage(EnemyType.APC, EnemyDataType.QtyCreated) > 0)
                         achievement.Trigge(AchievementTriggerEvent.StageClearWithAPC);
-                    if (QueryEnemyQtyInStage(EnemyType.LandingBoat, EnemyDataType.QtyReachFront) > 0)
+                    if (QueryEnemyQtyInStage(EnemyType.LandingBoat, EnemyDataType.QtyCreated) > 0)
                         achievement.Trigge(AchievementTriggerEvent.StageClearWithLandingBoat);
+                    // Reset after the checks above, which read it as the retry count.
+                    mRecordData.gameContWin = 0;
                     break;
                 case VisitEvent.GameOver:
                     mRecordData.gameTotalWin = 0;
@@ -293,7 +294,7 @@ namespace DataCentral
                     if (data.TryGetValue("enemyindex", out result))
                     {
                         //判断武器类型
-                        EnemyModel enemy = mParent.mController.mLevels.GetEnemy((int)result);
+                        EnemyModel enemy = mParent.stageModel.EnemyManager.GetEnemy((int)result);
                         if (enemy != null)
                         {
                             EnemyDataType enemyData;
@@ -322,7 +323,7 @@ namespace DataCentral
                             }
                             else
                                 enemyData = EnemyDataType.QtyRunAway;
-                            OnEnemyEvent(enemy.EnemyType, enemyData);
+                            OnEnemyEvent(enemy.Type, enemyData);
                         }
                     }
                     // KillEnemy fires even when the enemy index is missing or unknown.
@@ -337,10 +338,10 @@ namespace DataCentral
                 case VisitEvent.EnemyReachTarget:
                     if (data.TryGetValue("enemyindex", out result))
                     {
-                        EnemyModel enemy = mParent.mController.mLevels.GetEnemy((int)result);
+                        EnemyModel enemy = mParent.stageModel.EnemyManager.GetEnemy((int)result);
                         if (enemy != null)
                         {
-                            OnEnemyEvent(enemy.EnemyType, EnemyDataType.QtyReachFront);
+                            OnEnemyEvent(enemy.Type, EnemyDataType.QtyReachFront);
                         }
                     }
                     break;
@@ -371,8 +372,21 @@ namespace DataCentral
             if (dataType == EnemyDataType.QtyKilledByGun || dataType == EnemyDataType.QtyKilledByCannon)
             {
                 // killQty counts only kills by gun and cannon.
-                recordData.re.killQty++;
+                recordData.re.value++;
             }
+        }
+
+        /// <summary>
+        /// How many of this item the package holds, over its three item slots.
+        /// </summary>
+        private static int PackageItemQty(int package, ItemType type)
+        {
+            LocalData.PackageData data = LocalData.Packages[package];
+            int qty = 0;
+            if (data.ItemId1 == (int)type) qty += data.ItemCount1;
+            if (data.ItemId2 == (int)type) qty += data.ItemCount2;
+            if (data.ItemId3 == (int)type) qty += data.ItemCount3;
+            return qty;
         }
 
         private void ClearStageData()
@@ -397,7 +411,7 @@ namespace DataCentral
             int max = 0;
             for (int i = 0; i < 3; i++)
             {
-                int temp = mParent.mEntity.HeroWeaponItems(i)[(int)itemType].Level;
+                int temp = mParent.item.HeroWeaponItems(i)[(int)itemType].Level;
                 if (max < temp)
                     max = temp;
             }
@@ -406,7 +420,7 @@ namespace DataCentral
 
         public int QuerySkillMaxLevel(int index)
         {
-            return mParent.mEntity.HeroWeaponItems(index)[(int)WeaponItemType.Skill].Level;
+            return mParent.item.HeroWeaponItems(index)[(int)WeaponItemType.HeroSkill].Level;
         }
 
         /// <summary>
@@ -417,13 +431,13 @@ namespace DataCentral
         public int QueryEnemyTotalQty(EnemyType type, EnemyDataType data)
         {
             int sum = 0;
-            // Machine is chosen by the table's Class == 2, and Count sums every type. Any other
+            // Machine is chosen by the table's Type == 2, and Count sums every type. Any other
             // value must be a real index below the array length.
             if (type == EnemyType.Machine)
             {
                 for (int i = 0; i < mEnemyRecord.Length; i++)
                 {
-                    if (LocalData.tableEnemy[i].Class == 2)
+                    if (LocalData.Enemies[i].Type == 2)
                         sum += mEnemyRecord[i].GetData(data);
                 }
             }
@@ -534,7 +548,7 @@ namespace DataCentral
             mRecordData.gameTotalWin = data[startIndex + 2];
             mRecordData.gameContWin = data[startIndex + 3];
             mRecordData.holdMoneyMax = BitConverter.ToInt32(data, startIndex + 4);
-            mRecordData.re.killQty = BitConverter.ToInt32(data, startIndex + 8);
+            mRecordData.re.value = BitConverter.ToInt32(data, startIndex + 8);
             startIndex += 12;
             #endregion
 
@@ -591,8 +605,8 @@ namespace DataCentral
             mRecordData.gameTotalStage = mRecordData.gameTotalWin = mRecordData.gameContWin = mRecordData.gameTotalStage = 0;
             // The money maximum starts at the starting money, so GainMoney fires only when that
             // amount is exceeded.
-            mRecordData.holdMoneyMax = ConstValue.InitMoney;
-            mRecordData.re.killQty = 0;
+            mRecordData.holdMoneyMax = ConstValue.ITEM_MONEY_INITIAL_QTY;
+            mRecordData.re.value = 0;
             for (i = 0; i < mEnemyRecord.Length; i++)
             {
                 mEnemyRecord[i].Reset();
@@ -618,7 +632,7 @@ namespace DataCentral
             dataBuffer[startIndex + 3] = (byte)mRecordData.gameContWin;
             d = BitConverter.GetBytes(mRecordData.holdMoneyMax);
             d.CopyTo(dataBuffer, startIndex + 4);
-            d = BitConverter.GetBytes(mRecordData.re.killQty);
+            d = BitConverter.GetBytes(mRecordData.re.value);
             d.CopyTo(dataBuffer, startIndex + 8);
             startIndex += 12;
 

@@ -50,7 +50,7 @@ namespace DataCentral
         /// Setting this always raises MusicSwitched, even when the value is unchanged. Load writes
         /// the field directly, so loading raises no event.
         /// </summary>
-        public bool bdz
+        public bool MusicOn
         {
             get
             {
@@ -67,7 +67,7 @@ namespace DataCentral
             }
         }
 
-        public bool ࢉ
+        public bool SoundOn
         {
             get
             {
@@ -84,7 +84,7 @@ namespace DataCentral
             }
         }
 
-        public int bea
+        public int ScreenPitch
         {
             get
             {

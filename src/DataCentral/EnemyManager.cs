@@ -37,7 +37,7 @@ namespace DataCentral
 		/// </summary>
 		public EnemyManager(StageModel stageModel)
 		{
-			// enemies stays null until ࡡ is set. Reset, GetEnemy and CreateEnemy all need ࡡ to be
+			// enemies stays null until MaxQty is set. Reset, GetEnemy and CreateEnemy all need MaxQty to be
 			// set first.
 			Stage = stageModel;
 
@@ -54,71 +54,71 @@ namespace DataCentral
 			{
 				// This maps the stage index to its round table. Any index above 60 falls back to
 				// the same table as 60.
-				switch (Stage.ࢽ)
+				switch (Stage.StageSegment)
 				{
-					case 0: return LocalData.uc;
-					case 1: return LocalData.ud;
-					case 2: return LocalData.ue;
-					case 3: return LocalData.ࢸ;
-					case 4: return LocalData.ࡓ;
-					case 5: return LocalData.uf;
-					case 6: return LocalData.ࠀ;
-					case 7: return LocalData.ࢣ;
-					case 8: return LocalData.ug;
-					case 9: return LocalData.uh;
-					case 10: return LocalData.uj;
-					case 11: return LocalData.uk;
-					case 12: return LocalData.ul;
-					case 13: return LocalData.um;
-					case 14: return LocalData.un;
-					case 15: return LocalData.uo;
-					case 16: return LocalData.ࢻ;
-					case 17: return LocalData.up;
-					case 18: return LocalData.uq;
-					case 19: return LocalData.ࡸ;
-					case 20: return LocalData.ur;
-					case 21: return LocalData.ࡾ;
-					case 22: return LocalData.us;
-					case 23: return LocalData.ࡻ;
-					case 24: return LocalData.ut;
-					case 25: return LocalData.uu;
-					case 26: return LocalData.ࢷ;
-					case 27: return LocalData.ࣅ;
-					case 28: return LocalData.uw;
-					case 29: return LocalData.ux;
-					case 30: return LocalData.uy;
-					case 31: return LocalData.ࢁ;
-					case 32: return LocalData.ࡗ;
-					case 33: return LocalData.ࡳ;
-					case 34: return LocalData.ࡀ;
-					case 35: return LocalData.ࠍ;
-					case 36: return LocalData.uz;
-					case 37: return LocalData.ࠁ;
-					case 38: return LocalData.ࢊ;
-					case 39: return LocalData.ࠉ;
-					case 40: return LocalData.ࢳ;
-					case 41: return LocalData.va;
-					case 42: return LocalData.vb;
-					case 43: return LocalData.ࡊ;
-					case 44: return LocalData.vc;
-					case 45: return LocalData.vd;
-					case 46: return LocalData.ve;
-					case 47: return LocalData.vf;
-					case 48: return LocalData.ࠌ;
-					case 49: return LocalData.ࡌ;
-					case 50: return LocalData.ࡁ;
-					case 51: return LocalData.ࣈ;
-					case 52: return LocalData.vg;
-					case 53: return LocalData.vh;
-					case 54: return LocalData.ࢫ;
-					case 55: return LocalData.ࢾ;
-					case 56: return LocalData.vi;
-					case 57: return LocalData.ࡕ;
-					case 58: return LocalData.vj;
-					case 59: return LocalData.ࡴ;
-					case 60: return LocalData.ࡅ;
+					case 0: return LocalData.TutorialStage;
+					case 1: return LocalData.Stage1;
+					case 2: return LocalData.Stage2;
+					case 3: return LocalData.Stage3;
+					case 4: return LocalData.Stage4;
+					case 5: return LocalData.Stage5;
+					case 6: return LocalData.Stage6;
+					case 7: return LocalData.Stage7;
+					case 8: return LocalData.Stage8;
+					case 9: return LocalData.Stage9;
+					case 10: return LocalData.Stage10;
+					case 11: return LocalData.Stage11;
+					case 12: return LocalData.Stage12;
+					case 13: return LocalData.Stage13;
+					case 14: return LocalData.Stage14;
+					case 15: return LocalData.Stage15;
+					case 16: return LocalData.Stage16;
+					case 17: return LocalData.Stage17;
+					case 18: return LocalData.Stage18;
+					case 19: return LocalData.Stage19;
+					case 20: return LocalData.Stage20;
+					case 21: return LocalData.Stage21;
+					case 22: return LocalData.Stage22;
+					case 23: return LocalData.Stage23;
+					case 24: return LocalData.Stage24;
+					case 25: return LocalData.Stage25;
+					case 26: return LocalData.Stage26;
+					case 27: return LocalData.Stage27;
+					case 28: return LocalData.Stage28;
+					case 29: return LocalData.Stage29;
+					case 30: return LocalData.Stage30;
+					case 31: return LocalData.Stage31;
+					case 32: return LocalData.Stage32;
+					case 33: return LocalData.Stage33;
+					case 34: return LocalData.Stage34;
+					case 35: return LocalData.Stage35;
+					case 36: return LocalData.Stage36;
+					case 37: return LocalData.Stage37;
+					case 38: return LocalData.Stage38;
+					case 39: return LocalData.Stage39;
+					case 40: return LocalData.Stage40;
+					case 41: return LocalData.Stage41;
+					case 42: return LocalData.Stage42;
+					case 43: return LocalData.Stage43;
+					case 44: return LocalData.Stage44;
+					case 45: return LocalData.Stage45;
+					case 46: return LocalData.Stage46;
+					case 47: return LocalData.Stage47;
+					case 48: return LocalData.Stage48;
+					case 49: return LocalData.Stage49;
+					case 50: return LocalData.Stage50;
+					case 51: return LocalData.Stage51;
+					case 52: return LocalData.Stage52;
+					case 53: return LocalData.Stage53;
+					case 54: return LocalData.Stage54;
+					case 55: return LocalData.Stage55;
+					case 56: return LocalData.Stage56;
+					case 57: return LocalData.Stage57;
+					case 58: return LocalData.Stage58;
+					case 59: return LocalData.Stage59;
+					case 60: return LocalData.Stage60;
 
-					default: return LocalData.ࡅ;
+					default: return LocalData.Stage60;
 				}
 			}
 		}
@@ -135,7 +135,7 @@ namespace DataCentral
 		/// <summary>
 		/// 回合總數
 		/// </summary>
-		public int ࡁ
+		public int MaxRound
 		{
 			get
 			{
@@ -146,9 +146,28 @@ namespace DataCentral
 		}
 
 		/// <summary>
+		/// 敵人總數
+		/// </summary>
+		public int TotalEnemy
+		{
+			get
+			{
+				int total = 0;
+				foreach (LocalData.StageData[] roundData in RoundDatas)
+				{
+					foreach (LocalData.StageData data in roundData)
+					{
+						total += data.Count;
+					}
+				}
+				return total;
+			}
+		}
+
+		/// <summary>
 		/// 獲取當前回合數
 		/// </summary>
-		public int bed
+		public int CurrentRush
 		{
 			get { return round; }
 			private set { round = value; }
@@ -157,7 +176,7 @@ namespace DataCentral
 		/// <summary>
 		/// 最大敵人數
 		/// </summary>
-		public int ࡡ
+		public int MaxQty
 		{
 			get
 			{
@@ -192,7 +211,7 @@ namespace DataCentral
 		public void Reset()
 		{
 			// Rounds are 1-based, so round n uses RoundDatas[n - 1].
-			bed = 1;
+			CurrentRush = 1;
 			// The stage-level hatch has no host, so enemies it creates report hostIndex -1.
 			hatch = new HatchModel2(null, RoundDatas[0]);
 			activeCount = 0;
@@ -239,8 +258,8 @@ namespace DataCentral
 					activeCount++;
 
 					JsonObject context = new JsonObject();
-					context.Add("hostIndex", host != null ? host.bef : -1);
-					context.Add("enemyindex", item.bef);
+					context.Add("hostIndex", host != null ? host.Index : -1);
+					context.Add("enemyindex", item.Index);
 					Visitor.processMessage(MessageType.Push, 0, VisitEvent.EnemyCreated, context);
 
 					return true;
@@ -272,14 +291,14 @@ namespace DataCentral
 			}
 			else if (activeCount == 0)
 			{
-				bed++;
+				CurrentRush++;
 
-				// After the last round the game is won. bed is then left at ࡁ + 1.
-				if (bed <= ࡁ)
+				// After the last round the game is won. CurrentRush is then left at MaxRound + 1.
+				if (CurrentRush <= MaxRound)
 				{
-					hatch = new HatchModel2(null, RoundDatas[bed - 1]);
+					hatch = new HatchModel2(null, RoundDatas[CurrentRush - 1]);
 					JsonObject context = new JsonObject();
-					context.Add("round", bed);
+					context.Add("round", CurrentRush);
 					Visitor.processMessage(MessageType.Push, 0, VisitEvent.NextRound, context);
 				}
 				else
@@ -302,7 +321,7 @@ namespace DataCentral
             if (!context.TryGetValue("enemyindex", out enemyValue) || !context.TryGetValue("weaponindex", out weaponValue) || !context.TryGetValue("distance", out distanceValue))
             {
                 context.Add("resultid", EventResultID.InvalidParam);
-                context.Add("failed", EventResult.ࢉ[(int)EventResultID.InvalidParam]);
+                context.Add("failed", EventResult.MSGS[(int)EventResultID.InvalidParam]);
             }
             else
             {
@@ -317,17 +336,17 @@ namespace DataCentral
 				if (enemy == null)
 				{
 					context.Add("resultid", EventResultID.IndexOutOfRange);
-					context.Add("failed", EventResult.ࢉ[(int)EventResultID.IndexOutOfRange]);
+					context.Add("failed", EventResult.MSGS[(int)EventResultID.IndexOutOfRange]);
 				}
 				else
 				{
-					IWeapon weapon = Stage.bgh.GetWeapon(weaponIndex);
+					IWeapon weapon = Stage.HeroModel.GetWeapon(weaponIndex);
 					EventResultID result = enemy.OnBeHit(weapon, distance);
 
 					if (result != EventResultID.Success)
 					{
 						context.Add("resultid", result);
-						context.Add("failed", EventResult.ࢉ[(int)result]);
+						context.Add("failed", EventResult.MSGS[(int)result]);
 					}
 					else
 					{
@@ -347,7 +366,7 @@ namespace DataCentral
             if (!context.TryGetValue("enemyindex", out enemyValue))
             {
                 context.Add("resultid", EventResultID.InvalidParam);
-                context.Add("failed", EventResult.ࢉ[(int)EventResultID.InvalidParam]);
+                context.Add("failed", EventResult.MSGS[(int)EventResultID.InvalidParam]);
             }
             else
             {
@@ -358,7 +377,7 @@ namespace DataCentral
 				if (enemy == null)
 				{
 					context.Add("resultid", EventResultID.IndexOutOfRange);
-					context.Add("failed", EventResult.ࢉ[(int)EventResultID.IndexOutOfRange]);
+					context.Add("failed", EventResult.MSGS[(int)EventResultID.IndexOutOfRange]);
 				}
 				else
 				{
@@ -367,7 +386,7 @@ namespace DataCentral
 					if (result != EventResultID.Success)
 					{
 						context.Add("resultid", result);
-						context.Add("failed", EventResult.ࢉ[(int)result]);
+						context.Add("failed", EventResult.MSGS[(int)result]);
 					}
 					else
 					{
@@ -388,7 +407,7 @@ namespace DataCentral
             if (!context.TryGetValue("enemyindex", out enemyValue) || !context.TryGetValue("force", out forceValue))
             {
                 context.Add("resultid", EventResultID.InvalidParam);
-                context.Add("failed", EventResult.ࢉ[(int)EventResultID.InvalidParam]);
+                context.Add("failed", EventResult.MSGS[(int)EventResultID.InvalidParam]);
             }
             else
             {
@@ -400,7 +419,7 @@ namespace DataCentral
 				if (enemy == null)
 				{
 					context.Add("resultid", EventResultID.IndexOutOfRange);
-					context.Add("failed", EventResult.ࢉ[(int)EventResultID.IndexOutOfRange]);
+					context.Add("failed", EventResult.MSGS[(int)EventResultID.IndexOutOfRange]);
 				}
 				else
 				{
@@ -409,7 +428,7 @@ namespace DataCentral
 					if (result != EventResultID.Success)
 					{
 						context.Add("resultid", result);
-						context.Add("failed", EventResult.ࢉ[(int)result]);
+						context.Add("failed", EventResult.MSGS[(int)result]);
 					}
 					else
 					{

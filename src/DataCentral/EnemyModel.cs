@@ -90,7 +90,7 @@ namespace DataCentral
 		public EnemyModel(int enemyIndex)
 		{
 			// A new slot starts Idle and is free for CreateEnemy.
-			bef = enemyIndex;
+			Index = enemyIndex;
 			Reset();
 		}
 
@@ -134,16 +134,16 @@ namespace DataCentral
 		public bool DropItem(out ItemType item, out int qty)
 		{
 			//若是登陸狀態
-			if (ࡷ == EnemyType.Paraboy && ࠈ == EnemyModel.EnemyStatus.Landing)
+			if (Type == EnemyType.Paraboy && ࠈ == EnemyModel.EnemyStatus.Landing)
 			{
 				//查詢掉落道具
-				for(int i = 0; i < LocalData.ࢶ.Length; i++)
+				for(int i = 0; i < LocalData.Items.Length; i++)
 				{
 					//判定成功
-					if(LocalData.ࢶ[i].ࢯ > 0 && LocalData.ࢶ[i].ࢯ > Visitor.qt.NextDouble())
+					if(LocalData.Items[i].DropRate > 0 && LocalData.Items[i].DropRate > Visitor.random.NextDouble())
 					{
 						//特例道具
-						if(LocalData.ࢶ[i].xr != -1)
+						if(LocalData.Items[i].PackageId != -1)
 						{
 							// A special item stops the search and falls through to the money drop.
 							break;
@@ -151,7 +151,7 @@ namespace DataCentral
 
 						//掉落道具
 						item = (ItemType)i;
-						qty = (int)LocalData.ࢶ[i].ࢃ;
+						qty = (int)LocalData.Items[i].Value;
 						
 						return true;
 					}
@@ -162,10 +162,10 @@ namespace DataCentral
 			item = ItemType.Money;
 			// The money drop is the buffed reward times 0.6. The trigger may then change it, with
 			// 99999 passed as the cap, and the result is rounded half up.
-			qty = (int)(Visitor.ࢳ.ࡾ.GetBuffValue(BuffType.MoneyAdd, ࠐ) * 0.6f);
+			qty = (int)(Visitor.stageData.BuffManager.GetBuffValue(BuffType.MoneyAdd, ࠐ) * 0.6f);
 			//掉金錢
 			double money = qty;
-			Visitor.ࠎ.Trigge(TriggeEvent.BeforeDropMoney, ref money, 99999);
+			Visitor.triggerManager.Trigge(TriggeEvent.BeforeDropMoney, ref money, 99999);
 			//計算
 			qty = (int)(money + 0.5);
 			
@@ -182,19 +182,19 @@ namespace DataCentral
 		public void OnCreate(EnemyType type, int enemyLevel, int hatchIndex)
 		{
 			// The countdown starts at the full interval, so a new enemy does not fire at once.
-			fireCountdown = ࢿ;
-			hatch = hatchIndex < 0 ? null : new HatchModel2(this, LocalData.vk[hatchIndex]);
-			ࡋ = (int)type;
-			bee = enemyLevel == -1 ? Visitor.ࡐ.bch : enemyLevel;
+			fireCountdown = AttackInterval;
+			hatch = hatchIndex < 0 ? null : new HatchModel2(this, LocalData.RandomWaves[hatchIndex]);
+			ID = (int)type;
+			bee = enemyLevel == -1 ? Visitor.StageInfo.Stage : enemyLevel;
 			// Health = base + step*(L-1) + growth*((L-1)L/2 - 1). For example, base 100, step 10,
 			// growth 2 at L=3 gives 100+20+2*2 = 124. At L=1 the growth term is -growth, so the
 			// same numbers give 98.
-			ࢎ = LocalData.tz[ࡋ].ࡼ + LocalData.tz[ࡋ].ࠅ * (bee - 1) + (int)LocalData.tz[ࡋ].ࡱ * ((bee - 1) * bee / 2 - 1);
-			ࢪ = ࢎ;
+			MaxHP = LocalData.Enemies[ID].Hp + LocalData.Enemies[ID].HpGrowth * (bee - 1) + (int)LocalData.Enemies[ID].Armor * ((bee - 1) * bee / 2 - 1);
+			HP = MaxHP;
 
 			// The initial state depends on the type. Landing types must call ReachTarget before
 			// they fire.
-			switch (ࡷ)
+			switch (Type)
 			{
 				case EnemyType.Paraboy:
 				case EnemyType.LandingBoat:
@@ -228,17 +228,17 @@ namespace DataCentral
 				fireCountdown -= delta;
 
 				//是否開火
-				if (fireCountdown <= 0 && ࡥ > 0)
+				if (fireCountdown <= 0 && Damage > 0)
 				{
 					//設置間隔
-					fireCountdown = ࢿ;
+					fireCountdown = AttackInterval;
 					
 					JsonObject context = new JsonObject();
 					context.Add("enemy", this);
-					context.Add("enemyindex", bef);
-					// Whether the shot hits is rolled here against beh and passed on in the
+					context.Add("enemyindex", Index);
+					// Whether the shot hits is rolled here against Accuracy and passed on in the
 					// message.
-					context.Add("hit", Visitor.qt.NextDouble() < beh);
+					context.Add("hit", Visitor.random.NextDouble() < Accuracy);
 					Visitor.processMessage(MessageType.Push, 0, VisitEvent.EnemyFire, context);
 				}
 
@@ -255,7 +255,7 @@ namespace DataCentral
 						ࠈ = EnemyModel.EnemyStatus.Died;
 
 						JsonObject context = new JsonObject();
-						context.Add("enemyindex", bef);
+						context.Add("enemyindex", Index);
 						Visitor.processMessage(MessageType.Push, 0, VisitEvent.EnemyDied, context);
 					}
 				}
@@ -270,32 +270,32 @@ namespace DataCentral
 		public EventResultID OnBeHit(IWeapon weapon, float distance)
 		{
 			// An enemy already at 0 health takes no more damage and reports EnemyDied.
-			if(ࢪ <= 0)
+			if(HP <= 0)
 			{
 				return EventResultID.EnemyDied;
 			}
 
             //受攻擊前扣血
-            double value = weapon.bdb;
+            double value = weapon.attack;
 			// Triggers may change the damage, and the current health is passed as the limit. The
 			// cast then drops any fraction.
-			Visitor.ࠎ.Trigge(TriggeEvent.BeforeEnemyDamaged, ref value, ࢪ);
-			ࢪ -= (int)value;
+			Visitor.triggerManager.Trigge(TriggeEvent.BeforeEnemyDamaged, ref value, HP);
+			HP -= (int)value;
 
 			//死亡
-			if (ࢪ <= 0)
+			if (HP <= 0)
 			{
 				//由槍砲擊殺
-				if(weapon.bcz == 0)
+				if(weapon.weaponType == 0)
 				{
-					value = ࡋ;
-					Visitor.ࠎ.Trigge(TriggeEvent.AfterEnemyKilledByGun, ref value, 9);
+					value = ID;
+					Visitor.triggerManager.Trigge(TriggeEvent.AfterEnemyKilledByGun, ref value, 9);
 				}
 
 				//敵人摧毀後
 				JsonObject context = new JsonObject();
-				context.Add("enemyindex", bef);
-				context.Add("weaponindex", weapon.bcz);
+				context.Add("enemyindex", Index);
+				context.Add("weaponindex", weapon.weaponType);
 				
 				//掉落道具
 				ItemType item;
@@ -306,10 +306,10 @@ namespace DataCentral
 					context.Add("dropqty", qty);
 				}
 
-				Visitor.ࠎ.Trigge(TriggeEvent.AfterTankKilled, ref context);
+				Visitor.triggerManager.Trigge(TriggeEvent.AfterTankKilled, ref context);
 
 				//設置狀態
-				ࢪ = 0;
+				HP = 0;
 				ࠈ = EnemyModel.EnemyStatus.Died;
 				Visitor.processMessage(MessageType.Push, 0, VisitEvent.EnemyDied, context);
 			}
@@ -324,7 +324,7 @@ namespace DataCentral
 		{
 			// A bomb kill only sets the state. There is no drop, no trigger and no EnemyDied
 			// message.
-			ࢪ = 0;
+			HP = 0;
 			ࠈ = EnemyModel.EnemyStatus.Died;
 		}
 
@@ -341,7 +341,7 @@ namespace DataCentral
 			}
 			else if (ࠈ == EnemyModel.EnemyStatus.Landing)
 			{
-				if (ࡷ == EnemyType.Paraboy)
+				if (Type == EnemyType.Paraboy)
 				{
 					ࠈ = EnemyModel.EnemyStatus.Running;
 				}
@@ -378,15 +378,15 @@ namespace DataCentral
 		/// <summary>
 		/// 型態
 		/// </summary>
-		public EnemyType ࡷ
+		public EnemyType Type
 		{
-			get { return (EnemyType)ࡋ; }
+			get { return (EnemyType)ID; }
 		}
 
 		/// <summary>
 		/// 類型
 		/// </summary>
-		public int ࡋ
+		public int ID
 		{
 			get { return typeIndex; }
 			private set { typeIndex = value; }
@@ -395,7 +395,7 @@ namespace DataCentral
 		/// <summary>
 		/// 索引
 		/// </summary>
-		public int bef
+		public int Index
 		{
 			get { return index; }
 			private set { index = value; }
@@ -405,7 +405,7 @@ namespace DataCentral
 		/// <summary>
 		/// 血量
 		/// </summary>
-		public int ࢪ
+		public int HP
 		{
 			get { return health; }
 			private set { health = value; }
@@ -414,7 +414,7 @@ namespace DataCentral
 		/// <summary>
 		/// 最大血量
 		/// </summary>
-		public int ࢎ
+		public int MaxHP
 		{
 			get { return maxHealth; }
 			private set { maxHealth = value; }
@@ -425,63 +425,63 @@ namespace DataCentral
 		/// </summary>
 		public EnemyKind ࠆ
 		{
-			get { return (EnemyKind)LocalData.tz[ࡋ].wz; }
+			get { return (EnemyKind)LocalData.Enemies[ID].Type; }
 		}
 
 		/// <summary>
 		/// 名稱
 		/// </summary>
-		public string beg
+		public string Name
 		{
-			get { return LocalData.tz[ࡋ].ࡐ; }
+			get { return LocalData.Enemies[ID].Name; }
 		}
 
 		/// <summary>
 		/// 船身百分比
 		/// </summary>
-		public float ࣈ
+		public float AttackRange
 		{
-			get { return LocalData.tz[ࡋ].ࠂ; }
+			get { return LocalData.Enemies[ID].AttackRange; }
 		}
 
 		/// <summary>
 		/// 攻擊力
 		/// </summary>
-		public float ࡥ
+		public float Damage
 		{
-			get { return LocalData.tz[ࡋ].ࡪ; }
+			get { return LocalData.Enemies[ID].Attack; }
 		}
 
 		/// <summary>
 		/// 攻擊間隔
 		/// </summary>
-		public float ࢿ
+		public float AttackInterval
 		{
-			get { return LocalData.tz[ࡋ].ࠈ; }
+			get { return LocalData.Enemies[ID].AttackInterval; }
 		}
 
 		/// <summary>
 		/// 命中率
 		/// </summary>
-		public float beh
+		public float Accuracy
 		{
-			get { return LocalData.tz[ࡋ].xb; }
+			get { return LocalData.Enemies[ID].Accuracy; }
 		}
 
 		/// <summary>
 		/// 移動速度
 		/// </summary>
-		public float ࠤ
+		public float Speed
 		{
-			get { return LocalData.tz[ࡋ].xc; }
+			get { return LocalData.Enemies[ID].MoveSpeed; }
 		}
 
 		/// <summary>
 		/// 船型百分比
 		/// </summary>
-		public float ࠉ
+		public float Distance
 		{
-			get { return LocalData.tz[ࡋ].ࠔ; }
+			get { return LocalData.Enemies[ID].AttackGrowth; }
 		}
 
 		/// <summary>
@@ -489,13 +489,13 @@ namespace DataCentral
 		/// </summary>
 		public int ࠐ
 		{
-			get { return LocalData.tz[ࡋ].xd; }
+			get { return LocalData.Enemies[ID].Gold; }
 		}
 
 		/// <summary>
 		/// 有無守護者
 		/// </summary>
-		public IEnemyVisitor ࢄ
+		public IEnemyVisitor Carrier
 		{
 			// This always returns null.
 			get { return null; }
@@ -512,7 +512,7 @@ namespace DataCentral
 		public void BeHit(int weaponIndex, float distance, Action<JsonObject> respond)
 		{           
             JsonObject context = new JsonObject();
-			context.Add("enemyindex", bef);
+			context.Add("enemyindex", Index);
 			context.Add("weaponindex", weaponIndex);
 			context.Add("distance", distance);
             // A bomb is resolved locally, and the reply has no "success" or "resultid" key. Other
@@ -524,7 +524,7 @@ namespace DataCentral
             else if (weaponIndex < 0 || weaponIndex > (int)IndexWeapon.Machine)
 			{
 				context.Add("resultid", EventResultID.IndexOutOfRange);
-				context.Add("failed", EventResult.ࢉ[(int)EventResultID.IndexOutOfRange]);
+				context.Add("failed", EventResult.MSGS[(int)EventResultID.IndexOutOfRange]);
 			}
             else
             {
@@ -545,7 +545,7 @@ namespace DataCentral
 		public void ReachTarget(Action<JsonObject> respond)
 		{
 			JsonObject context = new JsonObject();
-			context.Add("enemyindex", bef);
+			context.Add("enemyindex", Index);
 			Visitor.request(VisitEvent.EnemyReachTarget, context, respond);
 		}
 
@@ -557,7 +557,7 @@ namespace DataCentral
 		public void Remove(bool force, Action<JsonObject> respond)
 		{
 			JsonObject context = new JsonObject();
-			context.Add("enemyindex", bef);
+			context.Add("enemyindex", Index);
             context.Add("force", force);
             Visitor.request(VisitEvent.EnemyRemoved, context, respond);
 		}

@@ -75,17 +75,17 @@ namespace DataCentral
                 case VisitEvent.QuitGame:           mStageModel.OnQuitGame(msgid, attr);          break;
                 case VisitEvent.PauseGame:          mStageModel.OnPauseGame(msgid, attr);          break;
                 case VisitEvent.ResumeGame:         mStageModel.OnResumeGame(msgid, attr);          break;
-                case VisitEvent.UseItem: mStageModel.heroController.OnUseItem(msgid, attr);                break;
-                case VisitEvent.SelectWeapon: mStageModel.heroController.OnSelectWeapon(msgid, attr);          break;
-                case VisitEvent.Fire:           mStageModel.heroController.OnFire(msgid, attr);          break;
-                case VisitEvent.Reload:         mStageModel.heroController.OnReload(msgid, attr);                break;
-                case VisitEvent.HitHero:        mStageModel.heroController.OnBeHit(msgid, attr);          break;
-                case VisitEvent.BombHero:        mStageModel.heroController.OnBeBomb(msgid, attr);          break;
-                case VisitEvent.Relive:         mStageModel.heroController.OnRelive(msgid, attr);          break;
+                case VisitEvent.UseItem: mStageModel.HeroModel.OnUseItem(msgid, attr);                break;
+                case VisitEvent.SelectWeapon: mStageModel.HeroModel.OnSelectWeapon(msgid, attr);          break;
+                case VisitEvent.Fire:           mStageModel.HeroModel.OnFire(msgid, attr);          break;
+                case VisitEvent.Reload:         mStageModel.HeroModel.OnReload(msgid, attr);                break;
+                case VisitEvent.HitHero:        mStageModel.HeroModel.OnBeHit(msgid, attr);          break;
+                case VisitEvent.BombHero:        mStageModel.HeroModel.OnBeBomb(msgid, attr);          break;
+                case VisitEvent.Relive:         mStageModel.HeroModel.OnRelive(msgid, attr);          break;
                 case VisitEvent.CancelRelive:   mStageModel.OnGameLose();  break;
-                case VisitEvent.HitEnemy:       mStageModel.enemyController.OnHitEnemy(msgid, attr);       break;
-                case VisitEvent.EnemyReachTarget: mStageModel.enemyController.OnReachTarget(msgid, attr); break;
-                case VisitEvent.EnemyRemoved:   mStageModel.enemyController.OnRemove(msgid, attr);       break;            
+                case VisitEvent.HitEnemy:       mStageModel.EnemyManager.OnHitEnemy(msgid, attr);       break;
+                case VisitEvent.EnemyReachTarget: mStageModel.EnemyManager.OnReachTarget(msgid, attr); break;
+                case VisitEvent.EnemyRemoved:   mStageModel.EnemyManager.OnRemove(msgid, attr);       break;            
                 default: break;
             }
         }
@@ -138,7 +138,7 @@ namespace DataCentral
                 if (result != null)
                 {
                     result.Add("resultid", EventResultID.Failed);
-                    result.Add("failed", EventResult.failedDesc[1]);
+                    result.Add("failed", EventResult.MSGS[1]);
                 }
             }
             if (result != null)
@@ -196,7 +196,7 @@ namespace DataCentral
             catch (Exception)
             {
                 result.Add("resultid", EventResultID.Failed);
-                result.Add("failed", EventResult.failedDesc[1]);
+                result.Add("failed", EventResult.MSGS[1]);
             }
             Visitor.processMessage(MessageType.Response, msgid, VisitEvent.SaveRecord, result);
         }

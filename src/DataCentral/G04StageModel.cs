@@ -22,7 +22,7 @@ namespace DataCentral
             if (stage.Status != GameStatus.Waiting)
             {
                 content.Add("resultid", EventResultID.GameRunning);
-                content.Add("failed", EventResult.Message[14]);
+                content.Add("failed", EventResult.MSGS[14]);
             }
             else
             {
@@ -47,7 +47,7 @@ namespace DataCentral
             if (stage.Status == GameStatus.Waiting)
             {
                 content.Add("resultid", EventResultID.GameNotRunning);
-                content.Add("failed", EventResult.Message[15]);
+                content.Add("failed", EventResult.MSGS[15]);
             }
             else
             {
@@ -67,7 +67,7 @@ namespace DataCentral
             if (stage.Status != GameStatus.Running)
             {
                 content.Add("resultid", EventResultID.GameNotRunning);
-                content.Add("failed", EventResult.Message[15]);
+                content.Add("failed", EventResult.MSGS[15]);
             }
             else
             {
@@ -87,7 +87,7 @@ namespace DataCentral
             if (stage.Status != GameStatus.Paused)
             {
                 content.Add("resultid", EventResultID.GameNotPaused);
-                content.Add("failed", EventResult.Message[16]);
+                content.Add("failed", EventResult.MSGS[16]);
             }
             else
             {
@@ -111,7 +111,7 @@ namespace DataCentral
             if (stage.Status != GameStatus.Paused)
             {
                 content.Add("resultid", EventResultID.GameNotPaused);
-                content.Add("failed", EventResult.Message[16]);
+                content.Add("failed", EventResult.MSGS[16]);
             }
             else
             {
@@ -248,16 +248,13 @@ namespace DataCentral
             ChangeStatus(GameStatus.Waiting);
             // Credit was fixed when the stage started, so boosts applied after the start do not
             // change the payout.
-            mEvent.mModel.GainItemByType(ItemType.Money, Credit, "win", null);
-            // This advances the saved progress, not CurrentStage, which OnStartGame copies from it
-            // on the next start.
-            mEvent.mModel.Stage++;
+            mEvent.item.GainItemByType(ItemType.Money, Credit, "win", null);
 
             //推送Stage结果
             JsonObject jo = new JsonObject();
             Visitor.processMessage(MessageType.Push, 0, VisitEvent.GameWin, jo);
 
-            Visitor.GlobalTrigger.Trigge(TriggeEvent.AfterGameWin, ref jo);
+            Visitor.triggerManager.Trigge(TriggeEvent.AfterGameWin, ref jo);
 
             OnExitStage();
             return;
@@ -274,7 +271,7 @@ namespace DataCentral
             JsonObject jo = new JsonObject();
             Visitor.processMessage(MessageType.Push, 0, VisitEvent.GameOver, jo);
 
-            Visitor.GlobalTrigger.Trigge(TriggeEvent.AfterGameLose, ref jo);
+            Visitor.triggerManager.Trigge(TriggeEvent.AfterGameLose, ref jo);
 
             OnExitStage();
         }
@@ -292,7 +289,7 @@ namespace DataCentral
             if (!jo.TryGetValue("heroid", out heroid) || !jo.TryGetValue("buffid", out buffid))
             {
                 jo.Add("resultid", EventResultID.InvalidParam);
-                jo.Add("failed", EventResult.Message[2]);
+                jo.Add("failed", EventResult.MSGS[2]);
             }
             else
             {
@@ -301,29 +298,29 @@ namespace DataCentral
                 if (this.Status != GameStatus.Waiting)
                 {
                     jo.Add("resultid", EventResultID.GameRunning);
-                    jo.Add("failed", EventResult.Message[14]);
+                    jo.Add("failed", EventResult.MSGS[14]);
                 }
                 else if (hid < 0 || hid >= 3)
                 {
                     jo.Add("resultid", EventResultID.HeroNotExist);
-                    jo.Add("failed", EventResult.Message[5]);
+                    jo.Add("failed", EventResult.MSGS[5]);
                 }
-                else if (Visitor.localData.heroes[hid].locked)
+                else if (Visitor.Items.Heroes[hid].IsLocked)
                 {
                     jo.Add("resultid", EventResultID.HeroIsLocked);
-                    jo.Add("failed", EventResult.Message[6]);
+                    jo.Add("failed", EventResult.MSGS[6]);
                 }
-                else if (bid < -1 || bid >= LocalData.HeroTrainingList.Length)
+                else if (bid < -1 || bid >= LocalData.Buffs.Length)
                 {
                     jo.Add("resultid", EventResultID.IndexOutOfRange);
-                    jo.Add("failed", EventResult.Message[11]);
+                    jo.Add("failed", EventResult.MSGS[11]);
                 }
                 else
                 {
-                    this.mEvent.mModel.SelectedHero = hid;
+                    this.mEvent.item.SelectedHeroID = hid;
                     // This is set before Credit is computed, because the Stage property reads
                     // CurrentStage.
-                    this.mEvent.mModel.CurrentStage = this.mEvent.mModel.Stage;
+                    this.mEvent.item.CurrentStage = this.mEvent.item.Stage;
 
                     int curStageCredit;
                     // Worked example for stage 4: 4*250 + 4^1.5*16 - 15 = 1113, floored to the
@@ -344,14 +341,14 @@ namespace DataCentral
                     if (bid != -1)
                     {
                         // The cost is the training entry's money times 40, truncated to an int.
-                        int consumenum = (int)(LocalData.HeroTrainingList[bid].money * ConstValue.CONSUME_RATIO);
-                        string key = LocalData.HeroTrainingList[bid].funckey;
+                        int consumenum = (int)(LocalData.Buffs[bid].EffectValue * ConstValue.CONSUME_RATIO);
+                        string key = LocalData.Buffs[bid].Name;
                         //消耗训练击杀的代价
-                        Visitor.inventory.ConsumeItem(ItemType.ToneCoin, consumenum, key);
+                        Visitor.itemManager.ConsumeItem(ItemType.ToneCoin, consumenum, key);
                         BuffData buffData = new BuffData(bid);
                         // AllUp has no single effect of its own, so it is split into the four stat
                         // buffs, each with the same data.
-                        if (buffData.type == BuffType.AllUp)
+                        if (buffData.Type == BuffType.AllUp)
                         {
                             BuffManager.AddBuff(BuffType.CapacityUp, buffData, BuffManager.BuffOverlay.AddTime);
                             BuffManager.AddBuff(BuffType.PowerUp, buffData, BuffManager.BuffOverlay.AddTime);
@@ -360,13 +357,13 @@ namespace DataCentral
                         }
                         else
                         {
-                            BuffManager.AddBuff(buffData.type, buffData, BuffManager.BuffOverlay.AddTime);
+                            BuffManager.AddBuff(buffData.Type, buffData, BuffManager.BuffOverlay.AddTime);
                         }
                     }
                     // The AfterStartGame triggers fire only when the guide step is 0.
-                    if (mEvent.mStageData.Guide.Step == 0)
+                    if (mEvent.item.TutorialStep == 0)
                     {
-                        Visitor.GlobalTrigger.Trigge(TriggeEvent.AfterStartGame, ref jo);
+                        Visitor.triggerManager.Trigge(TriggeEvent.AfterStartGame, ref jo);
                     }
                     Visitor.processMessage(MessageType.Push, 0, VisitEvent.GameStart, new JsonObject());
 
@@ -389,7 +386,7 @@ namespace DataCentral
             if (!jo.TryGetValue("stage", out stage))
             {
                 jo.Add("resultid", EventResultID.InvalidParam);
-                jo.Add("failed", EventResult.Message[2]);
+                jo.Add("failed", EventResult.MSGS[2]);
             }
             else
             {
@@ -399,19 +396,19 @@ namespace DataCentral
                 if (this.Stage != st)
                 {
                     jo.Add("resultid", EventResultID.StageIndexInvalid);
-                    jo.Add("failed", EventResult.Message[17]);
+                    jo.Add("failed", EventResult.MSGS[17]);
                 }
                 else if (this.Status == GameStatus.Waiting)
                 {
                     jo.Add("resultid", EventResultID.GameNotRunning);
-                    jo.Add("failed", EventResult.Message[15]);
+                    jo.Add("failed", EventResult.MSGS[15]);
                 }
                 else
                 {
                     ChangeStatus(GameStatus.Waiting);
                     jo.Add("success", true);
                     // Quitting fires the same triggers as a loss.
-                    Visitor.GlobalTrigger.Trigge(TriggeEvent.AfterGameLose, ref jo);
+                    Visitor.triggerManager.Trigge(TriggeEvent.AfterGameLose, ref jo);
                 }
             }
             Visitor.processMessage(MessageType.Response, seqID, VisitEvent.QuitGame, jo);
@@ -429,7 +426,7 @@ namespace DataCentral
             if (!jo.TryGetValue("stage", out stage))
             {
                 jo.Add("resultid", EventResultID.InvalidParam);
-                jo.Add("failed", EventResult.Message[2]);
+                jo.Add("failed", EventResult.MSGS[2]);
             }
             else
             {
@@ -437,12 +434,12 @@ namespace DataCentral
                 if (this.Stage != st)
                 {
                     jo.Add("resultid", EventResultID.StageIndexInvalid);
-                    jo.Add("failed", EventResult.Message[17]);
+                    jo.Add("failed", EventResult.MSGS[17]);
                 }
                 else if (this.Status != GameStatus.Running)
                 {
                     jo.Add("resultid", EventResultID.GameNotRunning);
-                    jo.Add("failed", EventResult.Message[15]);
+                    jo.Add("failed", EventResult.MSGS[15]);
                 }
                 else
                 {
@@ -463,7 +460,7 @@ namespace DataCentral
             if (!jo.TryGetValue("stage", out stage))
             {
                 jo.Add("resultid", EventResultID.InvalidParam);
-                jo.Add("failed", EventResult.Message[2]);
+                jo.Add("failed", EventResult.MSGS[2]);
             }
             else
             {
@@ -471,12 +468,12 @@ namespace DataCentral
                 if (this.Stage != st)
                 {
                     jo.Add("resultid", EventResultID.StageIndexInvalid);
-                    jo.Add("failed", EventResult.Message[17]);
+                    jo.Add("failed", EventResult.MSGS[17]);
                 }
                 else if (this.Status != GameStatus.Paused)
                 {
                     jo.Add("resultid", EventResultID.GameNotPaused);
-                    jo.Add("failed", EventResult.Message[16]);
+                    jo.Add("failed", EventResult.MSGS[16]);
                 }
                 else
                 {
@@ -491,27 +488,18 @@ namespace DataCentral
         #region Implement IStageVisitor interface
 
         /// <summary>
-        /// 玩家杀死甲兵的数量 The quantity of kill human by player in this stage
-        /// </summary>
-        public int EnemyHumanKilled
-        {
-            get { return mEnemyManager.EnemyHumanKilled; }
-            set { mEnemyManager.EnemyHumanKilled = value; }
-        }
-
-        /// <summary>
         /// 当前正在进行的Stage枚举 Current ongoing Stage
         /// </summary>
         public int Stage
         {
-            get { return mEvent.mModel.CurrentStage; }
+            get { return mEvent.item.CurrentStage; }
         }
 
         public int PreviousStage
         {
             get
             {
-                return mEvent.mModel.PreviousStage;
+                return mEvent.item.PreviousStage;
             }
         }
 
@@ -520,7 +508,7 @@ namespace DataCentral
         /// </summary>
         public int StageTotalEnemy
         {
-            get { return LocalData.GameStagesData[StageSegment].totalEnemies; }
+            get { return mEnemyManager.TotalEnemy; }
         }
 
         /// <summary>
@@ -528,7 +516,7 @@ namespace DataCentral
         /// </summary>
         public int HeroLevel
         {
-            get { return mEnemyManager.HeroLevel; }
+            get { return Stage; }
         }
 
         public int CurrentRush
@@ -567,7 +555,7 @@ namespace DataCentral
         {
             get
             {
-                return mEvent.mStageData.QueryEnemyQtyInStage(EnemyType.Human, EnemyDataType.TotalKilled);
+                return mEvent.collect.QueryEnemyQtyInStage(EnemyType.Human, EnemyDataType.TotalKilled);
             }
         }
 
@@ -575,7 +563,7 @@ namespace DataCentral
         {
             get
             {
-                return mEvent.mStageData.QueryEnemyQtyInStage(EnemyType.Vehicle, EnemyDataType.TotalKilled);
+                return mEvent.collect.QueryEnemyQtyInStage(EnemyType.Vehicle, EnemyDataType.TotalKilled);
             }
         }
 
@@ -583,7 +571,7 @@ namespace DataCentral
         {
             get
             {
-                return mEvent.mStageData.QueryEnemyQtyInStage(EnemyType.Ship, EnemyDataType.TotalKilled);
+                return mEvent.collect.QueryEnemyQtyInStage(EnemyType.Ship, EnemyDataType.TotalKilled);
             }
         }
 
@@ -591,7 +579,7 @@ namespace DataCentral
         {
             get
             {
-                return this.mEvent.mStageData.QueryEnemyQtyInStage(EnemyType.Transport, EnemyDataType.TotalKilled);
+                return this.mEvent.collect.QueryEnemyQtyInStage(EnemyType.Transport, EnemyDataType.TotalKilled);
             }
         }
 
@@ -604,14 +592,27 @@ namespace DataCentral
             {
                 // A zero kill count returns 0 without dividing. Once kills are positive,
                 // enemyTotal is assumed to be non-zero.
-                if (mEvent.mStageData.Progress.enemyTotalKilled <= 0)
+                int enemyTotalKilled = mEvent.collect.QueryEnemyQtyInStage(EnemyType.Count, EnemyDataType.TotalKilled);
+                if (enemyTotalKilled <= 0)
                 {
                     return 0;
                 }
                 else
                 {
-                    return (float)mEvent.mStageData.Progress.enemyTotalKilled / (float)mEvent.mStageData.Progress.enemyTotal;
+                    return (float)enemyTotalKilled / (float)StageTotalEnemy;
                 }
+            }
+        }
+
+        /// <summary>
+        /// 命中率 Hits per shot of this stage, 0 before the first shot
+        /// </summary>
+        public float MissRate
+        {
+            get
+            {
+                StageData record = mEvent.collect.stageRecord;
+                return record.HeroAttacks == 0 ? 0 : (float)record.HeroAttackDamageRealized / record.HeroAttacks;
             }
         }
 
@@ -707,8 +708,8 @@ namespace DataCentral
                 {
                     // Index 8 of the selected hero's weapon items supplies the level for the
                     // weapon buff.
-                    BuffData theBuff = new BuffData(Visitor.localData.SelectedHero, Visitor.localData.HeroWeaponItems(Visitor.localData.SelectedHero)[8].level);
-                    BuffManager.AddBuff(theBuff.type, theBuff, BuffManager.BuffOverlay.Replace);
+                    BuffData theBuff = new BuffData(Visitor.Items.SelectedHeroID, Visitor.Items.HeroWeaponItems(Visitor.Items.SelectedHeroID)[8].Level);
+                    BuffManager.AddBuff(theBuff.Type, theBuff, BuffManager.BuffOverlay.Replace);
                 });
         }
 
@@ -723,13 +724,13 @@ namespace DataCentral
             // whether or not the start is forwarded.
             StageEventWrapper.StartGame(this, heroid, -1, callback);
             JsonObject jo = new JsonObject();
-            Visitor.GlobalTrigger.Trigge(TriggeEvent.AfterSelectHero, ref jo);
+            Visitor.triggerManager.Trigge(TriggeEvent.AfterSelectHero, ref jo);
         }
 
         public void NextGame(int buffid, Action<JsonObject> callback)
         {
             // Reuses the hero already selected and applies the given bought boost.
-            StageEventWrapper.StartGame(this, HeroState.SelectedHero, buffid, callback);
+            StageEventWrapper.StartGame(this, HeroState.HeroID, buffid, callback);
         }
 
         public void QuitGame(Action<JsonObject> callback)
@@ -759,15 +760,15 @@ namespace DataCentral
             HeroIndex = 0;
             EnemyManager.Reset();
             // Adds the weapon buff with AddTime, on top of what was added at start.
-            BuffData theBuff = new BuffData(Visitor.localData.SelectedHero, Visitor.localData.HeroWeaponItems(Visitor.localData.SelectedHero)[8].level);
-            BuffManager.AddBuff(theBuff.type, theBuff, BuffManager.BuffOverlay.AddTime);
+            BuffData theBuff = new BuffData(Visitor.Items.SelectedHeroID, Visitor.Items.HeroWeaponItems(Visitor.Items.SelectedHeroID)[8].Level);
+            BuffManager.AddBuff(theBuff.Type, theBuff, BuffManager.BuffOverlay.AddTime);
 
             // Keeps the weapon choice across the hero's stage reset.
-            int index = mHeroModel.CurrentWeaponIndex;
+            int index = mHeroModel.CurrentWeapon;
             mHeroModel.OnEnterStage();
             mHeroModel.SelectWeapon(index, null);
 
-            mEvent.mGuardian.Guard();
+            mEvent.girlManager.Guard();
         }
 
         public void OnUpdate(float deltatime)
@@ -787,7 +788,7 @@ namespace DataCentral
                     mHeroModel.OnUpdate(deltatime);
                     mEnemyManager.OnUpdate(deltatime);
                     mBuffManager.OnUpdate(deltatime);
-                    mEvent.mGuardian.OnUpdate(deltatime);
+                    mEvent.girlManager.OnUpdate(deltatime);
                 }
             }
         }
@@ -795,7 +796,7 @@ namespace DataCentral
         public void OnExitStage()
         {
             mHeroModel.OnExitStage();
-            mEvent.mTrigger.Remove(TriggerTag.StageLayer);
+            mEvent.trigger.Remove(TriggerTag.StageLayer);
         }
         #endregion
     }

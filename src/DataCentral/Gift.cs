@@ -2,12 +2,12 @@ using UnityEngine;
 
 /*
  * 礼物
- * 礼物的ID是固定的，id 20-28
+ * 礼物的ID是固定的，id 21-29
  */
 namespace DataCentral
 {
     /// <summary>
-    /// The id indexes LocalData.giftProfiles directly, so it must be a valid key there.
+    /// The id indexes LocalData.Items directly, so it must be a valid key there.
     /// </summary>
     class Gift : IGift
     {
@@ -15,39 +15,39 @@ namespace DataCentral
 
         public Gift(int id)
         {
-            this.id = id;
+            this.ID = id;
         }
  
-        public int id 
+        public int ID 
         {
             get { return _id; }
             private set { _id = value; }
         }
 
-        public string thumb 
+        public string Icon 
         {
             // The gift id is offset by 20 and padded to two digits, e.g. id 23 gives "gift_03".
-            get { return string.Format("gift_{0:D2}", id - 20); }
+            get { return string.Format("gift_{0:D2}", ID - 20); }
         }
 
-        public string name 
+        public string Name 
         {
-            get { return LocalData.giftProfiles[id].name; }
+            get { return LocalData.Items[ID].Name; }
         }
 
-        public int price 
+        public int Price 
         { 
-            get { return LocalData.giftProfiles[id].buyCost; }
+            get { return LocalData.Items[ID].DiamondPrice; }
         }
 
-        public int addEmpathy
+        public int Favor
         { 
-            get { return (int)LocalData.giftProfiles[id].addEmpathy; }
+            get { return (int)LocalData.Items[ID].Value; }
         }
 
-        public string desc 
+        public string Description 
         {
-            get { return LocalData.giftProfiles[id].desc; }
+            get { return LocalData.Items[ID].Description; }
         }
     }
 }

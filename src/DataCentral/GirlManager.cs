@@ -21,13 +21,13 @@ namespace DataCentral
         public GirlManager()
         {
             _activeGirl = -1;
-            _models = new GirlModel[LocalData.girlProfiles.Length];
+            _models = new GirlModel[LocalData.Beauties.Length];
             for (int i = 0; i < _models.Length; i++)
             {
                 _models[i] = new GirlModel(this, i);
             }
             // Default is 3, also restored by Reset; it is not part of the saved record.
-            empiricalValue = 3; //经验值
+            MeetCount = 3; //经验值
         }
 
         /// <summary>
@@ -47,66 +47,66 @@ namespace DataCentral
         /// </summary>
         public void Guard()
         {
-            if (guard != null)
+            if (CurrentGirl != null)
             {
-                LocalData.BuffData profiles = LocalData.buffProfiles[guard.buffId];
+                LocalData.BuffData profiles = LocalData.Buffs[CurrentGirl.buffId];
 
                 ITrigger trigger = null;
                 ITriggerAction action = null;
 
-                switch (profiles.triggerType)
+                switch (profiles.TriggerType)
                 {
-                    case 1: trigger = new BaseTrigger(profiles.triggerNumber); break;
-                    case 2: trigger = new TriggerSet(profiles.triggerNumber); break;
-                    case 3: trigger = new CounterTrigger(profiles.triggerNumber, (int)profiles.triggerParam); break;
-                    case 4: trigger = new RandomTrigger(profiles.triggerNumber, profiles.triggerParam); break;
-                    // Captures profiles and compares hp against profiles.param, not triggerParam.
-                    case 5: trigger = new CompareTrigger(profiles.triggerNumber, delegate(double hp){ return hp <= profiles.param; }); break;
-                    case 6: trigger = new KingSunTrigger(profiles.triggerNumber, (int)profiles.triggerParam, guard.buffId); break;
-                    case 7: trigger = new HPCompareTrigger(profiles.triggerNumber, profiles.triggerParam); break;
+                    case 1: trigger = new BaseTrigger(profiles.UsesPerStage); break;
+                    case 2: trigger = new TriggerSet(profiles.UsesPerStage); break;
+                    case 3: trigger = new CounterTrigger(profiles.UsesPerStage, (int)profiles.TriggerValue); break;
+                    case 4: trigger = new RandomTrigger(profiles.UsesPerStage, profiles.TriggerValue); break;
+                    // Captures profiles and compares hp against profiles.EffectValue, not TriggerValue.
+                    case 5: trigger = new CompareTrigger(profiles.UsesPerStage, delegate(double hp){ return hp <= profiles.EffectValue; }); break;
+                    case 6: trigger = new KingSunTrigger(profiles.UsesPerStage, (int)profiles.TriggerValue, CurrentGirl.buffId); break;
+                    case 7: trigger = new HPCompareTrigger(profiles.UsesPerStage, profiles.TriggerValue); break;
                     default: break;
                 }
 
                 // The buffId range picks the event: 7-10 no-hurt, 11-14 crit, 15-18 relive, 19-22
                 // money. Ids below 7 or from 23 up keep the trigger's own evtid.
-                int buffId = guard.buffId;
+                int buffId = CurrentGirl.buffId;
                 if (buffId < 7)
                 {
                 }
                 else if (buffId < 11)                                   //基于伤害
                 {
-                    trigger.evtid = VisitEvent.GirlNoHurt;
+                    trigger.vE = VisitEvent.GirlNoHurt;
                 }
                 else if (buffId < 15)                                     //基于暴击
                 {
-                    trigger.evtid = VisitEvent.GirlCrit;
+                    trigger.vE = VisitEvent.GirlCrit;
                 }
                 else if (buffId < 19)
                 {
-                    trigger.evtid = VisitEvent.GirlRelive;
+                    trigger.vE = VisitEvent.GirlRelive;
                 }
                 else if (buffId < 23)
                 {
-                    trigger.evtid = VisitEvent.GirlMoney;
+                    trigger.vE = VisitEvent.GirlMoney;
                 }
 
                 // param3 1 gives a buff action and 2 a change action. Anything else uses
                 // actionType, where only 1 and 2 are accepted and any other value throws
                 // NotSupportedException.
-                if (profiles.param3 == 1)
+                if (profiles.Category == 1)
                 {
-                    action = new BuffAction(guard.buffId);
+                    action = new BuffAction(CurrentGirl.buffId);
                 }
-                else if (profiles.param3 == 2)
+                else if (profiles.Category == 2)
                 {
-                    action = new ChangeAction(profiles.actionType, profiles.param, profiles.actionParam);
+                    action = new ChangeAction(profiles.EffectType, profiles.EffectValue, profiles.Probability);
                 }
                 else
                 {
-                    switch (profiles.actionType)
+                    switch (profiles.EffectType)
                     {
                         case 1: action = new BloodAction(); break;
-                        case 2: action = new ShellAction(profiles.actionParam); break;
+                        case 2: action = new ShellAction(profiles.Probability); break;
                         default: throw new NotSupportedException();
                     }
                 }
@@ -117,7 +117,7 @@ namespace DataCentral
                 }
                 else
                 {
-                    Visitor.triggerManager.Add((TriggeEvent)profiles.eventId, trigger, action, DataCentral.TriggerTag.StageLayer);
+                    Visitor.triggerManager.Add((TriggeEvent)profiles.IconId, trigger, action, DataCentral.TriggerTag.StageLayer);
                 }
             }
         }
@@ -141,12 +141,12 @@ namespace DataCentral
             return retval;
         }
 
-        public IGirlVisitor[] models
+        public IGirlVisitor[] Girls
         {
             get { return _models; }
         }
 
-        public int empiricalValue
+        public int MeetCount
         {
             get { return _empiricalValue; }
             private set { _empiricalValue = value; }
@@ -156,7 +156,7 @@ namespace DataCentral
         /// Returns the active girl only while her guardTime is above zero. Setting null clears the
         /// active girl entirely.
         /// </summary>
-        public IGirlVisitor guard
+        public IGirlVisitor CurrentGirl
         {
             get 
             {
@@ -175,7 +175,7 @@ namespace DataCentral
             {
                 if (value != null)
                 {
-                    _activeGirl = value.id;
+                    _activeGirl = value.ID;
                 }
                 else
                 {
@@ -189,7 +189,7 @@ namespace DataCentral
             get { return 1; }
         }
 
-        public int meetPrice
+        public int MeetPrice
         {
             get { return ConstValue.meetPrice; }
         }
@@ -216,7 +216,7 @@ namespace DataCentral
                 retval = _models[randomGirl].Meeting();
                 Tryst(randomGirl);
             }
-            handler(retval, this.guard);    //callback
+            handler(retval, this.CurrentGirl);    //callback
             return retval;
         }
 
@@ -266,7 +266,7 @@ namespace DataCentral
             {
                 model.Reset();
             }
-            empiricalValue = 3;
+            MeetCount = 3;
         }
 
         /// <summary>
@@ -292,9 +292,9 @@ namespace DataCentral
             }
             tmp = BitConverter.GetBytes(_activeGirl);
             tmp.CopyTo(result, beginPos);
-            if (guard != null)
+            if (CurrentGirl != null)
             {
-                tmp = BitConverter.GetBytes(guard.guardTime);
+                tmp = BitConverter.GetBytes(CurrentGirl.guardTime);
             }
             else
             {

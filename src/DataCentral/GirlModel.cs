@@ -27,29 +27,29 @@ namespace DataCentral
             _manager = manager;
             _tryCoolTime = DateTime.MinValue;
             _lasttryCoolTime = DateTime.MinValue;
-            this.id = id;
-            turnOnEmpathy = 0;
-            inCool = false;
+            this.ID = id;
+            Favor = 0;
+            IsMet = false;
         }
 
         public EventResultID Meeting()
         {
-            inCool = true;
+            IsMet = true;
             return EventResultID.Success;
         }
 
         /// <summary>
-        /// For her own id, this starts the free-try cooldown and sets guardTime to tryDeBuffTime
+        /// For her own id, this starts the free-try cooldown and sets guardTime to BuffDuration
         /// seconds. For another id it only stamps _lasttryCoolTime to now. It always returns
         /// Success.
         /// </summary>
         public EventResultID Tryst(int girlid)
         {
-            if (girlid == id)
+            if (girlid == ID)
             {
                 _tryCoolTime = DateTime.Now.AddSeconds(tryfreeTime);
-                _lasttryCoolTime = DateTime.Now.AddSeconds(tryDeBuffTime);
-                guardTime = tryDeBuffTime;
+                _lasttryCoolTime = DateTime.Now.AddSeconds(BuffDuration);
+                guardTime = BuffDuration;
                 return EventResultID.Success;
             }
             else
@@ -70,8 +70,8 @@ namespace DataCentral
             bool activeMatch = false;
             if (!isBuyAuth)
             {
-                retval = Visitor.itemManager.ConsumeItem(ItemType.ToneCoin, LocalData.giftProfiles[giftId].buyCost,
-                    LocalData.giftProfiles[giftId].attribute);
+                retval = Visitor.itemManager.ConsumeItem(ItemType.ToneCoin, LocalData.Items[giftId].DiamondPrice,
+                    LocalData.Items[giftId].Remark);
                 if (retval == EventResultID.Success)
                 {
                     isBuyAuth = true;
@@ -83,14 +83,14 @@ namespace DataCentral
             }
             if (isBuyAuth)
             {
-                int oldLevel = empathyLevel;
-                turnOnEmpathy = turnOnEmpathy + (int)LocalData.giftProfiles[giftId].addEmpathy;
+                int oldLevel = Level;
+                Favor = Favor + (int)LocalData.Items[giftId].Value;
                 // Capped at 105, the lowest value of level 9.
-                if (turnOnEmpathy > 105)
+                if (Favor > MaxFavor)
                 {
-                    turnOnEmpathy = 105;
+                    Favor = MaxFavor;
                 }
-                int newLevel = empathyLevel;
+                int newLevel = Level;
                 // activeMatch is true only when a threshold is crossed, e.g. 12 (level 2) plus 5
                 // gives 17 (level 3).
                 if (newLevel > oldLevel)
@@ -116,60 +116,80 @@ namespace DataCentral
                 _guardTime -= deltaTime;
                 if (!isGuard)
                 {
-                    _manager.guard = null;
+                    _manager.CurrentGirl = null;
                     Visitor.processMessage(MessageType.Push, 0, VisitEvent.GuardLost, null);
                 }
             }
         }
 
-        public int id
+        public int ID
         {
             get { return _id; }
             private set { _id = value; }
         }
 
-        public string thumb
+        public string Portrait
         {
-            get { return LocalData.girlProfiles[id].eyes; }
+            get { return "Girl_" + ID; }
         }
 
-        public string name
+        public string Name
         {
-            get { return LocalData.girlProfiles[id].bodyNormal; }
+            get { return LocalData.Beauties[ID].Name; }
+        }
+
+        public string Description
+        {
+            get { return LocalData.Beauties[ID].Profile; }
+        }
+
+        public string Greeting
+        {
+            get { return string.Empty; }
+        }
+
+        public int MaxFavor
+        {
+            get { return 105; }
+        }
+
+        public float BuffRate
+        {
+            get { return LocalData.Buffs[buffId].Probability; }
         }
 
         /// <summary>
         /// Thresholds are uneven, e.g. 30 gives level 4 and 105 gives 9. Negative values give 0, so
         /// the result is always 0-9.
         /// </summary>
-        public int empathyLevel
+        public int Level
         {
             get
             {
-                if (this.turnOnEmpathy < 5)
+                if (this.Favor < 5)
                 { return 0; }
-                else if (this.turnOnEmpathy < 10)
+                else if (this.Favor < 10)
                 { return 1; }
-                else if (this.turnOnEmpathy < 15)
+                else if (this.Favor < 15)
                 { return 2; }
-                else if (this.turnOnEmpathy < 25)
+                else if (this.Favor < 25)
                 { return 3; }
-                else if (this.turnOnEmpathy < 35)
+                else if (this.Favor < 35)
                 { return 4; }
-                else if (this.turnOnEmpathy < 45)
+                else if (this.Favor < 45)
                 { return 5; }
-                else if (this.turnOnEmpathy < 65)
+                else if (this.Favor < 65)
                 { return 6; }
-                else if (this.turnOnEmpathy < 85)
+                else if (this.Favor < 85)
                 { return 7; }
-                else if (this.turnOnEmpathy < 105)
+                else if (this.Favor < 105)
                 { return 8; }
                 else
                 { return 9; }
             }
         }
 
-        public int turnOnEmpathy
+        public int Favor
         {
             get { return _empathy; }
             private set { _empathy = value; }
@@ -180,7 +200,7 @@ namespace DataCentral
             get { return true; }
         }
 
-        public bool inCool
+        public bool IsMet
         {
             get { return _inCool; }
             private set { _inCool = value; }
@@ -195,11 +215,11 @@ namespace DataCentral
         /// Each tier of three levels offers three consecutive gifts. Level 9 returns null, so
         /// callers must handle having no gifts.
         /// </summary>
-        public IGift[] relatedGift
+        public IGift[] Gifts
         {
             get
             {
-                switch (empathyLevel)
+                switch (Level)
                 {
                     case 0:
                     case 1:
@@ -244,7 +264,7 @@ namespace DataCentral
             }
         }
 
-        public int tryDeBuffTime
+        public int BuffDuration
         {
             get { return ConstValue.tryCoolTime; }
         }
@@ -263,22 +283,22 @@ namespace DataCentral
         {
             get
             {
-                switch (empathyLevel)
+                switch (Level)
                 {
                     case 0:
                     case 1:
                     case 2:
-                        return LocalData.girlProfiles[id].buffKill;
+                        return LocalData.Beauties[ID].Image1;
                     case 3:
                     case 4:
                     case 5:
-                        return LocalData.girlProfiles[id].buffHit;
+                        return LocalData.Beauties[ID].Image2;
                     case 6:
                     case 7:
                     case 8:
-                        return LocalData.girlProfiles[id].buffCrit;
+                        return LocalData.Beauties[ID].Image3;
                     case 9:
-                        return LocalData.girlProfiles[id].buffDefence;
+                        return LocalData.Beauties[ID].Image4;
                     default:
                         throw new IndexOutOfRangeException();
                 }
@@ -287,12 +307,12 @@ namespace DataCentral
 
         public string buffName
         {
-            get { return LocalData.buffProfiles[buffId].name; }
+            get { return LocalData.Buffs[buffId].Name; }
         }
 
         public string buffInfo
         {
-            get { return LocalData.buffProfiles[buffId].desc; }
+            get { return LocalData.Buffs[buffId].Description; }
         }
 
         /// <summary>
@@ -302,7 +322,7 @@ namespace DataCentral
         public int Load(int version, byte[] confused, int beginPos)
         {
             int oldpos = beginPos;
-            turnOnEmpathy = BitConverter.ToInt32(confused, beginPos);
+            Favor = BitConverter.ToInt32(confused, beginPos);
             _tryCoolTime = DateTime.FromBinary(BitConverter.ToInt64(confused, beginPos + sizeof(int)));
             _lasttryCoolTime = DateTime.MinValue;
             return sizeof(Int64) + sizeof(Int32);
@@ -310,7 +330,7 @@ namespace DataCentral
 
         public void Reset()
         {
-            turnOnEmpathy = 0;
+            Favor = 0;
             _tryCoolTime = DateTime.MinValue;
             _lasttryCoolTime = DateTime.MinValue;
         }
@@ -321,7 +341,7 @@ namespace DataCentral
         public int Save(int version, byte[] result, int beginPos)
         {
             int oldpos = beginPos;
-            byte[] tmp = BitConverter.GetBytes(turnOnEmpathy);
+            byte[] tmp = BitConverter.GetBytes(Favor);
             tmp.CopyTo(result, beginPos);
             tmp = BitConverter.GetBytes(_tryCoolTime.ToBinary());
             tmp.CopyTo(result, beginPos + sizeof(int));

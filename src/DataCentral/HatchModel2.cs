@@ -86,8 +86,8 @@ namespace DataCentral
 
 			for (int i = 0; i < ࡉ; i++)
 			{
-				nextDropTimes[i] = stageDatas[i].yl;
-				remains[i] = stageDatas[i].ࢤ;
+				nextDropTimes[i] = stageDatas[i].StartDelay;
+				remains[i] = stageDatas[i].Count;
 			}
 		}
 
@@ -113,8 +113,8 @@ namespace DataCentral
 				//桶沒放完
 				if (remains[i] != 0)
 				{
-					// After each attempt the timer gets ࢋ times a factor in [0.85, about 1.18).
-					// For example, ࢋ = 2 gives 1.7 to 2.37 s. A failed create still waits a full
+					// After each attempt the timer gets Interval times a factor in [0.85, about 1.18).
+					// For example, Interval = 2 gives 1.7 to 2.37 s. A failed create still waits a full
 					// interval before trying again.
 					nextDropTimes[i] -= delta;
 
@@ -122,14 +122,14 @@ namespace DataCentral
 					if (nextDropTimes[i] <= 0)
 					{
 						//放敵軍出來
-						if (Visitor.ࢳ.bgi.CreateEnemy(ࡽ,  (EnemyType)stageDatas[i].yk, stageDatas[i].ࡊ, stageDatas[i].ࠆ))
+						if (Visitor.stageData.EnemyManager.CreateEnemy(ࡽ,  (EnemyType)stageDatas[i].EnemyType, stageDatas[i].Level, stageDatas[i].PathId))
 						{
 							//計算剩下數量
 							remains[i]--;
 						}
 
 						//計算下次時間
-						nextDropTimes[i] += stageDatas[i].ࢋ * (float)(0.85 + Visitor.qt.NextDouble() / 3);
+						nextDropTimes[i] += stageDatas[i].Interval * (float)(0.85 + Visitor.random.NextDouble() / 3);
 					}
 
 					bei = false;

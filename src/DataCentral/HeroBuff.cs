@@ -7,23 +7,23 @@ namespace DataCentral
 	{
         public HeroBuff(int buffId)
 		{
-			this.bcu=buffId;
+			this.mBuffId=buffId;
 			// -1 means no buff, so it skips the table lookup and its amount stays zero.
 			if(buffId!=-1){
-				this.ࠏ=(int)(LocalData.ࢡ[buffId].ࠃ*ConstValue.ࡦ);
+				this.ToneCoinCost=(int)(LocalData.Buffs[buffId].EffectValue*ConstValue.CONSUME_RATIO);
 			}
 			switch(buffId){
 				case -1:
-					this.bcv=StringList.ࢼ[0];
+					this.m_description=StringList.HeroTrainingDesc[0];
 					break;
 				case 4:
-					this.bcv=StringList.ࢼ[1];
+					this.m_description=StringList.HeroTrainingDesc[1];
 					break;
 				case 5:
-					this.bcv=StringList.ࢼ[2];
+					this.m_description=StringList.HeroTrainingDesc[2];
 					break;
 				case 6:
-					this.bcv=string.Empty;
+					this.m_description=string.Empty;
 					break;
 				// Ids other than -1, 4, 5 and 6 throw here, but only after the amount lookup above
 				// has already read the table.
@@ -33,19 +33,19 @@ namespace DataCentral
 		}
 		
 		private int id;
-		public int bcu {
+		public int mBuffId {
 			get { return this.id; }
 			private set { this.id=value; }
 		}
 		private int amount;
-        public int ࠏ
+        public int ToneCoinCost
         {
             get { return this.amount; }
             private set { this.amount = value; }
         }
 
         private string description;
-        public string bcv
+        public string m_description
         {
             get { return this.description;}
 			private set { this.description=value; }

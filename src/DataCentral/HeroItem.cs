@@ -15,31 +15,31 @@ namespace DataCentral
         int _curEnegy;
 
         /// <summary>
-        /// wpmList layout: slots 0–3 belong to wp1, slots 4–7 to wp2, and slot 8 holds the hero
+        /// WeaponItems layout: slots 0–3 belong to wp1, slots 4–7 to wp2, and slot 8 holds the hero
         /// skill.
         /// </summary>
         public HeroItem(int hero , int wp1, int wp2 , int skill)
         {
-            this.hero = hero;
+            this.ID = hero;
             _wpOne = new WeaponModel(wp1);
             _wpTwo = new WeaponModel(wp2);
             fineSkillId = skill;
-            wpmList = new WeaponItemModel[9];
+            WeaponItems = new WeaponItemModel[9];
 
             //Init
             for (int i = 0; i < 4; i++)
             {
-                wpmList[i] = new WeaponItemModel(hero, wp1,(WeaponItemType)i );
+                WeaponItems[i] = new WeaponItemModel(hero, wp1,(WeaponItemType)i );
             }
             for (int i = 4; i < 8; i++)
             {
-                wpmList[i] = new WeaponItemModel(hero, wp2, (WeaponItemType)i);
+                WeaponItems[i] = new WeaponItemModel(hero, wp2, (WeaponItemType)i);
             }
-            wpmList[8] = new WeaponItemModel(hero, skill, WeaponItemType.HeroSkill);
+            WeaponItems[8] = new WeaponItemModel(hero, skill, WeaponItemType.HeroSkill);
 
             // A hero that costs anything starts locked.
-            _isLocked = (LocalData.heroData[_hero].cost > 0);
-            isSelected = false;
+            _isLocked = (LocalData.Heroes[_hero].Cost > 0);
+            IsSelected = false;
         }
         public void UnlockMissile(Action<JsonObject> fn)
         {
@@ -48,59 +48,74 @@ namespace DataCentral
             _wpTwo = new WeaponModel(5);
             for (int i = 4; i < 8; i++)
             {
-                wpmList[i] = new WeaponItemModel(hero, 5, (WeaponItemType)i);
+                WeaponItems[i] = new WeaponItemModel(ID, 5, (WeaponItemType)i);
             }
         }
             
-        public WeaponItemModel[] wpmList
+        public WeaponItemModel[] WeaponItems
         {
             get { return _wpmList; }
             private set { _wpmList = value; }
         }
 
-        public int hero
+        public int ID
         {
             get { return _hero; }
             private set { _hero = value; }
         }
 
-        public string name
+        public string Name
         {
-            get { return LocalData.heroData[hero].name; }
+            get { return LocalData.Heroes[ID].Name; }
         }
 
-        public string des
+        public string Description
         {
-            get { return LocalData.heroData[hero].des; }
+            get { return LocalData.Heroes[ID].Description; }
         }
 
         /// <summary>
-        /// isSelected is stored in the field named _isGotMissile. A selected hero loads with weapon
-        /// 5 as wp2.
+        /// IsSelected is stored in the field named _isGotMissile. A selected hero loads with weapon
+        /// 5 as SubWeapon.
         /// </summary>
-        public bool isSelected
+        public bool IsSelected
         {
             get { return _isGotMissile; }
             set { _isGotMissile = value; }
         }
 
-        public int cost
+        public int Price
         {
-            get { return LocalData.heroData[hero].cost; }
+            get { return LocalData.Heroes[ID].Cost; }
         }
 
-        public bool isLocked
+        public int Level
+        {
+            get { return LocalData.Heroes[ID].Star; }
+        }
+
+        public int HP
+        {
+            get { return LocalData.Heroes[ID].MaxHp; }
+        }
+
+        public string Icon
+        {
+            get { return string.Empty; }
+        }
+
+        public bool IsLocked
         {
             get { return _isLocked; }
             set { _isLocked = value; }
         }
 
-        public IHeroWeapon wp1
+        public IHeroWeapon MainWeapon
         {
             get { return _wpOne ; }
         }
 
-        public IHeroWeapon wp2
+        public IHeroWeapon SubWeapon
         {
             get { return _wpTwo; }
         }
@@ -119,24 +134,24 @@ namespace DataCentral
 
         public string skillDes
         {
-            get { return StringList.texts[3]; }
+            get { return LocalData.Skills[fineSkillId].Description; }
         }
 
         public void Unlock(PaymentMethod pm, Action<JsonObject> action)
         {
-            ItemManager im = Visitor.gm as ItemManager;
+            ItemManager im = Visitor.itemManager;
             if (im!= null)
             {
-                im.UnlockHero(hero, pm, action);
+                im.UnlockHero(ID, pm, action);
             }
         }
 
         public void Select(Action<JsonObject> actioin)
         {
-            ItemManager im = Visitor.gm as ItemManager;
+            ItemManager im = Visitor.itemManager;
             if (im != null)
             {
-                im.SelectHero(hero, actioin);
+                im.SelectHero(ID, actioin);
             }
         }
 
@@ -148,22 +163,22 @@ namespace DataCentral
         /// </summary>
         public int Load(int v , byte[] bys, int rIndex)
         {
-            wpmList[0].data = bys[rIndex];
-            wpmList[1].data = bys[rIndex + 1];
-            wpmList[2].data = bys[rIndex + 2];
-            wpmList[3].data = bys[rIndex + 3];
-            wpmList[4].data = bys[rIndex + 4];
-            wpmList[5].data = bys[rIndex + 5];
-            wpmList[6].data = bys[rIndex + 6];
-            wpmList[7].data = 0 ;
-            wpmList[8].data = bys[rIndex + 7];
+            WeaponItems[0].Level = bys[rIndex];
+            WeaponItems[1].Level = bys[rIndex + 1];
+            WeaponItems[2].Level = bys[rIndex + 2];
+            WeaponItems[3].Level = bys[rIndex + 3];
+            WeaponItems[4].Level = bys[rIndex + 4];
+            WeaponItems[5].Level = bys[rIndex + 5];
+            WeaponItems[6].Level = bys[rIndex + 6];
+            WeaponItems[7].Level = 0 ;
+            WeaponItems[8].Level = bys[rIndex + 7];
 
-            isLocked = bys[rIndex + 8] > 0;
+            IsLocked = bys[rIndex + 8] > 0;
 
             if (v >= 3)
             {
-                isSelected = (bys[rIndex + 9] > 0);
-                if (isSelected)
+                IsSelected = (bys[rIndex + 9] > 0);
+                if (IsSelected)
                     _wpTwo = new WeaponModel(5);
             }
             return 12;
@@ -174,12 +189,12 @@ namespace DataCentral
 
         public void Reset()
         {
-            for (int i = 0; i < wpmList.Length; i++)
+            for (int i = 0; i < WeaponItems.Length; i++)
             {
-                wpmList[i].data = 1;
+                WeaponItems[i].Level = 1;
             }
             // Hero 0 starts with energy -1, and every other hero starts with 6.
-            if (hero == 0)
+            if (ID == 0)
                 curEnegy = -1;
             else
                 curEnegy = 6;
@@ -188,18 +203,18 @@ namespace DataCentral
         public int Save(int v , byte[] bys, int wIndex)
         {
             // Each data value is truncated to a byte, so values above 255 wrap.
-            bys[wIndex] = (byte)wpmList[0].data;
-            bys[wIndex + 1] = (byte)wpmList[1].data;
-            bys[wIndex + 2] = (byte)wpmList[2].data;
-            bys[wIndex + 3] = (byte)wpmList[3].data;
-            bys[wIndex + 4] = (byte)wpmList[4].data;
-            bys[wIndex + 5] = (byte)wpmList[5].data;
-            bys[wIndex + 6] = (byte)wpmList[6].data;
-            bys[wIndex + 7] = (byte)wpmList[8].data;
+            bys[wIndex] = (byte)WeaponItems[0].Level;
+            bys[wIndex + 1] = (byte)WeaponItems[1].Level;
+            bys[wIndex + 2] = (byte)WeaponItems[2].Level;
+            bys[wIndex + 3] = (byte)WeaponItems[3].Level;
+            bys[wIndex + 4] = (byte)WeaponItems[4].Level;
+            bys[wIndex + 5] = (byte)WeaponItems[5].Level;
+            bys[wIndex + 6] = (byte)WeaponItems[6].Level;
+            bys[wIndex + 7] = (byte)WeaponItems[8].Level;
 
-            bys[wIndex + 8] = isLocked ? (byte)1 : (byte)0;
+            bys[wIndex + 8] = IsLocked ? (byte)1 : (byte)0;
             if (v >= 3)
-                bys[wIndex + 9] = isSelected ? (byte)1 : (byte)0;
+                bys[wIndex + 9] = IsSelected ? (byte)1 : (byte)0;
             return 12;
         }
 
@@ -224,16 +239,31 @@ namespace DataCentral
             get { return wp; }
         }
 
-        public string weaponName
+        public string Name
         {
-            get { return LocalData.weaponData[wp].name; }
+            get { return LocalData.Weapons[wp].Name; }
 
         }
 
 
         public string weaponDes
         {
-            get { return LocalData.weaponData[wp].des; }
+            get { return LocalData.Weapons[wp].Description; }
+        }
+
+        public int Power
+        {
+            get { return (int)LocalData.Weapons[wp].Damage; }
+        }
+
+        public int Capacity
+        {
+            get { return LocalData.Weapons[wp].ClipSize; }
+        }
+
+        public string Icon
+        {
+            get { return string.Empty; }
         }
     }
 }

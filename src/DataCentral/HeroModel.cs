@@ -44,7 +44,7 @@ namespace DataCentral
 		/// </summary>
 		public WeaponModel2 weapon
 		{
-			get { return weaponModels[weaponIndex]; }
+			get { return weaponModels[CurrentWeapon]; }
 		}
 
 		/// <summary>
@@ -55,7 +55,7 @@ namespace DataCentral
 		public void Damage(int hurt)
 		{
 			// 如果不在游戏关卡中，就不应该受伤
-			if (Visitor.gameData.stageID == 0)
+			if (Visitor.StageInfo.Stage == 0)
 			{
 				return;
 			}
@@ -67,7 +67,7 @@ namespace DataCentral
 				return;
 			}
 			// 减低伤害
-			hurt = Visitor.stageData.buffManager.GetBuffValue(BuffType.DamageOff, hurt);
+			hurt = Visitor.stageData.BuffManager.GetBuffValue(BuffType.DamageOff, hurt);
 			HP -= hurt;
 
 			JsonObject ext = new JsonObject();
@@ -78,9 +78,9 @@ namespace DataCentral
 			{
 				// 死亡前触发事件
 				double addhp = 0;
-				// Handlers can raise addhp to revive, with hpMax passed as a reference value. If
+				// Handlers can raise addhp to revive, with MaxHP passed as a reference value. If
 				// it stays 0, HP is set to 0 again and a second HPChanged is pushed.
-				Visitor.triggerManager.Trigge(TriggeEvent.BeforeHeroDead, ref addhp, hpMax);
+				Visitor.triggerManager.Trigge(TriggeEvent.BeforeHeroDead, ref addhp, MaxHP);
 				HP = (int)addhp;
 			}
 		}
@@ -94,7 +94,7 @@ namespace DataCentral
 			if (!reqParam.TryGetValue("itemtype", out tag))
 			{
 				reqParam.Add("resultid", EventResultID.InvalidParam);
-				reqParam.Add("failed", EventResult.ChineseMessage[2]);
+				reqParam.Add("failed", EventResult.MSGS[2]);
 			}
 			else
 			{
@@ -103,10 +103,10 @@ namespace DataCentral
 				if (itemtype == ItemType.MedKits)
 				{
 					// 检查数量
-					if (HP == hpMax)
+					if (HP == MaxHP)
 					{
 						reqParam.Add("resultid", EventResultID.HPFull);
-						reqParam.Add("failed", EventResult.ChineseMessage[24]);
+						reqParam.Add("failed", EventResult.MSGS[24]);
 					}
 					else
 					{
@@ -114,15 +114,15 @@ namespace DataCentral
 						EventResultID consumeResult = Visitor.itemManager.ConsumeItem(itemtype, 1, "use");
 						if (consumeResult == EventResultID.Success)
 						{
-							// The heal is a fraction of hpMax. For example, hpMax 140 and value
-							// 0.3 heal 42. The HP setter clamps the result at hpMax.
-							this.HP += (int)(hpMax * LocalData.itemModels[(int)itemtype].value);
+							// The heal is a fraction of MaxHP. For example, MaxHP 140 and value
+							// 0.3 heal 42. The HP setter clamps the result at MaxHP.
+							this.HP += (int)(MaxHP * LocalData.Items[(int)itemtype].Value);
 							reqParam.Add("success", true);
 						}
 						else
 						{
 							reqParam.Add("resultid", consumeResult);
-							reqParam.Add("failed", EventResult.ChineseMessage[(int)consumeResult]);
+							reqParam.Add("failed", EventResult.MSGS[(int)consumeResult]);
 						}
 					}
 				}
@@ -136,7 +136,7 @@ namespace DataCentral
 					else
 					{
 						reqParam.Add("resultid", consumeResult);
-						reqParam.Add("failed", EventResult.ChineseMessage[(int)consumeResult]);
+						reqParam.Add("failed", EventResult.MSGS[(int)consumeResult]);
 					}
 				}
 			}
@@ -150,7 +150,7 @@ namespace DataCentral
 			if (!reqParam.TryGetValue("weapon", out tag))
 			{
 				reqParam.Add("resultid", EventResultID.InvalidParam);
-				reqParam.Add("failed", EventResult.ChineseMessage[2]);
+				reqParam.Add("failed", EventResult.MSGS[2]);
 			}
 			else
 			{
@@ -159,12 +159,12 @@ namespace DataCentral
 				if (weaponIndex != 0 && weaponIndex != 1)
 				{
 					reqParam.Add("resultid", EventResultID.IndexOutOfRange);
-					reqParam.Add("failed", EventResult.ChineseMessage[11]);
+					reqParam.Add("failed", EventResult.MSGS[11]);
 				}
 				else
 				{
 					// 选择指定的武器（不管是否已解锁）
-					this.weaponIndex = weaponIndex;
+					this.CurrentWeapon = weaponIndex;
 					reqParam.Add("success", true);
 				}
 			}
@@ -178,7 +178,7 @@ namespace DataCentral
 			if (!reqParam.TryGetValue("fire", out flag))
 			{
 				reqParam.Add("resultid", EventResultID.InvalidParam);
-				reqParam.Add("failed", EventResult.ChineseMessage[2]);
+				reqParam.Add("failed", EventResult.MSGS[2]);
 			}
 			else
 			{
@@ -189,7 +189,7 @@ namespace DataCentral
 					// Every SetFire failure is reported as InvalidParam, whatever the specific
 					// status.
 					reqParam.Add("resultid", EventResultID.InvalidParam);
-					reqParam.Add("failed", EventResult.ChineseMessage[2]);
+					reqParam.Add("failed", EventResult.MSGS[2]);
 				}
 				else
 				{
@@ -205,7 +205,7 @@ namespace DataCentral
 			if (result != EventResultID.Success)
 			{
 				reqParam.Add("resultid", EventResultID.InvalidParam);
-				reqParam.Add("failed", EventResult.ChineseMessage[2]);
+				reqParam.Add("failed", EventResult.MSGS[2]);
 			}
 			else
 			{
@@ -221,20 +221,20 @@ namespace DataCentral
 			if (!reqParam.TryGetValue("enemyindex", out tag))
 			{
 				reqParam.Add("resultid", EventResultID.InvalidParam);
-				reqParam.Add("failed", EventResult.ChineseMessage[2]);
+				reqParam.Add("failed", EventResult.MSGS[2]);
 			}
 			else
 			{
 				enemyIndex = (int)tag;
-				EnemyModel enemy = Visitor.stageData.enemyManager.GetEnemy(enemyIndex);
+				EnemyModel enemy = Visitor.stageData.EnemyManager.GetEnemy(enemyIndex);
 				if (enemy == null)
 				{
 					reqParam.Add("resultid", EventResultID.IndexOutOfRange);
-					reqParam.Add("failed", EventResult.ChineseMessage[11]);
+					reqParam.Add("failed", EventResult.MSGS[11]);
 				}
 				else
 				{
-					this.Damage((int)enemy.attack);
+					this.Damage((int)enemy.Damage);
 					reqParam.Add("success", true);
 				}
 			}
@@ -248,13 +248,13 @@ namespace DataCentral
 			if (!reqParam.TryGetValue("percent", out tag))
 			{
 				reqParam.Add("resultid", EventResultID.InvalidParam);
-				reqParam.Add("failed", EventResult.ChineseMessage[2]);
+				reqParam.Add("failed", EventResult.MSGS[2]);
 			}
 			else
 			{
 				percent = Convert.ToSingle(tag);
 				// The bomb deals a share of max HP, truncated. For example, 0.25 of 140 gives 35.
-				this.Damage((int)(hpMax * percent));
+				this.Damage((int)(MaxHP * percent));
 				reqParam.Add("success", true);
 			}
 			Visitor.processMessage(MessageType.Response, reqID, VisitEvent.BombHero, reqParam);
@@ -266,13 +266,13 @@ namespace DataCentral
 			tonecoinResult = EventResultID.Success;
 			if (tonecoinResult == EventResultID.Success)
 			{
-				hp.value = hpMax;
+				hp.value = MaxHP;
 				reqParam.Add("success", true);
 			}
 			else
 			{
 				reqParam.Add("resultid", tonecoinResult);
-				reqParam.Add("failed", EventResult.ChineseMessage[(int)tonecoinResult]);
+				reqParam.Add("failed", EventResult.MSGS[(int)tonecoinResult]);
 			}
 			Visitor.processMessage(MessageType.Response, reqid, VisitEvent.Relive, reqParam);
 		}
@@ -280,9 +280,9 @@ namespace DataCentral
 		/// <summary>
 		/// 英雄道具编号
 		/// </summary>
-		public int heroItemID
+		public int HeroID
 		{
-			get { return heroItem.itemID; }
+			get { return heroItem.ID; }
 		}
 
 		/// <summary>
@@ -296,9 +296,9 @@ namespace DataCentral
 				int oldvalue = hp.value;
 				// Clamps to the range 0..hpMax. HPChanged is pushed on every set, even when the
 				// value is unchanged.
-				if (value > hpMax)
+				if (value > MaxHP)
 				{
-					value = hpMax;
+					value = MaxHP;
 				}
 				if (value < 0)
 				{
@@ -316,22 +316,22 @@ namespace DataCentral
 		/// <summary>
 		/// 总生命值
 		/// </summary>
-		public int hpMax
+		public int MaxHP
 		{
 			get
 			{
 				// Integer division makes the stage count in steps of ten. For example, lifeUnit
 				// 100, lifeOffset 20, stageID 35 gives 35/10 - 1 = 2, so 100 + 40 = 140. Below
 				// stage 10 the multiplier is -1, so stage 5 gives 80.
-				return LocalData.heroItemValues[heroItem.itemID].lifeUnit +
-					LocalData.heroItemValues[heroItem.itemID].lifeOffset * (Visitor.gameData.stageID / 10 - 1);
+				return LocalData.Heroes[heroItem.ID].MaxHp +
+					LocalData.Heroes[heroItem.ID].Defense * (Visitor.StageInfo.Stage / 10 - 1);
 			}
 		}
 
 		/// <summary>
 		/// 当前武器序号
 		/// </summary>
-		public int weaponIndex
+		public int CurrentWeapon
 		{
 			get { return _weaponIndex; }
 			private set { _weaponIndex = value; }
@@ -363,7 +363,7 @@ namespace DataCentral
 			else
 			{
 				reqParam.Add("resultid", EventResultID.ItemForbidden);
-				reqParam.Add("failed", EventResult.ChineseMessage[26]);
+				reqParam.Add("failed", EventResult.MSGS[26]);
 				if (onFaile != null)
 				{
 					onFaile(reqParam);
@@ -382,7 +382,7 @@ namespace DataCentral
 			if (weaponIndex < 0 || weaponIndex >= 2)
 			{
 				reqParam.Add("resultid", EventResultID.IndexOutOfRange);
-				reqParam.Add("failed", EventResult.ChineseMessage[11]);
+				reqParam.Add("failed", EventResult.MSGS[11]);
 			}
 			else
 			{
@@ -425,20 +425,20 @@ namespace DataCentral
 			switch (itemtype)
 			{
 			case ItemType.SmallMK:
-				this.HP += (int)(hpMax * LocalData.itemModels[(int)itemtype].value);
+				this.HP += (int)(MaxHP * LocalData.Items[(int)itemtype].Value);
 				break;
 			case ItemType.Clip:
 				// Ammo clips always go to the machine gun, whichever weapon is held.
-				weaponModels[0].bulletQty += (int)LocalData.itemModels[(int)itemtype].value;
+				weaponModels[0].bulletQty += (int)LocalData.Items[(int)itemtype].Value;
 				break;
 			case ItemType.PowerUp:
-				Visitor.stageData.buffManager.AddBuff(BuffType.PowerUp, new BuffData(1), BuffManager.BuffOverlay.AddTime);
+				Visitor.stageData.BuffManager.AddBuff(BuffType.PowerUp, new BuffData(1), BuffManager.BuffOverlay.AddTime);
 				break;
 			case ItemType.SpeedUp:
-				Visitor.stageData.buffManager.AddBuff(BuffType.SpeedUp, new BuffData(2), BuffManager.BuffOverlay.AddTime);
+				Visitor.stageData.BuffManager.AddBuff(BuffType.SpeedUp, new BuffData(2), BuffManager.BuffOverlay.AddTime);
 				break;
 			case ItemType.DamageOff:
-				Visitor.stageData.buffManager.AddBuff(BuffType.DamageOff, new BuffData(0), BuffManager.BuffOverlay.AddTime);
+				Visitor.stageData.BuffManager.AddBuff(BuffType.DamageOff, new BuffData(0), BuffManager.BuffOverlay.AddTime);
 				break;
 			// Any other type goes to the inventory. Buff drops stack by extending their time.
 			default:
@@ -508,14 +508,14 @@ namespace DataCentral
 		/// </summary>
 		public void OnEnterStage()
 		{
-			// heroItem must be set first, because hpMax reads heroItem.itemID.
-			this.heroItem = Visitor.itemManager.heroData;
-			weaponModels[0] = new WeaponModel2(this, this.heroItem.gunItem.bulletgunID, 0);				// 机枪
-			weaponModels[1] = new WeaponModel2(this, this.heroItem.cannonItem.bulletgunID, 1);			// 炮弹（可能没解锁）
+			// heroItem must be set first, because MaxHP reads heroItem.ID.
+			this.heroItem = Visitor.itemManager.SelectedHero;
+			weaponModels[0] = new WeaponModel2(this, this.heroItem.MainWeapon.wp, 0);				// 机枪
+			weaponModels[1] = new WeaponModel2(this, this.heroItem.SubWeapon.wp, 1);			// 炮弹（可能没解锁）
 			weaponModels[2] = new WeaponModel2(this, ConstValue.LaserWeapon, 2);							// 激光
 			// This sets the field directly, so no HPChanged push is sent at stage start.
-			hp.value = hpMax;
-			weaponIndex = 0;
+			hp.value = MaxHP;
+			CurrentWeapon = 0;
 			foreach (var i in weaponModels)
 			{
 				i.OnEnterStage();
@@ -539,7 +539,7 @@ namespace DataCentral
 		/// </summary>
 		public void OnExitStage()
 		{
-			hp.value = hpMax;
+			hp.value = MaxHP;
 			foreach (var i in weaponModels)
 			{
 				i.OnExitStage();
@@ -571,13 +571,13 @@ namespace DataCentral
 			// 枪械属性
 			if (this.weaponType == 2)
 			{
-				int upLvl = Visitor.playerData.laserData;
-				attackUnit = LocalData.laserModels[upLvl].attackUnit;
-				speedUnit = LocalData.laserModels[upLvl].attackOffset;
-				capacityUnit = LocalData.laserModels[upLvl].capacityUnit;
-				reloadTimeUnit = LocalData.laserModels[upLvl].reloadTimeUnit;
-				attackIntervalUnit = LocalData.laserModels[upLvl].speedUnit;
-				multiAttackValue = LocalData.laserModels[upLvl].multiAttack;
+				int upLvl = Visitor.Items.Grenade;
+				attackUnit = LocalData.GrenadeLevels[upLvl].Damage;
+				speedUnit = LocalData.GrenadeLevels[upLvl].FireInterval;
+				capacityUnit = LocalData.GrenadeLevels[upLvl].ClipSize;
+				reloadTimeUnit = LocalData.GrenadeLevels[upLvl].ReloadTime;
+				attackIntervalUnit = LocalData.GrenadeLevels[upLvl].Radius;
+				multiAttackValue = LocalData.GrenadeLevels[upLvl].Count;
 				weaponStatus = WeaponModel2.WeaponStatus.Firing;
 				// 装弹时间
 				timeSincePlay = reloadTime;
@@ -663,7 +663,7 @@ namespace DataCentral
 		/// </summary>
 		public string weaponName
 		{
-			get { return LocalData.itemUnits[gunItemId].name; }
+			get { return LocalData.Weapons[gunItemId].Name; }
 		}
 
 		/// <summary>
@@ -735,7 +735,7 @@ namespace DataCentral
 				case 0:
 					return 99999999;
 				case 1:
-					return Visitor.bulletManager.missileBulletItemId;
+					return Visitor.Items.Shell;
 				case 2:
 					return 99999999;
 				default:
@@ -792,7 +792,7 @@ namespace DataCentral
 				case 0:
 					// Only the machine gun's capacity, attack, speed and reload time are changed
 					// by buffs. The cannon's attack also uses CannonPowerUp.
-					return Visitor.stageData.buffManager.GetBuffValue(BuffType.CapacityUp, capacityUnit);
+					return Visitor.stageData.BuffManager.GetBuffValue(BuffType.CapacityUp, capacityUnit);
 				case 1:
 					return capacityUnit;
 				case 2:
@@ -813,9 +813,9 @@ namespace DataCentral
 				switch (weaponType)
 				{
 				case 0:
-					return Visitor.stageData.buffManager.GetBuffValue(BuffType.PowerUp, attackUnit);
+					return Visitor.stageData.BuffManager.GetBuffValue(BuffType.PowerUp, attackUnit);
 				case 1:
-					return Visitor.stageData.buffManager.GetBuffValue(BuffType.CannonPowerUp, attackUnit);
+					return Visitor.stageData.BuffManager.GetBuffValue(BuffType.CannonPowerUp, attackUnit);
 				case 2:
 					return attackUnit;
 				default:
@@ -834,7 +834,7 @@ namespace DataCentral
 				switch (weaponType)
 				{
 				case 0:
-					return Visitor.stageData.buffManager.GetBuffValue(BuffType.SpeedUp, speedUnit);
+					return Visitor.stageData.BuffManager.GetBuffValue(BuffType.SpeedUp, speedUnit);
 				case 1:
 					return speedUnit;
 				case 2:
@@ -855,7 +855,7 @@ namespace DataCentral
 				switch (weaponType)
 				{
 				case 0:
-					return Visitor.stageData.buffManager.GetBuffValue(BuffType.ReloadUp, reloadTimeUnit);
+					return Visitor.stageData.BuffManager.GetBuffValue(BuffType.ReloadUp, reloadTimeUnit);
 				case 1:
 					return reloadTimeUnit;
 				case 2:
@@ -901,7 +901,7 @@ namespace DataCentral
 				float multiAttackFloatPcnt = multiAttackValue - multiAttackIntValue;
 				// The fractional part is the chance of one extra bullet. For example, 2.3 fires 2
 				// bullets, or 3 with 30% chance, and never more than bulletQty.
-				if (Visitor.globalRandom.NextDouble() < multiAttackFloatPcnt)
+				if (Visitor.random.NextDouble() < multiAttackFloatPcnt)
 				{
 					multiAttackIntValue++;
 				}
@@ -927,26 +927,26 @@ namespace DataCentral
 		/// </summary>
 		public void OnUpgrade()
 		{
-			IWeaponItem[] wi = Visitor.itemManager.HeroWeaponItems(hero.heroItemID);
+			IWeaponItem[] wi = Visitor.itemManager.HeroWeaponItems(hero.HeroID);
 			switch (weaponType)
 			{
 			// wi indices 0–3 feed the machine gun and 4–6 the cannon. The cannon always fires one
 			// shot per load.
 			case 0:
-				attackUnit = wi[0].effectValue;
-				speedUnit = wi[1].effectValue;
-				capacityUnit = (int)wi[2].effectValue;
-				reloadTimeUnit = wi[3].effectValue;
-				attackIntervalUnit = LocalData.itemUnits[gunItemId].speed;
+				attackUnit = wi[0].Value;
+				speedUnit = wi[1].Value;
+				capacityUnit = (int)wi[2].Value;
+				reloadTimeUnit = wi[3].Value;
+				attackIntervalUnit = LocalData.Weapons[gunItemId].FireInterval;
 				// Multi-shot comes from the MultiLevel buff, with a base of 1.
-				multiAttackValue = Visitor.stageData.buffManager.GetBuffValue(BuffType.MultiLevel, 1);
+				multiAttackValue = Visitor.stageData.BuffManager.GetBuffValue(BuffType.MultiLevel, 1f);
 				break;
 			case 1:
-				attackUnit = wi[4].effectValue;
+				attackUnit = wi[4].Value;
 				speedUnit = 0;
 				capacityUnit = 1;
-				reloadTimeUnit = wi[5].effectValue;
-				attackIntervalUnit = wi[6].effectValue;
+				reloadTimeUnit = wi[5].Value;
+				attackIntervalUnit = wi[6].Value;
 				multiAttackValue = 1;
 				break;
 			case 2:

@@ -3,7 +3,6 @@ using System;
 using System.Text;
 using System.Collections.Generic;
 using SimpleJson;
-using torreno;
 
 namespace DataCentral
 {
@@ -28,13 +27,7 @@ namespace DataCentral
         /// 登录天数
         /// </summary>
 
-		public int LOGINS
-		{
-			get
-			{
-                return protocol.playerData.playerState._登录天数.ival;
-			}
-		}
+		public byte LoginDays { get; set; }
 		private string _guims;
 		private HeroItem[] _Heroes;
 		private ShopItemModel[] _ShopItems;
@@ -63,6 +56,7 @@ namespace DataCentral
 		private bool _bHaveGetExchange_3_2;
 
 		private int _selectedHeroID;
+		private int _currentStage;
 		public ItemManager(EventProtocol protocol)
 		{
 			this.protocol = protocol;
@@ -75,23 +69,23 @@ namespace DataCentral
 			_Heroes[2] = new HeroItem(2, 2, 5, 2);
 
 			List<ShopItemModel> lstShopItem = new List<ShopItemModel>();
-			for (int i = 0; i < LocalData.ShopItemRelates.Length; ++i)
+			for (int i = 0; i < LocalData.Items.Length; ++i)
 			{
-				if (LocalData.ShopItemRelates[i].existed)
+				if (LocalData.Items[i].OnSale)
 				{
 					ShopItemModel shopItem = new ShopItemModel();
-					shopItem.itemidd = i;
+					shopItem.ID = i;
 
 					lstShopItem.Add(shopItem);
 				}
 			}
 			_ShopItems = lstShopItem.ToArray();
 
-			_RechargeItems = new RechargeItemModel[LocalData.Recharges.Length];
+			_RechargeItems = new RechargeItemModel[LocalData.ToneCoins.Length];
 			for (int i = 0; i < _RechargeItems.Length; ++i)
 			{
                 this._RechargeItems[i] = new RechargeItemModel();
-                this._RechargeItems[i].itemidd = i;
+                this._RechargeItems[i].ID = i;
 			}
 			_COINS.value = ConstValue.ITEM_TONECOIN_INITIAL_QTY;
 
@@ -141,31 +135,31 @@ namespace DataCentral
 
 		private bool CanBuyShopItem(int index)
 		{
-            if (index < 0 || index >= LocalData.ShopItemRelates.Length)return false;
-            if (LocalData.ShopItemRelates[index].packageIndex != -1)
+            if (index < 0 || index >= LocalData.Items.Length)return false;
+            if (LocalData.Items[index].PackageId != -1)
 			{
-				LocalData.PackageData packageData = LocalData.PackageDatas[LocalData.ShopItemRelates[index].packageIndex];
-				if (packageData.diamond > 0)		//钻石炸弹
+				LocalData.PackageData packageData = LocalData.Packages[LocalData.Items[index].PackageId];
+				if (packageData.Diamonds > 0)		//钻石炸弹
 				{
 					if (_COINS.value < MAX_TONECOIN)
 						return true;
 				}
-				if (packageData.gold > 0)			//金币炸弹
+				if (packageData.Gold > 0)			//金币炸弹
 				{
 					if (_MONEYS.value < MAX_MONEY)
 						return true;
 				}
-				if (packageData.item1Num > 0)		//炮火加固 炮弹
+				if (packageData.ItemCount1 > 0)		//炮火加固 炮弹
 				{
 					if (_SHELLS.value < MAX_SHELL)
 						return true;
 				}
-				if (packageData.item2Num > 0)		//大炸弹 炸弹
+				if (packageData.ItemCount2 > 0)		//大炸弹 炸弹
 				{
 					if (_BOMBS.value < MAX_BOMB)
 						return true;
 				}
-				if (packageData.item3Num > 0)		//医药包
+				if (packageData.ItemCount3 > 0)		//医药包
 				{
 					if (_MEDKITS.value < MAX_MEDKIT)
 						return true;
@@ -180,19 +174,19 @@ namespace DataCentral
 			switch (type)
 			{
 				case ItemType.ToneCoin:
-					COINS = COINS + qty;
+					Diamond = Diamond + qty;
 					break;
 				case ItemType.Money:
-					MONEYS = MONEYS + qty;
+					Gold = Gold + qty;
 					break;
 				case ItemType.Shell:
-					SHELLS = SHELLS + qty;
+					Shell = Shell + qty;
 					break;
 				case ItemType.Bomb:
-					BOMBS = BOMBS + qty;
+					Bomb = Bomb + qty;
 					break;
 				case ItemType.MedKits:
-					MEDKITS = MEDKITS + qty;
+					MedKit = MedKit + qty;
 					break;
 				default:
 					return;
@@ -204,31 +198,31 @@ namespace DataCentral
 			JsonObject jo = new JsonObject();
 			jo.Add("itemtype", type);
 			jo.Add("comefrom",comefrom);
-			Visitor.IO.Trigge(TriggeEvent.AfterGainItem, ref jo);
+			Visitor.triggerManager.Trigge(TriggeEvent.AfterGainItem, ref jo);
 		}
 
 		public void GainItemByID(int itemid, float itemscale, String comefrom, JsonObject jobj)
 		{
-            if (itemid < 0 || itemid >= LocalData.ShopItemRelates.Length)
+            if (itemid < 0 || itemid >= LocalData.Items.Length)
             {
                 return;
             }
-			if (LocalData.ShopItemRelates[itemid].packageIndex != -1)
+			if (LocalData.Items[itemid].PackageId != -1)
 			{
                 QualityManager.CFDebug("-----------itemID---" + itemid + "--------------");
-				LocalData.PackageData pd = LocalData.PackageDatas[LocalData.ShopItemRelates[itemid].packageIndex];
+				LocalData.PackageData pd = LocalData.Packages[LocalData.Items[itemid].PackageId];
                 QualityManager.CFDebug("--------------" + itemscale + "--------------");
-                QualityManager.CFDebug("------------bagRelate--" + LocalData.ShopItemRelates[itemid].packageIndex + "--------------");
-                QualityManager.CFDebug("pd.gold = " + pd.gold + " -- " + (int)(pd.gold * itemscale));
-                QualityManager.CFDebug("pd.diamond = " + pd.diamond + " -- " + (int)(pd.diamond * itemscale));
-                QualityManager.CFDebug("pd.item1Num = " + pd.item1Num + " -- " + (int)(pd.item1Num * itemscale));
-                QualityManager.CFDebug("pd.item2Num = " + pd.item2Num + " -- " + (int)(pd.item2Num * itemscale));
-                QualityManager.CFDebug("pd.item3Num = " + pd.item3Num + " -- " + (int)(pd.item3Num * itemscale));
-				GainItemByType(DataCentral.ItemType.Money, (int)(pd.gold * itemscale), comefrom, jobj);
-				GainItemByType(DataCentral.ItemType.ToneCoin, (int)(pd.diamond * itemscale), comefrom, jobj);
-				GainItemByType((ItemType)pd.item1Type, (int)(pd.item1Num * itemscale), comefrom, jobj);
-				GainItemByType((ItemType)pd.item2Type, (int)(pd.item2Num * itemscale), comefrom, jobj);
-				GainItemByType((ItemType)pd.item3Type, (int)(pd.item3Num * itemscale), comefrom, jobj);
+                QualityManager.CFDebug("------------bagRelate--" + LocalData.Items[itemid].PackageId + "--------------");
+                QualityManager.CFDebug("pd.gold = " + pd.Gold + " -- " + (int)(pd.Gold * itemscale));
+                QualityManager.CFDebug("pd.diamond = " + pd.Diamonds + " -- " + (int)(pd.Diamonds * itemscale));
+                QualityManager.CFDebug("pd.item1Num = " + pd.ItemCount1 + " -- " + (int)(pd.ItemCount1 * itemscale));
+                QualityManager.CFDebug("pd.item2Num = " + pd.ItemCount2 + " -- " + (int)(pd.ItemCount2 * itemscale));
+                QualityManager.CFDebug("pd.item3Num = " + pd.ItemCount3 + " -- " + (int)(pd.ItemCount3 * itemscale));
+				GainItemByType(DataCentral.ItemType.Money, (int)(pd.Gold * itemscale), comefrom, jobj);
+				GainItemByType(DataCentral.ItemType.ToneCoin, (int)(pd.Diamonds * itemscale), comefrom, jobj);
+				GainItemByType((ItemType)pd.ItemId1, (int)(pd.ItemCount1 * itemscale), comefrom, jobj);
+				GainItemByType((ItemType)pd.ItemId2, (int)(pd.ItemCount2 * itemscale), comefrom, jobj);
+				GainItemByType((ItemType)pd.ItemId3, (int)(pd.ItemCount3 * itemscale), comefrom, jobj);
 			}
 		}
 
@@ -237,9 +231,9 @@ namespace DataCentral
 			switch (type)
 			{
 				case ItemType.ToneCoin:
-					if (COINS >= qty)
+					if (Diamond >= qty)
 					{
-						COINS = COINS - qty;
+						Diamond = Diamond - qty;
 					}
 					else
 					{
@@ -247,9 +241,9 @@ namespace DataCentral
 					}
 					break;
 				case ItemType.Money:
-					if (MONEYS >= qty)
+					if (Gold >= qty)
 					{
-						MONEYS = MONEYS - qty;
+						Gold = Gold - qty;
 					}
 					else
 					{
@@ -257,11 +251,11 @@ namespace DataCentral
 					}
 					break;
 				case ItemType.Shell:
-					if (SHELLS >= qty)
+					if (Shell >= qty)
 					{
-						if (VIP > 0)
+						if (VIP <= 0)
 						{
-							SHELLS = SHELLS - qty;
+							Shell = Shell - qty;
 						}
 					}
 					else
@@ -270,11 +264,11 @@ namespace DataCentral
 					}
 					break;
 				case ItemType.Bomb:
-					if (BOMBS >= qty)
+					if (Bomb >= qty)
 					{
-						if (VIP > 0)
+						if (VIP <= 0)
 						{
-							BOMBS = BOMBS - qty;
+							Bomb = Bomb - qty;
 						}
 					}
 					else
@@ -283,11 +277,11 @@ namespace DataCentral
 					}
 					break;
 				case ItemType.MedKits:
-					if (MEDKITS >= qty)
+					if (MedKit >= qty)
 					{
-						if (VIP > 0)
+						if (VIP <= 0)
 						{
-							MEDKITS = MEDKITS - qty;
+							MedKit = MedKit - qty;
 						}
 					}
 					else
@@ -301,7 +295,7 @@ namespace DataCentral
 			JsonObject jo = new JsonObject();
 			jo.Add("itemtype", type);
 			jo.Add("forwhat", forwhat);
-			Visitor.IO.Trigge(TriggeEvent.AfterConsumeItem, ref jo);
+			Visitor.triggerManager.Trigge(TriggeEvent.AfterConsumeItem, ref jo);
 			return EventResultID.Success;
 		}
 
@@ -327,12 +321,12 @@ namespace DataCentral
 					jobj.Add("resultid", EventResultID.HeroIsUnlocked);
 					jobj.Add("failed", EventResult.MSGS[(int)EventResultID.HeroIsUnlocked]);
 				}
-				else if (pay == PaymentMethod.ByToneCoin && COINS < _Heroes[heroid].BonusPrice)
+				else if (pay == PaymentMethod.ByToneCoin && Diamond < _Heroes[heroid].Price)
 				{
 					jobj.Add("resultid", EventResultID.CoinNotEnough);
 					jobj.Add("failed", EventResult.MSGS[(int)EventResultID.CoinNotEnough]);
 				}
-				else if (pay == PaymentMethod.ByMoney && MONEYS < 1000000)
+				else if (pay == PaymentMethod.ByMoney && Gold < 1000000)
 				{
 					jobj.Add("resultid", EventResultID.MoneyNotEnough);
 					jobj.Add("failed", EventResult.MSGS[(int)EventResultID.MoneyNotEnough]);
@@ -344,7 +338,7 @@ namespace DataCentral
 				}
 				else if (pay == PaymentMethod.ByToneCoin)
 				{
-					EventResultID result = ConsumeItem(ItemType.ToneCoin, _Heroes[heroid].BonusPrice, "VIP");
+					EventResultID result = ConsumeItem(ItemType.ToneCoin, _Heroes[heroid].Price, "VIP");
 					if (result == EventResultID.Success)
 					{
 						_Heroes[heroid].IsLocked = false;
@@ -431,7 +425,7 @@ namespace DataCentral
 				{
 					bool ok = false;
 
-					int price = _Heroes[heroid].WeaponItems[(int)which].UpPrice;    //升级所需钱数	
+					int price = _Heroes[heroid].WeaponItems[(int)which].NextLvCost;    //升级所需钱数	
 					switch (pay)
 					{
 						case PaymentMethod.ByMoney:
@@ -443,10 +437,10 @@ namespace DataCentral
 							}
 							else
 							{
-								int coins = (int)System.Math.Ceiling((double)(_Heroes[heroid].WeaponItems[(int)which].UpPrice - MONEYS)
-								/ ((double)LocalData.PackageDatas[LocalData.ShopItemRelates[18].packageIndex].gold))
-								* ((int)LocalData.ShopItemRelates[18].currentPrice);
-								if (coins <= COINS)
+								int coins = (int)System.Math.Ceiling((double)(_Heroes[heroid].WeaponItems[(int)which].NextLvCost - Gold)
+								/ ((double)LocalData.Packages[LocalData.Items[18].PackageId].Gold))
+								* ((int)LocalData.Items[18].DiamondPrice);
+								if (coins <= Diamond)
 								{
 									jobj.Add("tonecoin", coins);
 									jobj.Add("resultid", EventResultID.MoneyNotEnough);
@@ -460,11 +454,11 @@ namespace DataCentral
 							}
 							break;
 						case PaymentMethod.ByToneCoin:
-							int excoins = (int)System.Math.Ceiling(((price - MONEYS) / (float)LocalData.PackageDatas[LocalData.ShopItemRelates[18].packageIndex].gold));
-							if (ConsumeItem(ItemType.ToneCoin, excoins * ((int)LocalData.ShopItemRelates[18].currentPrice), "exchange") == EventResultID.Success)
+							int excoins = (int)System.Math.Ceiling(((price - Gold) / (float)LocalData.Packages[LocalData.Items[18].PackageId].Gold));
+							if (ConsumeItem(ItemType.ToneCoin, excoins * ((int)LocalData.Items[18].DiamondPrice), "exchange") == EventResultID.Success)
 							{
 								GainItemByType(ItemType.Money, 
-									excoins * ((int)LocalData.PackageDatas[LocalData.ShopItemRelates[18].packageIndex].gold), "exchange", null);
+									excoins * ((int)LocalData.Packages[LocalData.Items[18].PackageId].Gold), "exchange", null);
 								if (ConsumeItem(ItemType.Money, //升级需要扣除钱数
 									price, _Heroes[heroid].WeaponItems[(int)which].Name) == EventResultID.Success)
 								{
@@ -495,11 +489,11 @@ namespace DataCentral
 						{
 							if (pay == PaymentMethod.ByCash)
 							{
-								SHELLS = SHELLS + 24;
+								Shell = Shell + 24;
 							}
 							else
 							{
-								SHELLS = (int)_Heroes[heroid].WeaponItems[(int)which].Property;//弹数增加
+								Shell = (int)_Heroes[heroid].WeaponItems[(int)which].NextLvValue;//弹数增加
 							}
 						}
 						else
@@ -510,7 +504,7 @@ namespace DataCentral
 								{
 									_Heroes[heroid].WeaponItems[(int)which].Level++;
 
-									if (_Heroes[heroid].WeaponItems[(int)which].MAX)
+									if (_Heroes[heroid].WeaponItems[(int)which].IsMax)
 										break;
 								}
 							}
@@ -525,11 +519,11 @@ namespace DataCentral
 						{
 							JsonObject jo = new JsonObject();
 							jo.Add("weaponindex", 0);
-							jo.Add("value", _Heroes[heroid].WeaponItems[(int)which].Capacity);
+							jo.Add("value", _Heroes[heroid].WeaponItems[(int)which].Value);
 							Visitor.processMessage(MessageType.Push, 0, VisitEvent.CapacityChanged, jo);
 						}
 						Visitor.processMessage(MessageType.Push, 0, VisitEvent.UpgradeWeaponItem, new JsonObject());
-						Visitor.IO.Trigge(TriggeEvent.AfterUpgraded, ref jobj);
+						Visitor.triggerManager.Trigge(TriggeEvent.AfterUpgraded, ref jobj);
 					}
 				}
 			}
@@ -565,7 +559,7 @@ namespace DataCentral
 				{
 					itemrate = 1.0f;
 				}
-				if (itemid < 0 || itemid >= LocalData.ShopItemRelates.Length)
+				if (itemid < 0 || itemid >= LocalData.Items.Length)
 				{
 					jobj.Add("resultid", EventResultID.ItemNotExist);
 					jobj.Add("failed", EventResult.MSGS[(int)EventResultID.ItemNotExist]);
@@ -581,8 +575,8 @@ namespace DataCentral
 					switch (pay)
 					{
 						case PaymentMethod.ByToneCoin:
-							int rate = (int)(LocalData.ShopItemRelates[itemid].currentPrice * itemscale);
-							if (ConsumeItem(ItemType.ToneCoin, rate, LocalData.ShopItemRelates[itemid].comefrom) == EventResultID.Success)
+							int rate = (int)(LocalData.Items[itemid].DiamondPrice * itemscale);
+							if (ConsumeItem(ItemType.ToneCoin, rate, LocalData.Items[itemid].Remark) == EventResultID.Success)
 							{
 								ok = true;
 							}
@@ -611,11 +605,11 @@ namespace DataCentral
 		public int RedoRecharge(int itemid)
 		{
 			JsonObject jobj = new JsonObject();
-			COINS = COINS + LocalData.Recharges[itemid].diamond;
-			jobj.Add("qty", LocalData.Recharges[itemid].diamond);
+			Diamond = Diamond + LocalData.ToneCoins[itemid].Amount;
+			jobj.Add("qty", LocalData.ToneCoins[itemid].Amount);
 			jobj.Add("success", true);
-			Visitor.IO.Trigge(TriggeEvent.AfterRecharged, ref jobj);
-			return LocalData.Recharges[itemid].diamond;
+			Visitor.triggerManager.Trigge(TriggeEvent.AfterRecharged, ref jobj);
+			return LocalData.ToneCoins[itemid].Amount;
 		}
 
         public void OnRecharge(uint sender, JsonObject jobj)
@@ -630,7 +624,7 @@ namespace DataCentral
             }
 
             int itemid = (int)arg;
-            if (itemid < 0 || itemid >= LocalData.Recharges.Length)
+            if (itemid < 0 || itemid >= LocalData.ToneCoins.Length)
             {
                 jobj.Add("resultid", EventResultID.IndexOutOfRange);
                 jobj.Add("failed", EventResult.MSGS[(int)EventResultID.IndexOutOfRange]);
@@ -641,7 +635,7 @@ namespace DataCentral
             Iap.Instance.StartIAp(itemid, (id, resultid, msg) => {
                 if (resultid == EventResultID.Success)
                 {
-                    int prcount = LocalData.Recharges[id].diamond;
+                    int prcount = LocalData.ToneCoins[id].Amount;
                     if (Visitor.Activity.IsDoubleRecharge)
                     {
                         prcount = prcount * 2;
@@ -657,9 +651,9 @@ namespace DataCentral
                         case 3:
                             for (byte i = 0; i < 3; i++)
                             {
-                                if (!_Heroes[i].MissileUnlocked)//判断该导弹是否已经解锁
+                                if (!_Heroes[i].IsSelected)//判断该导弹是否已经解锁
                                 {
-                                    _Heroes[i].MissileUnlocked = true; // 设置为已解锁
+                                    _Heroes[i].IsSelected = true; // 设置为已解锁
                                     _Heroes[i].UnlockMissile(null);
                                 }
                             }
@@ -668,7 +662,7 @@ namespace DataCentral
                         case 4:
                             for (byte i = 0; i < 3; i++)
                             {
-                                while (!_Heroes[i].WeaponItems[2].MAX)
+                                while (!_Heroes[i].WeaponItems[2].IsMax)
                                 {
                                     Upgrade(i, WeaponItemType.GunAmmo, PaymentMethod.ByCash, null);
                                 }
@@ -689,36 +683,36 @@ namespace DataCentral
                     jobj.Add("resultid", resultid);
                     jobj.Add("failed", msg);
                 }
-                Visitor.IO.Trigge(TriggeEvent.AfterRecharged, ref jobj);
+                Visitor.triggerManager.Trigge(TriggeEvent.AfterRecharged, ref jobj);
                 Visitor.processMessage(MessageType.Response, sender, VisitEvent.Recharge, jobj);
             });
         }
 
-		public int COINS
+		public int Diamond
 		{
 			get { return _COINS.value; }
 			set { ChangeItemQty(_COINS, ItemType.ToneCoin, MAX_TONECOIN, value); }
 		}
 
-		public int MONEYS
+		public int Gold
 		{
 			get { return _MONEYS.value; }
 			set { ChangeItemQty(_MONEYS, ItemType.Money, MAX_MONEY, value); }
 		}
 
-		public int SHELLS
+		public int Shell
 		{
 			get { return _SHELLS.value; }
 			set { ChangeItemQty(_SHELLS, ItemType.Shell, MAX_SHELL, value); }
 		}
 
-		public int BOMBS
+		public int Bomb
 		{
 			get { return _BOMBS.value; }
 			set { ChangeItemQty(_BOMBS, ItemType.Bomb, MAX_BOMB, value); }
 		}
 
-		public int MEDKITS
+		public int MedKit
 		{
 			get { return _MEDKITS.value; }
 			set { ChangeItemQty(_MEDKITS, ItemType.MedKits, MAX_MEDKIT, value); }
@@ -741,15 +735,15 @@ namespace DataCentral
 			switch (type)
 			{
 				case ItemType.ToneCoin:
-					return COINS;
+					return Diamond;
 				case ItemType.Money:
-					return MONEYS;
+					return Gold;
 				case ItemType.Shell:
-					return SHELLS;
+					return Shell;
 				case ItemType.Bomb:
-					return BOMBS;
+					return Bomb;
 				case ItemType.MedKits:
-					return MEDKITS;
+					return MedKit;
 				default:
 					return 0;
 			}
@@ -758,14 +752,14 @@ namespace DataCentral
 		public EventResultID LoginRewardCode(ItemType type, int qty)
 		{
 			GainItemByType(type, qty, "login", null);
-			protocol.playerData.OnItemEvent(type, ItemDataType.QtyReceived, qty);
+			protocol.collect.OnItemEvent(type, ItemDataType.QtyReceived, qty);
 			protocol.Save(0, new JsonObject());
 			return EventResultID.Success;
 		}
 
 		public EventResultID ExchangeCode(ItemType type, ref int qty)
 		{
-			int exchanged = protocol.playerData.QueryItemTotalQty(type, ItemDataType.QtyExchanged);
+			int exchanged = protocol.collect.QueryItemTotalQty(type, ItemDataType.QtyExchanged);
 			int remain = 0;
 			switch (type)
 			{
@@ -792,12 +786,12 @@ namespace DataCentral
 				if (qty < remain)
 				{
 					GainItemByType(type, qty, "code", null);
-					protocol.playerData.OnItemEvent(type, ItemDataType.QtyExchanged, qty);
+					protocol.collect.OnItemEvent(type, ItemDataType.QtyExchanged, qty);
 					return EventResultID.Success;
 				}
 				qty = remain;
 				GainItemByType(type, remain, "code", null);
-				protocol.playerData.OnItemEvent(type, ItemDataType.QtyExchanged, remain);
+				protocol.collect.OnItemEvent(type, ItemDataType.QtyExchanged, remain);
 				protocol.Save(0, new JsonObject());
 			}
 			else
@@ -807,7 +801,7 @@ namespace DataCentral
 			return EventResultID.ItemExchangeIsMax;
 		}
 
-		public string AppleProKey
+		public string DeviceID
 		{
 			get
 			{
@@ -908,7 +902,7 @@ namespace DataCentral
 			set { _sreceipt = value; }
 		}
 
-		public byte DeviceType
+		public byte SdkType
 		{
 			get { return _DeviceType; }
 			set { _DeviceType = value; }
@@ -931,6 +925,85 @@ namespace DataCentral
 			get { return _bHaveGetExchange_3_2; }
 			set { _bHaveGetExchange_3_2 = value; }
 		}
+
+		/// <summary>
+		/// The saved stage progress: DataCollect counts it up on every GameWin.
+		/// </summary>
+		public int Stage
+		{
+			get { return protocol.collect.recordData.gameTotalStage; }
+		}
+
+		public int CurrentStage
+		{
+			get { return _currentStage; }
+			set
+			{
+				PreviousStage = _currentStage;
+				_currentStage = value;
+			}
+		}
+
+		public int PreviousStage { get; private set; }
+
+		public bool IsNewPlayer
+		{
+			get { return FirstTime; }
+		}
+
+		public int Grenade { get; set; }
+
+		public string PlayerName { get; set; }
+
+		public bool TutorialFinished { get; set; }
+
+		public bool RatingDone { get; set; }
+
+		public bool LoginRewarded { get; set; }
+
+		public string LastLoginDate { get; set; }
+
+		public string LastShareDate { get; set; }
+
+		public string LastGiftDate { get; set; }
+
+		public byte ShareTimes { get; set; }
+
+		public byte GiftTimes { get; set; }
+
+		public bool MissileUnlocked { get; set; }
+
+		public string ChannelID { get; set; }
+
+		public int ReliveCount { get; set; }
+
+		public bool IsPaid { get; set; }
+
+		/// <summary>
+		/// 新手引导步骤 The tutorial step; 0 while the first-play tutorial is still to run.
+		/// </summary>
+		public int TutorialStep { get; set; }
+
+		/// <summary>
+		/// 结算折扣 The discount offered on the settlement screen: 0 none, 1 offered, 2 done; the
+		/// shop item and the discount type (BuyItem's type) it offers.
+		/// </summary>
+		public int ClearingDiscount { get; set; }
+
+		public byte ClearingDiscount_GoodId { get; set; }
+
+		public byte ClearingDiscount_Discount { get; set; }
+
+		/// <summary>
+		/// 登录会话 The login session of the game server, not saved.
+		/// </summary>
+		public string AccessToken { get; set; }
+
+		public string UserToken { get; set; }
+
+		public string GameServerUrl { get; set; }
+
+		public string ProductCheck { get; set; }
 
 		public IHeroItem[] Heroes
 		{
@@ -1049,7 +1122,7 @@ namespace DataCentral
 				jo.Add("resultid", EventResultID.HeroNotExist);
 				jo.Add("failed", EventResult.MSGS[(int)EventResultID.HeroNotExist]);
 			}
-			else if (_Heroes[heroid].WeaponItems[(int)which].MAX)
+			else if (_Heroes[heroid].WeaponItems[(int)which].IsMax)
 			{
 				if (which == WeaponItemType.CannonShell)
 				{
@@ -1108,14 +1181,14 @@ namespace DataCentral
             //界面上的炮弹是4连在商城中只显示一个
             if (itemid ==(int)DataCentral.ItemType.Shell)
             {
-                jo.Add("rate", 4f);
+                jo["rate"] = 4f;
             }
-			if (itemid < 0 || itemid >= LocalData.ShopItemRelates.Length || !LocalData.ShopItemRelates[itemid].existed)
+			if (itemid < 0 || itemid >= LocalData.Items.Length || !LocalData.Items[itemid].OnSale)
 			{
 				jo.Add("resultid", EventResultID.ItemNotExist);
 				jo.Add("failed", EventResult.MSGS[(int)EventResultID.ItemNotExist]);
 			}
-			else if (LocalData.ShopItemRelates[itemid].packageIndex == -1)
+			else if (LocalData.Items[itemid].PackageId == -1)
 			{
 				jo.Add("resultid", EventResultID.ItemNotCommodity);
 				jo.Add("failed", EventResult.MSGS[(int)EventResultID.ItemNotCommodity]);
@@ -1141,7 +1214,7 @@ namespace DataCentral
 		{
 			JsonObject jo = new JsonObject();
 			jo.Add("item", itemid);
-			if (itemid < 0 || itemid >= LocalData.Recharges.Length)
+			if (itemid < 0 || itemid >= LocalData.ToneCoins.Length)
 			{
 				jo.Add("resultid", EventResultID.IndexOutOfRange);
 				jo.Add("failed", EventResult.MSGS[(int)EventResultID.IndexOutOfRange]);
@@ -1192,7 +1265,7 @@ namespace DataCentral
 				}
 				if (tempJsonObject.ContainsKey("IsBuyGift"))
 				{
-					PublicStaticManage.IsBuyGift = (bool)tempJsonObject["IsBuyGift"];
+					PublicStaticManage.IsBuyNewPlayerGift = (bool)tempJsonObject["IsBuyGift"];
 				}
 			}
 
@@ -1273,7 +1346,7 @@ namespace DataCentral
 				json_data.Add("unlocklevel", _isUnlockLevel ? "1" : "0");
 				json_data.Add("unlockhero", _bIsUnlockHero ? "1" : "0");
 				json_data.Add("firstcharge", _bFirstRecharge);
-				json_data.Add("IsBuyGift", PublicStaticManage.IsBuyGift);
+				json_data.Add("IsBuyGift", PublicStaticManage.IsBuyNewPlayerGift);
 
 				bytes = ASCIIEncoding.ASCII.GetBytes(json_data.ToString());
 				len = BitConverter.GetBytes(bytes.Length);

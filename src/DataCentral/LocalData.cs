@@ -41,14 +41,15 @@ namespace DataCentral
 		};
 
 		/// <summary>
-		/// Each Description holds a {0} placeholder followed by a percent sign, so the value put
-		/// into it should already be scaled to percent. A BaseValue of 0.05 would read "5".
+		/// Each Description holds a placeholder followed by a percent sign, so the value put into
+		/// it should already be scaled to percent. A BaseValue of 0.05 would read "5". Splattering
+		/// also takes the whole bullet count as {0}, before its percent in {1}.
 		/// </summary>
 		public static readonly LocalData.SkillData[] Skills = new LocalData.SkillData[]
 		{
 			new LocalData.SkillData("金币增加", "金幣增加", "Gold increased", 1, 3, 0f, 0f, 17, 4, 0.05f, 0.05f, 3000, 1000, 1, "增加{0}%金币获取", "增加{0}%金幣獲取", "Gold+ {0}%"),
 			new LocalData.SkillData("伤害减免增加", "傷害減免增加", "Further reduce damage taken", 1, 3, 0f, 0f, 15, 4, 0.04f, 0.04f, 3000, 1500, 1, "受到伤害减少{0}%", "受到傷害減少{0}%", "Damage taken- {0}%     "),
-			new LocalData.SkillData("霰射", "霰射", "Splattering", 1, 3, 0f, 0f, 18, 4, 1f, 0.15f, 5000, 4000, 1, "一次发射x颗子弹，{0}%再发射一颗", "一次發射x顆子彈，{0}%再發射一顆", "Fire x cartridges, {0}% chance to fire another one")
+			new LocalData.SkillData("霰射", "霰射", "Splattering", 1, 3, 0f, 0f, 18, 4, 1f, 0.15f, 5000, 4000, 1, "一次发射{0}颗子弹，{1}%再发射一颗", "一次發射{0}顆子彈，{1}%再發射一顆", "Fire {0} cartridges, {1}% chance to fire another one")
 		};
 
 		/// <summary>

@@ -8,9 +8,9 @@ namespace DataCentral
         /// </summary>
         public PropertyPriceData(string name, int index, float basePrice, float priceRate, int limit)
 		{
-			this.ࢸ=name;
+			this.property=name;
 			this.bcw=index;
-			this.ࢃ=basePrice;
+			this.price=basePrice;
 			this.ࢴ=priceRate;
 			this.bcx=limit;
 		}
@@ -21,7 +21,7 @@ namespace DataCentral
 		double priceRateValue;
 		int limitValue;
 
-        public string ࢸ
+        public string property
         {
             get { return this.nameValue; }
             private set { this.nameValue = value; }
@@ -31,7 +31,7 @@ namespace DataCentral
             get { return this.indexValue; }
             private set { this.indexValue = value; }
         }
-        public double ࢃ
+        public double price
         {
             get { return this.basePriceValue; }
             private set { this.basePriceValue = value; }
@@ -47,9 +47,14 @@ namespace DataCentral
             private set { this.limitValue = value; }
         }
         /// <summary>
+        /// The property's value now and after one more purchase, as the upgrade panels show them.
+        /// </summary>
+        public double curProperty { get; set; }
+        public double postProperty { get; set; }
+        /// <summary>
         /// True only when the limit is above zero; a zero or negative limit gives false.
         /// </summary>
-        public bool bcy
+        public bool canBuyMore
         {
             get { return this.bcx>0; }
         }

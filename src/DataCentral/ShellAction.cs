@@ -418,7 +418,7 @@ namespace DataCentral
         {
             if (!isDel)
                 return false;
-            if (Visitor.pL.buffControl.HasBuff(atk))
+            if (Visitor.stageData.BuffManager.HasBuff(atk))
                 return false;
             return base.Trigge(arg);
 
@@ -447,7 +447,7 @@ namespace DataCentral
                 return false;
             // Fires when HP drops below du as a fraction of max. For example, du = 0.3 with maxHP
             // 200 fires below 60.
-            if (Visitor.om.curHP < Visitor.om.maxHP * du)
+            if (Visitor.PlayerModel.HP < Visitor.PlayerModel.MaxHP * du)
                 return base.Trigge(arg);
             return false;
 

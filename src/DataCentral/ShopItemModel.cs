@@ -4,7 +4,7 @@ using SimpleJson;
 namespace DataCentral
 {
 	/// <summary>
-	/// Every property reads the Itemshop row at call time, so Id must be set before any of them are
+	/// Every property reads the Items row at call time, so Id must be set before any of them are
 	/// used.
 	/// </summary>
 	class ShopItemModel : IShopItem
@@ -13,19 +13,19 @@ namespace DataCentral
 		{
 		}
 
-		public int Id { get; set; }
+		public int ID { get; set; }
 
 		#region IShopItem implementation
 
-		public float Value
+		public float Price
 		{
 			get
 			{
-				return LocalData.Itemshop[this.Id].consumegold;
+				return LocalData.Items[this.ID].DiamondPrice;
 			}
 		}
 
-		public int Cost
+		public int Qty
 		{
 			get
 			{
@@ -37,25 +37,24 @@ namespace DataCentral
 		{
 			get
 			{
-				return LocalData.Itemshop[this.Id].Commodity;
+				return LocalData.Items[this.ID].Name;
 			}
 		}
 
-		public string Info
+		public string Description
 		{
 			get
 			{
-				return LocalData.Itemshop[this.Id].Describe;
+				return LocalData.Items[this.ID].Description;
 			}
 		}
 
 		public void Buy(PaymentMethod method, Action<JsonObject> action)
 		{
-			// Outside an ItemManager visitor the purchase is dropped and action is never called.
-			var manager = Visitor.Instance as ItemManager;
+			var manager = Visitor.itemManager;
 			if (manager != null)
 			{
-				manager.BuyItem(this.Id, method, -1, action);
+				manager.BuyItem(this.ID, method, -1, action);
 			}
 		}
 
@@ -63,7 +62,7 @@ namespace DataCentral
 	}
 
 	/// <summary>
-	/// Level is the recharge row's type. Buy ignores the payment method.
+	/// Qty is the recharge row's diamond amount. Buy ignores the payment method.
 	/// </summary>
 	class RechargeItemModel : IShopItem
 	{
@@ -71,23 +70,23 @@ namespace DataCentral
 		{
 		}
 
-		public int Id { get; set; }
+		public int ID { get; set; }
 
 		#region IShopItem implementation
 
-		public float Value
+		public float Price
 		{
 			get
 			{
-				return LocalData.Recharge[this.Id].JK_monet;
+				return LocalData.ToneCoins[this.ID].Price;
 			}
 		}
 
-		public int Level
+		public int Qty
 		{
 			get
 			{
-				return LocalData.Recharge[this.Id].type;
+				return LocalData.ToneCoins[this.ID].Amount;
 			}
 		}
 
@@ -95,24 +94,24 @@ namespace DataCentral
 		{
 			get
 			{
-				return LocalData.Recharge[this.Id].Commodity;
+				return LocalData.ToneCoins[this.ID].Name;
 			}
 		}
 
-		public string Info
+		public string Description
 		{
 			get
 			{
-				return LocalData.Recharge[this.Id].Comment;
+				return LocalData.ToneCoins[this.ID].Description;
 			}
 		}
 
 		public void Buy(PaymentMethod method, Action<JsonObject> action)
 		{
-			var manager = Visitor.Instance as ItemManager;
+			var manager = Visitor.itemManager;
 			if (manager != null)
 			{
-				manager.Recharge(this.Id, action);
+				manager.Recharge(this.ID, action);
 			}
 		}
 

@@ -20,7 +20,7 @@ namespace DataCentral
         {
             get
             {
-                // The key depends on alh and bde.ࡁ. Both must hold the same values as when the
+                // The key depends on alh and Items.DeviceID. Both must hold the same values as when the
                 // data was encrypted, or decryption produces wrong output or fails on padding.
                 string package = string.Empty;
                 if (PublicStaticManage.alh != 0)
@@ -28,7 +28,7 @@ namespace DataCentral
                     package = PublicStaticManage.alh.ToString() + "_new";
                 }
 
-                String sImgDir = Visitor.bde.ࡁ + package + "KEY_SALT_PLACEHOLDER";
+                String sImgDir = Visitor.Items.DeviceID + package + "KEY_SALT_PLACEHOLDER";
                 string sTemp = sImgDir;
                 TripleDESCryptoServiceProvider des = new TripleDESCryptoServiceProvider();
                 int length = des.Key.Length;
@@ -62,7 +62,7 @@ namespace DataCentral
                     package = PublicStaticManage.alh.ToString();
                 }
 
-                String sImgDir = Visitor.bde.ࡁ + package + "IV_SALT_PLACEHOLDER";
+                String sImgDir = Visitor.Items.DeviceID + package + "IV_SALT_PLACEHOLDER";
                 string sTemp = sImgDir;
                 TripleDESCryptoServiceProvider des = new TripleDESCryptoServiceProvider();
                 int length = des.IV.Length;
@@ -113,7 +113,13 @@ namespace DataCentral
 			// trailing bytes stay zero.
 			byte[] ret = new byte[value.Length];
 
-			decStream.Read(ret, 0, ret.Length);
+			// Read may return less than asked, so it is called until the stream ends.
+			int read = 0;
+			int n;
+			while (read < ret.Length && (n = decStream.Read(ret, read, ret.Length - read)) > 0)
+			{
+				read += n;
+			}
 			
 			ms.Close();
 			decStream.Close();

@@ -28,7 +28,7 @@ namespace DataCentral
 
         /// <summary>
         /// Keeps only the leading digit, for coarse buckets. 34567 becomes 30000. The loop test is
-        /// &gt; 10, so 10 itself stays 10 and 100 becomes 10.
+        /// &gt; 10, so 10 itself stays 10 and 100 stays 100.
         /// </summary>
         private static int UploadNumber(int i)
         {
@@ -60,9 +60,9 @@ namespace DataCentral
             if (vdic.TryGetValue("success", out ov))
             {
                 string[] names = new string[]{ "ok", "level" };
-                string[] values = new string[]{ LocalData.iapData[id].iapID, Visitor.gameData.level.ToString() };
+                string[] values = new string[]{ Iap.productIds[id], Visitor.StageInfo.Stage.ToString() };
                 UploadEvent("buy1_2", names , values);
-                UploadEvent("buy state1_2", "ok", LocalData.iapData[id].iapID);
+                UploadEvent("buy state1_2", "ok", Iap.productIds[id]);
             }
             else if (vdic.TryGetValue("resultid", out ov))
             {
@@ -70,31 +70,31 @@ namespace DataCentral
 
                 if (eid == EventResultID.IAPCancel)
                 {
-                    UploadEvent("buy state1_2", "cancel", LocalData.iapData[id].iapID);
+                    UploadEvent("buy state1_2", "cancel", Iap.productIds[id]);
                 }
                 else
                 {
-                    UploadEvent("buy state1_2", "err", LocalData.iapData[id].iapID);
+                    UploadEvent("buy state1_2", "err", Iap.productIds[id]);
                 }
             }
         }
         
         void onStartGame(JsonObject o)
         {
-            int level = Visitor.gameData.level;
+            int level = Visitor.StageInfo.Stage;
             PublicStaticManage.LevelEvent(0, level.ToString());
         }
 
         void onGameWin(JsonObject jo)
         {
-            int level = Visitor.gameData.level;
+            int level = Visitor.StageInfo.Stage;
 
             PublicStaticManage.LevelEvent(2, level.ToString());
         }
 
         void onGameLose(JsonObject jo)
         {
-            int level = Visitor.gameData.level;
+            int level = Visitor.StageInfo.Stage;
             PublicStaticManage.LevelEvent(1, level.ToString());
 
         }
@@ -106,7 +106,7 @@ namespace DataCentral
             {
                 ItemType it = (ItemType)((int)oj0);
                 string comefrom = (string)oj1;
-                if (it == ItemType.Gem)
+                if (it == ItemType.ToneCoin)
                 {
                     UploadEvent("diamond give", "give", comefrom);
                 }
@@ -123,7 +123,7 @@ namespace DataCentral
             {
                 ItemType it = (ItemType)((int)oj0);
                 string forwhat = (string)oj1;
-                if (it == ItemType.Gem)
+                if (it == ItemType.ToneCoin)
                 {
                     UploadEvent("diamond", "expend", forwhat);
                 }
@@ -167,7 +167,7 @@ namespace DataCentral
             if (jo.TryGetValue("achievement", out oj))
             {
                 int aid = (int)oj;
-                UploadEvent("achievement", "get", LocalData.achievementData[aid].name);
+                UploadEvent("achievement", "get", LocalData.Achievements[aid].Name);
             }
         }
 
@@ -177,7 +177,7 @@ namespace DataCentral
             if (jo.TryGetValue("achievement", out oj))
             {
                 int aid = (int)oj;
-                UploadEvent("achievement", "receive", LocalData.achievementData[aid].name);
+                UploadEvent("achievement", "receive", LocalData.Achievements[aid].Name);
             }
         }
 
@@ -187,7 +187,7 @@ namespace DataCentral
             if (jo.TryGetValue("achievement", out oj))
             {
                 int aid = (int)oj;
-                UploadEvent("achievement", "share", LocalData.achievementData[aid].name);
+                UploadEvent("achievement", "share", LocalData.Achievements[aid].Name);
             }
         }
 
@@ -200,7 +200,7 @@ namespace DataCentral
                 WeaponItemType itemid = (WeaponItemType)((int)oj1);
                 UploadEvent("weapon", string.Empty + heroid, string.Empty + (int)itemid);
 
-                UploadEvent("weapon", "level" + heroid, string.Empty+Visitor.gameData.level);
+                UploadEvent("weapon", "level" + heroid, string.Empty+Visitor.StageInfo.Stage);
             }
         }
         #endregion

@@ -23,7 +23,7 @@ namespace DataCentral
 		/// Shared by the whole data layer and seeded from the current millisecond, so only 1000
 		/// distinct seeds are possible.
 		/// </summary>
-		internal static Random qt = new Random(DateTime.Now.Millisecond);
+		internal static Random random = new Random(DateTime.Now.Millisecond);
 
 		/// <summary>
 		/// 只提供内部使用的访问者
@@ -39,47 +39,55 @@ namespace DataCentral
 		}
 		public static IDeviceVisitor ࡥ 
 		{
-			get { return Instance.protocol.bej; }
+			get { return Instance.protocol.device; }
 		}
 		
-		public static IAchievementVisitor ࡲ
+		public static IAchievementVisitor Achievements
 		{
-			get { return Instance.protocol.ࡧ; }
+			get { return Instance.protocol.achievement; }
 		}
 
-		public static IItemVisitor bde
+		public static IItemVisitor Items
 		{
-			get { return Instance.protocol.bek; }
+			get { return Instance.protocol.item; }
 		}
 
-		public static IStageVisitor ࡐ
+		public static IStageVisitor StageInfo
 		{
-			get { return Instance.protocol.bel; }
+			get { return Instance.protocol.stageModel; }
 		}
 
-		public static IHeroVisitor ࣇ
+		public static IHeroVisitor PlayerModel
 		{
-			get { return Instance.protocol.bel.ࢻ; }
+			get { return Instance.protocol.stageModel.HeroState; }
 		}
 
-		public static IBarVisitor ࡕ
+		public static IBarVisitor Pub
 		{
-			get { return Instance.protocol.ࡳ; }
+			get { return Instance.protocol.girlManager; }
 		}
 
-		internal static ItemManager bdf
+		internal static ItemManager itemManager
 		{
-			get { return Instance.protocol.bek; }
+			get { return Instance.protocol.item; }
 		}
 
-		internal static StageModel ࢳ
+		internal static StageModel stageData
 		{
-			get { return Instance.protocol.bel; }
+			get { return Instance.protocol.stageModel; }
 		}
 
-		internal static TriggerManager ࠎ
+		internal static TriggerManager triggerManager
 		{
-			get { return Instance.protocol.ࣉ; }
+			get { return Instance.protocol.trigger; }
+		}
+
+		/// <summary>
+		/// Running promotions; a double-recharge promotion doubles the diamonds of a recharge.
+		/// </summary>
+		internal static class Activity
+		{
+			public static bool IsDoubleRecharge;
 		}
 
 		/// <summary>
@@ -94,13 +102,13 @@ namespace DataCentral
                 new UMengEvent();
                 QualityManager.SetQuality();
                 // Low quality or below gets 30, every other level 50.
-                if (QualityManager.GetCurrentQuality() <= GraphicsQuality.Low)
+                if (QualityManager.GetCurrentQuality() <= QualityManager.Quality.Low)
                 {
-                    Visitor.ࡐ.ࡴ = 30;
+                    Visitor.stageData.EnemyManager.MaxQty = 30;
                 }
                 else
                 {
-                    Visitor.ࡐ.ࡴ = 50;
+                    Visitor.stageData.EnemyManager.MaxQty = 50;
                 }
 			}
 		}
@@ -174,7 +182,7 @@ namespace DataCentral
 			}
             // Every message, responses included, also reaches the data collector, after callbacks
             // and any save.
-            instance.protocol.bem.processMessage(type, evt, data);
+            instance.protocol.collect.processMessage(type, evt, data);
         }
 	}
 }

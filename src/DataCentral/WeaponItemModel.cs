@@ -38,15 +38,15 @@ namespace DataCentral
 				switch (this.HeroId)
 				{
 					case 0:
-						return LocalData.szbs;
+						return LocalData.GatlingLevels;
 					case 1:
-						return LocalData.hcbs;
+						return LocalData.ShotgunLevels;
 					case 2:
-						return LocalData.rbbs;
+						return LocalData.HellfireGatlingLevels;
 					case 3:
-						return LocalData.khbs;
+						return LocalData.BazookaLevels;
 					case 5:
-						return LocalData.zrdj;
+						return LocalData.HurricaneBazookaLevels;
 				}
 				throw new NotImplementedException();
 				
@@ -56,7 +56,7 @@ namespace DataCentral
 
 		/// <summary>
 		/// Table-driven types are maxed once no row Level remains. CannonShell is maxed by the
-		/// visitor's GrenadeLv, not Level. HeroSkill is capped at ItemManager.HeroSkillTypeCount.
+		/// visitor's Shell stock, not Level. HeroSkill is capped at the skill's MaxLevel.
 		/// </summary>
 		public bool IsMax
 		{
@@ -79,9 +79,9 @@ namespace DataCentral
 					case WeaponItemType.CannonRadius:
 						return Level >= this.Gatling.Length;
 					case WeaponItemType.CannonShell:
-						return Visitor.Instance.GrenadeLv >= ItemManager.MAXPowerGrenadeLv;
+						return Visitor.Items.Shell >= ItemManager.MAX_SHELL;
 					case WeaponItemType.HeroSkill:
-						return Level >= ItemManager.HeroSkillTypeCount;
+						return Level >= LocalData.Skills[HeroId].MaxLevel;
 				}
 				return false;
 			}
@@ -100,29 +100,29 @@ namespace DataCentral
 				switch (Type)
 				{
 					case WeaponItemType.GunPower:
-						return !IsMax ? Gatling[Level].ItemUpgradeCost : 0;
+						return !IsMax ? Gatling[Level].DamageCost : 0;
 					case WeaponItemType.GunSpeed:
-						return !IsMax ? Gatling[Level].wp : 0;
+						return !IsMax ? Gatling[Level].FireIntervalCost : 0;
 					case WeaponItemType.GunAmmo:
-						return !IsMax ? Gatling[Level].wr : 0;
+						return !IsMax ? Gatling[Level].ClipSizeCost : 0;
 					case WeaponItemType.GunReload:
-						return !IsMax ? Gatling[Level].wt : 0;
+						return !IsMax ? Gatling[Level].ReloadTimeCost : 0;
 
 					case WeaponItemType.CannonPower:
-						return !IsMax ? Gatling[Level].ItemUpgradeCost : 0;
+						return !IsMax ? Gatling[Level].DamageCost : 0;
 					case WeaponItemType.CannonReload:
-						return !IsMax ? Gatling[Level].wt : 0;
+						return !IsMax ? Gatling[Level].ReloadTimeCost : 0;
 					case WeaponItemType.CannonRadius:
-						return !IsMax ? Gatling[Level].Radius : 0;
+						return !IsMax ? Gatling[Level].RadiusCost : 0;
 					case WeaponItemType.CannonShell:
 						// Always reads row 0, so the shell cost does not change with Level.
-						return !IsMax ? Gatling[0].GrenadeBaseCost : 0;
+						return !IsMax ? Gatling[0].CountCost : 0;
 
 					case WeaponItemType.HeroSkill:
 						// baseCost + variableCost * (Level-1)^2.5, truncated to int. Level 1 costs
 						// baseCost. Level 5 adds variableCost * 32, so with variableCost 10 that
 						// is +320.
-						return !IsMax ? LocalData.HeroInfo[HeroId].baseCost + (int)(LocalData.HeroInfo[HeroId].variableCost * Math.Pow((Level - 1), 2.5)) : 0;
+						return !IsMax ? LocalData.Skills[HeroId].BaseCost + (int)(LocalData.Skills[HeroId].CostPerLevel * Math.Pow((Level - 1), 2.5)) : 0;
 
 				}
 
@@ -144,26 +144,26 @@ namespace DataCentral
 				switch (Type)
 				{
 					case WeaponItemType.GunPower:
-						return Gatling[Level-1].AttackValue;
+						return Gatling[Level-1].Damage;
 					case WeaponItemType.GunSpeed:
-						return Gatling[Level-1].ROF;
+						return Gatling[Level-1].FireInterval;
 					case WeaponItemType.GunAmmo:
-						return Gatling[Level-1].MagazineSize;
+						return Gatling[Level-1].ClipSize;
 					case WeaponItemType.GunReload:
 						return Gatling[Level-1].ReloadTime;
 
 					case WeaponItemType.CannonPower:
-						return Gatling[Level-1].AttackValue;
+						return Gatling[Level-1].Damage;
 					case WeaponItemType.CannonReload:
 						return Gatling[Level-1].ReloadTime;
 					case WeaponItemType.CannonRadius:
-						return Gatling[Level-1].BoomSize;
+						return Gatling[Level-1].Radius;
 					case WeaponItemType.CannonShell:
-						return Visitor.Instance.GrenadeLv;
+						return Visitor.Items.Shell;
 
 					case WeaponItemType.HeroSkill:
 						// Level 1 already includes one upgradeAmount on top of baseAttribute.
-						return LocalData.HeroInfo[HeroId].baseAttribute + LocalData.HeroInfo[HeroId].upgradeAmount * Level;
+						return LocalData.Skills[HeroId].BaseValue + LocalData.Skills[HeroId].ValuePerLevel * Level;
 
 
 				}
@@ -183,27 +183,27 @@ namespace DataCentral
 				switch (Type)
 				{
 					case WeaponItemType.GunPower:
-						return !IsMax ? Gatling[Level].AttackValue : 0;
+						return !IsMax ? Gatling[Level].Damage : 0;
 					case WeaponItemType.GunSpeed:
-						return !IsMax ? Gatling[Level].ROF : 0;
+						return !IsMax ? Gatling[Level].FireInterval : 0;
 					case WeaponItemType.GunAmmo:
-						return !IsMax ? Gatling[Level].MagazineSize : 0;
+						return !IsMax ? Gatling[Level].ClipSize : 0;
 					case WeaponItemType.GunReload:
 						return !IsMax ? Gatling[Level].ReloadTime : 0;
 
 					case WeaponItemType.CannonPower:
-						return !IsMax ? Gatling[Level].AttackValue : 0;
+						return !IsMax ? Gatling[Level].Damage : 0;
 					case WeaponItemType.CannonReload:
 						return !IsMax ? Gatling[Level].ReloadTime : 0;
 					case WeaponItemType.CannonRadius:
-						return !IsMax ? Gatling[Level].BoomSize : 0;
+						return !IsMax ? Gatling[Level].Radius : 0;
 					case WeaponItemType.CannonShell:
-						// Not guarded by IsMax. This always adds row 0's GrenadeLvUp to the
-						// current GrenadeLv.
-						return Visitor.Instance.GrenadeLv + Gatling[0].GrenadeLvUp;
+						// Not guarded by IsMax. This always adds row 0's Count to the
+						// current Shell stock.
+						return Visitor.Items.Shell + Gatling[0].Count;
 
 					case WeaponItemType.HeroSkill:
-						return !IsMax ? LocalData.HeroInfo[HeroId].baseAttribute + LocalData.HeroInfo[HeroId].upgradeAmount * (Level + 1) : 0;
+						return !IsMax ? LocalData.Skills[HeroId].BaseValue + LocalData.Skills[HeroId].ValuePerLevel * (Level + 1) : 0;
 				}
 				throw new NotImplementedException();
 			}
@@ -217,26 +217,26 @@ namespace DataCentral
 				switch (Type)
 				{
 					case WeaponItemType.GunPower:
-						return StringList.ItemName[0]; //攻击力
+						return StringList.WeaponName[0]; //攻击力
 					case WeaponItemType.GunSpeed:
-						return StringList.ItemName[1]; //射速
+						return StringList.WeaponName[1]; //射速
 					case WeaponItemType.GunAmmo:
 						// ItemName is not in enum order: ammo is index 3 and reload is index 2.
-						return StringList.ItemName[3]; //弹药
+						return StringList.WeaponName[3]; //弹药
 					case WeaponItemType.GunReload:
-						return StringList.ItemName[2]; //装填
+						return StringList.WeaponName[2]; //装填
 
 					case WeaponItemType.CannonPower:
-						return StringList.ItemName[0]; //攻击力
+						return StringList.WeaponName[0]; //攻击力
 					case WeaponItemType.CannonReload:
-						return StringList.ItemName[2]; //装填
+						return StringList.WeaponName[2]; //装填
 					case WeaponItemType.CannonRadius:
-						return StringList.ItemName[4]; //爆炸半径
+						return StringList.WeaponName[4]; //爆炸半径
 					case WeaponItemType.CannonShell:
-						return StringList.ShopItemName[2]; //终极炮弹
+						return StringList.SalesItemsName[3]; //终极炮弹
 
 					case WeaponItemType.HeroSkill:
-						return LocalData.HeroInfo[HeroId].Name;
+						return LocalData.Skills[HeroId].Name;
 
 					default:
 						return "Error Name";
@@ -254,11 +254,11 @@ namespace DataCentral
 				// the prefixes.
 				if (Type <= WeaponItemType.GunReload)
 				{
-					return StringList.ItemWeaponType[0] + this.Name; //自动
+					return StringList.WeaponType[0] + this.Name; //自动
 				}
 				if (Type <= WeaponItemType.CannonShell)
 				{
-					return StringList.ItemWeaponType[1] + this.Name; //火炮
+					return StringList.WeaponType[1] + this.Name; //火炮
 				}
 				return this.Name;
 			}
@@ -268,7 +268,7 @@ namespace DataCentral
 		{
 			get
 			{
-				string str = LocalData.HeroInfo[HeroId].Info;
+				string str = LocalData.Skills[HeroId].Description;
 				// Only heroes 0–2 have a format, and others throw. Heroes 0 and 1 show Value as a
 				// percentage, so 0.15 gives 15. Hero 2 splits Value into whole and two-digit
 				// parts, so 3.5 gives 3 and 50.
@@ -296,8 +296,7 @@ namespace DataCentral
 
 		public void Upgrade(PaymentMethod method, Action<JsonObject> action)
 		{
-			// Outside an ItemManager visitor nothing happens and action is never called.
-			var manager = Visitor.Instance as ItemManager;
+			var manager = Visitor.itemManager;
 			if (manager != null)
 			{
 				manager.Upgrade(this.Id, this.Type, method, action);

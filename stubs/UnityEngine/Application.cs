@@ -1,4 +1,4 @@
-// Stand-in for Unity's Time, Application, Debug, PlayerPrefs, Resources, Screen and Input. The data and
+// Stand-in for Unity's Time, Application, Debug, PlayerPrefs, Resources and Screen. The data and
 // persistent paths come from the environment variables GAME_DATA_PATH and GAME_PERSISTENT_DATA_PATH,
 // defaulting to folders under the system temp folder. PlayerPrefs persist in a file there.
 using System;
@@ -67,7 +67,7 @@ namespace UnityEngine
         public static void LoadLevel(string name)
         {
             AsyncOperation op = LoadLevelAsync(name);
-            op.frames = 9;
+            op.frames = AsyncOperation.FramesToLoad;
         }
         public static AsyncOperation LoadLevelAsync(string name)
         {
@@ -137,11 +137,18 @@ namespace UnityEngine
 
     public static class Resources
     {
-        /// <summary>No asset is shipped: every load answers a blank placeholder of the asked kind, named by its path.</summary>
-        public static Object Load(string path) => Load(path, typeof(GameObject));
+        static readonly Dictionary<string, Object> placed = new Dictionary<string, Object>();
+        /// <summary>Host: places an asset at a path, standing for what the build ships there.</summary>
+        public static void Place(string path, Object asset) => placed[path] = asset;
+        internal static bool IsPlaced(GameObject g) => placed.Values.Any(a => a == (Object)g || (a as Component)?.gameObject == g);
+
+        /// <summary>No asset is shipped: a load answers the asset the host placed at the path (if of the asked
+        /// kind), else a blank placeholder of the asked kind, named by its path.</summary>
+        public static Object Load(string path) => placed.TryGetValue(path, out Object a) ? a : Load(path, typeof(GameObject));
         public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
         public static Object Load(string path, Type type)
         {
+            if (placed.TryGetValue(path, out Object a) && type.IsInstanceOfType(a)) return a;
             string name = path.Substring(path.LastIndexOf('/') + 1);
             if (type == typeof(GameObject) || type == typeof(Object))
             {

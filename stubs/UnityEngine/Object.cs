@@ -16,7 +16,7 @@ namespace UnityEngine
     {
         internal bool destroyed;
         internal bool persistent;
-        public string name { get; set; }
+        public virtual string name { get; set; }
 
         public static implicit operator bool(Object o) => !ReferenceEquals(o, null) && !o.destroyed;
         public static bool operator ==(Object a, Object b)
@@ -174,6 +174,8 @@ namespace UnityEngine
             get => owner;
             internal set { owner = value; name = value.name; }
         }
+        /// <summary>As Unity: a component's name is its GameObject's name.</summary>
+        public override string name { get => owner != null ? owner.name : base.name; set { if (owner != null) owner.name = value; else base.name = value; } }
         public Transform transform => owner.transform;
         public string tag { get => owner.tag; set => owner.tag = value; }
 

@@ -1,5 +1,6 @@
 // Stand-in for the Unity player's loop: the host steps the game one frame at a time with
-// PlayerLoop.Step(deltaTime). Each frame runs, as Unity does: pending Starts, Update, due Invokes,
+// PlayerLoop.Step(deltaTime). Each frame runs, as Unity does: pending Starts, FixedUpdate (once a
+// frame here) and Update, due Invokes,
 // coroutines, LateUpdate, then the destroys and any level load that is due.
 using System;
 using System.Collections;
@@ -39,8 +40,13 @@ namespace UnityEngine
 
         internal static void Reset()
         {
+            // The old scene's objects are gone (references the game keeps to them, e.g. cached singletons, compare
+            // == null), except the assets the host placed with Resources.Place.
+            foreach (GameObject g in objects)
+                if (!Resources.IsPlaced(g.transform.root.gameObject)) { g.destroyed = true; foreach (Component c in g.components) c.destroyed = true; }
             objects.Clear(); destroyQueue.Clear(); exceptions.Clear(); pendingLoad = null;
             Time.Reset();
+            Input.Reset();
             Application.loadedLevelName = string.Empty;
         }
 
@@ -53,7 +59,8 @@ namespace UnityEngine
             foreach (MonoBehaviour m in Live().ToArray())
                 if (!m.started && m.isActiveAndEnabled) { m.started = true; Call(m, "Start", null, true); }
             foreach (MonoBehaviour m in Live().ToArray())
-                if (m.started && m.isActiveAndEnabled) Call(m, "Update", null);
+                if (m.started && m.isActiveAndEnabled) { Call(m, "FixedUpdate", null); Call(m, "Update", null); }
+            foreach (NavMeshAgent a in Object.FindObjectsOfType(typeof(NavMeshAgent))) if (a.enabled) a.Move();
             foreach (MonoBehaviour m in Live().ToArray())
                 foreach (Invocation i in m.invocations.ToArray())
                 {
@@ -290,14 +297,14 @@ namespace UnityEngine
         public bool allowSceneActivation { get; set; } = true;
         public int priority { get; set; }
 
-        const int FramesToLoad = 10;
+        internal const int FramesToLoad = 10;
         internal void MarkDone() { progress = 1f; isDone = true; }
 
         internal void Tick()
         {
             frames++;
-            progress = Math.Min(0.9f, frames / (float)FramesToLoad);
-            if (frames < FramesToLoad || !allowSceneActivation) return;
+            progress = Math.Min(1f, frames / (float)FramesToLoad);
+            if (frames <= FramesToLoad || !allowSceneActivation) return;
             Scene.pendingLoad = null;
             foreach (GameObject g in Scene.objects.ToArray())
                 if (g.transform.parent == null && !g.persistent) Scene.DestroyNow(g);

@@ -1,0 +1,87 @@
+using System;
+using System.IO;
+using System.Reflection;
+using DataCentral;
+using UnityEngine;
+using Xunit;
+
+public class StartTests
+{
+    /// <summary>A new player process: empty scene, its own data folder, the data layer not yet started.</summary>
+    static string NewProcess(string folder = null)
+    {
+        folder ??= Path.Combine(Path.GetTempPath(), "StartTests", Guid.NewGuid().ToString("N"));
+        Environment.SetEnvironmentVariable("GAME_PERSISTENT_DATA_PATH", folder);
+        typeof(Visitor).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        PlayerLoop.Reset();
+        new GameObject("Iap").AddComponent<Iap>(); // IapLoading's object, there in every scene after the lobby
+        return folder;
+    }
+
+    static SceneLoader LoadingScene()
+    {
+        var loader = new GameObject("Loading").AddComponent<SceneLoader>();
+        loader.progress = new GameObject("Progress").AddComponent<UILabel>();
+        loader.progressBar = new GameObject("Bar").AddComponent<UISlider>();
+        loader.foreground = new GameObject("Foreground");
+        loader.progressground = new GameObject("Progressground");
+        loader.logo = new GameObject("Logo");
+        return loader;
+    }
+
+    static void Record(int gold, int diamonds)
+    {
+        Visitor.Items.LoginRewardCode(ItemType.Money, gold);
+        Visitor.Items.LoginRewardCode(ItemType.ToneCoin, diamonds);
+    }
+
+    [Fact]
+    public void FirstRunWithNoRecordResetsAndLoadsGame()
+    {
+        NewProcess();
+        SceneLoader loader = LoadingScene();
+        UILabel label = loader.progress;
+        for (int i = 0; i < 30 && Application.loadedLevelName == string.Empty; i++) PlayerLoop.Step(0.05f);
+        Assert.Equal("Game", Application.loadedLevelName);
+        Assert.Equal("100%", label.text);
+        Assert.Equal(0, Visitor.Items.Gold);
+        Assert.True(Visitor.Items.Heroes[1].IsLocked);
+    }
+
+    [Fact]
+    public void ARecordSavedIsReadBackByALaterStart()
+    {
+        string folder = NewProcess();
+        Visitor.start();
+        Record(5000, 1000);
+        Visitor.Items.UnlockHero(1, PaymentMethod.ByToneCoin, null);
+        Visitor.Items.Upgrade(0, WeaponItemType.GunPower, PaymentMethod.ByMoney, null);
+        int gold = Visitor.Items.Gold, diamonds = Visitor.Items.Diamond, level = Visitor.Items.HeroWeaponItems(0)[0].Level;
+        Visitor.request(VisitEvent.SaveRecord, null);
+        Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "DoomData")));
+
+        NewProcess(folder);
+        Visitor.start();
+        Assert.Equal((gold, diamonds, false, level), (Visitor.Items.Gold, Visitor.Items.Diamond, Visitor.Items.Heroes[1].IsLocked,
+            Visitor.Items.HeroWeaponItems(0)[0].Level));
+        Assert.True(level > 1 && !Visitor.Items.Heroes[1].IsLocked);
+    }
+
+    [Fact]
+    public void ARecordWhoseBytesWereChangedIsRefusedAndReset()
+    {
+        string folder = NewProcess();
+        Visitor.start();
+        int diamonds = Visitor.Items.Diamond;
+        Record(5000, 1000);
+        Visitor.request(VisitEvent.SaveRecord, null);
+        string file = Path.Combine(folder, "DoomData");
+        byte[] bytes = File.ReadAllBytes(file);
+        bytes[bytes.Length / 2] ^= 0x5a;
+        File.WriteAllBytes(file, bytes);
+
+        NewProcess(folder);
+        Visitor.start();
+        Assert.Equal((diamonds, 0), (Visitor.Items.Diamond, Visitor.Items.Gold));
+    }
+}
