@@ -27,6 +27,10 @@ public class FrameIndexer : MonoBehaviour
     private UINormalFrame mPubFrame;
     private UINormalFrame mPubHelpFrame;
     public Transform mFrameParents;
+    /// <summary>
+    /// The object the alvozo001 button removes (set in the scene).
+    /// </summary>
+    public Transform misGun;
     private TabController tabController;
     private UIPanel sharePanel;
 

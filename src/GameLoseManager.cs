@@ -91,7 +91,7 @@ public class GameLoseManager : MonoBehaviour
         this.heroTabController.onTabSlected = new TabController.OnTabSelected(this.ChooseBuff);
         this.heroTabController.CheckTab(this.heroTabController.tabIndex);
         // The tutorial flag is cleared first, so the tutorial never runs twice. If any hero weapon
-        // has an id above 1, the method returns before the discount call at the end.
+        // has a level above 1, the method returns before the discount call at the end.
         if (DataCentral.Visitor.Items.TutorialStep == 0)
         {
             DataCentral.Visitor.Items.TutorialStep = 4;

@@ -199,6 +199,7 @@ public class GameStage : MonoBehaviour
                     
                     ItemType drapItemType=(ItemType)((int)itemType);
                     int drapItemQty=(int)itemQty;
+                    Visitor.PlayerModel.GainDropItem(drapItemType,drapItemQty);
 
                     BaseEnemy baseEnemy=GetBaseEnemyByIndex((int)enemyIndex);
                     baseEnemy.DrapItem(drapItemType,drapItemQty);
@@ -211,6 +212,7 @@ public class GameStage : MonoBehaviour
                 if (obj.TryGetValue("dropshell", out isdropshell))
                 {
                     GetBaseEnemyByIndex((int)enemyIndex).DrapBuffItem(BuffController.BuffItemShell);
+                    Visitor.PlayerModel.GainDropItem(ItemType.Shell,(int)isdropshell);
                 }
 
             }

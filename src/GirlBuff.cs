@@ -79,11 +79,11 @@ public class GirlBuff : MonoBehaviour
 	}
 	private void Update()
 	{
-		if (Visitor.gameData.mActiveBuff != null)
+		if (Visitor.Pub.CurrentGirl != null)
 		{
 			this.SetIconActive(true);
-			this.sprite.spriteName = "buff_girl_" + (Visitor.gameData.mActiveBuff.fSkillIndex + 1);
-			this.txt.text = this.IntToTime((int)Visitor.gameData.mActiveBuff.iRemainTime);
+			this.sprite.spriteName = "buff_girl_" + (Visitor.Pub.CurrentGirl.ID + 1);
+			this.txt.text = this.IntToTime((int)Visitor.Pub.CurrentGirl.guardTime);
 		}
 		else
 		{

@@ -162,7 +162,7 @@ public class NetWorkManage : MonoBehaviour
         }
         nv.Add("appVersion", "1.0.0");
         nv.Add("appLanguage", "zh");
-        nv.Add("appChannel", PublicStaticManage.appInitChannel.ToString());
+        nv.Add("appChannel", PublicStaticManage.sdkId.ToString());
         nv.Add("deviceType", "android");
         nv.Add("deviceId", SystemInfo.deviceUniqueIdentifier);
         nv.Add("deviceName", SystemInfo.deviceName);

@@ -127,7 +127,7 @@ public class NewTankController : BaseEnemy {
 			LookAtPlayer();
 		}
 
-		if (enemyState == ENEMYSTATE.ENEMY_IDLE)
+		if (enemyState == ENEMYSTATE.ENEMY_MOVE)
 		{
 			if (GameManager.Instance.mapIndex == 0 || GameManager.Instance.mapIndex == 2)
 			{

@@ -12,7 +12,7 @@ public class PubItem : MonoBehaviour
 
     public void InitContent()
     {
-        mGril1.spriteName = "Girl_" + mGirlVisitor.index;
+        mGril1.spriteName = "Girl_" + mGirlVisitor.ID;
         mGril1.MakePixelPerfect();
         mGril1.color = Color.gray;
     }
@@ -30,7 +30,7 @@ public class PubItem : MonoBehaviour
 
     public int getIndex()
     {
-        return mGirlVisitor.index;
+        return mGirlVisitor.ID;
     }
 
     // Update is called once per frame

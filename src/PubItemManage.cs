@@ -59,7 +59,7 @@ public class PubItemManage : MonoBehaviour
 		{
 			addItem(i);
 		}
-		Chance.GetComponentInChildren<UIImageButton>().GetComponentInChildren<UILabel>().text = ConstValue.MeetPrice.ToString();
+		Chance.GetComponentInChildren<UIImageButton>().GetComponentInChildren<UILabel>().text = Visitor.Pub.MeetPrice.ToString();
     }
 	void addItem(IGirlVisitor vo)
 	{
@@ -104,7 +104,7 @@ public class PubItemManage : MonoBehaviour
         if (mLoveFly.activeSelf)
             return;
         
-		if (DataCentral.Visitor.User.TutorialStep == 3)
+		if (DataCentral.Visitor.Items.TutorialStep == 3)
 			Destroy(GameObject.Find("Tutorial_Pub(Clone)"));
         
         int price = ((PubItem)items[selectedIndex]).mGirlVisitor.Gifts[id].Price;
@@ -112,22 +112,23 @@ public class PubItemManage : MonoBehaviour
         {
             if (id == 0)
             {
-                PublicStaticManage.PayItem = PayItemID.MeetFlower;
+                PublicStaticManage.payItemId = PayItemID.MeetFlower;
             }
             else if (id == 1)
             {
-                PublicStaticManage.PayItem = PayItemID.WineHero;
+                PublicStaticManage.payItemId = PayItemID.WineHero;
             }
             else
             {
-                PublicStaticManage.PayItem = PayItemID.AccessoriesHero;
+                PublicStaticManage.payItemId = PayItemID.AccessoriesHero;
             }
             PublicStaticManage.IsGift = true;
             PublicStaticManage.PayPrice = price;
+            waitingPay = true;
             PublicStaticManage.AndroidBuyItem();
         }
         else
-            DataCentral.Visitor.Pub.SendGift(isTutorial, price, (ok,b)=>
+            DataCentral.Visitor.Pub.SendGift(isTutorial, ((PubItem)items[selectedIndex]).mGirlVisitor.Gifts[id].ID, (ok,b)=>
             {
 				if(ok == EventResultID.Success)
 				{
@@ -140,7 +141,7 @@ public class PubItemManage : MonoBehaviour
 				}
 				else
 				{
-					AlertManager.Instance.InitContent(DataCentral.EventResult.Messages[(int)ok]);
+					AlertManager.Instance.InitContent(DataCentral.EventResult.MSGS[(int)ok]);
 				}
             });
     }
@@ -150,12 +151,13 @@ public class PubItemManage : MonoBehaviour
             return;
         if (isMove)
             return;
-		if (DataCentral.Visitor.User.TutorialStep == 2)
+		if (DataCentral.Visitor.Items.TutorialStep == 2)
 			Destroy(GameObject.Find("Tutorial_Pub(Clone)"));
         if (!isTutorial)
         {
             waitingPay = true;
-            PublicStaticManage.PayItem = PayItemID.MeetFlower;
+            PublicStaticManage.payItemId = PayItemID.MeetFlower;
+            PublicStaticManage.IsGift = false;
             PublicStaticManage.AndroidBuyItem();
             return;
         }
@@ -167,7 +169,7 @@ public class PubItemManage : MonoBehaviour
 				BackInfo.gameObject.SetActive(false);
 				MeetInfo.gameObject.SetActive(false); 
 				isMove = true;                   
-				girlIndex = vistor.OrderNo;
+				girlIndex = vistor.ID;
 				foreach (PubItem item in items)
 				{
 					item.setSelect(false);
@@ -188,7 +190,7 @@ public class PubItemManage : MonoBehaviour
 			}
 			else
 			{
-				AlertManager.Instance.InitContent(DataCentral.EventResult.Messages[(int)ok]);
+				AlertManager.Instance.InitContent(DataCentral.EventResult.MSGS[(int)ok]);
 			}
         });
     }
@@ -216,7 +218,7 @@ public class PubItemManage : MonoBehaviour
         moveX = (int)(mGameObject.transform.localPosition.x + girlIndex * 350);
         for (int i = 0; i < items.Count; i++)
         {
-            if (((PubItem)items[i]).mGirlVisitor.OrderNo == girlIndex)
+            if (((PubItem)items[i]).mGirlVisitor.ID == girlIndex)
             {
                 selectedIndex = i;
                 updateGirl((PubItem)items[selectedIndex]);
@@ -262,9 +264,9 @@ public class PubItemManage : MonoBehaviour
                     giftParticle.Play();
                 }
             }
-            girlLove.value = index2 / 100.0f;
-            if (girlLove.value >= 1)
-                girlLove.value = 0;
+            girlLove.sliderValue = index2 / 100.0f;
+            if (girlLove.sliderValue >= 1)
+                girlLove.sliderValue = 0;
         }
     }
     int getHeart(int i)
@@ -289,19 +291,23 @@ public class PubItemManage : MonoBehaviour
         item.setSelect(true);
         GirlInfo.SetActive(true);
         girlName.text = item.mGirlVisitor.Name;
-        girlInfo.text = item.mGirlVisitor.Info;
-        girlSkill.text = item.mGirlVisitor.Skill;
-        girlJobs.text = item.mGirlVisitor.Job;
+        girlInfo.text = item.mGirlVisitor.Description;
+        girlSkill.text = item.mGirlVisitor.buffName;
+        girlJobs.text = item.mGirlVisitor.buffInfo;
         girlLove.gameObject.SetActive(false);
+        foreach (GameObject go in Gift)
+        {
+            go.SetActive(true);
+        }
 
     }
     void showGirlBuff()
     {
-        if (DataCentral.Visitor.Pub.Buff != null)
+        if (DataCentral.Visitor.Pub.CurrentGirl != null)
         {
             mBuffFly.SetActive(true);
-            mBuffFly.GetComponentInChildren<UISprite>().spriteName = "buff_girl_" + (DataCentral.Visitor.Pub.Buff.OrderNo + 1);
-            int buffCount = (int)DataCentral.Visitor.Pub.Buff.EndTimeOffset;
+            mBuffFly.GetComponentInChildren<UISprite>().spriteName = "buff_girl_" + (DataCentral.Visitor.Pub.CurrentGirl.ID + 1);
+            int buffCount = (int)DataCentral.Visitor.Pub.CurrentGirl.guardTime;
             UILabel label = mBuffFly.GetComponentInChildren<UILabel>();
             label.text = Second2Time(buffCount);
             if ( buffCount <= 30)
@@ -348,7 +354,7 @@ public class PubItemManage : MonoBehaviour
             {
                 secStr = sec.ToString();
             }
-            return minStr + split + secStr;
+            return hour + split + minStr + split + secStr;
         }
     }
     void LoveFly(int i)
@@ -369,6 +375,8 @@ public class PubItemManage : MonoBehaviour
         giftLoved = true;
         mLoveFly.SetActive(false);
         updateGirl((PubItem)items[selectedIndex]);
+        girlLove.gameObject.SetActive(true);
+        moveCount = getHeart(((PubItem)items[selectedIndex]).mGirlVisitor.Favor);
         foreach (GameObject go in Gift)
         {
             go.SetActive(false);
@@ -393,7 +401,7 @@ public class PubItemManage : MonoBehaviour
     }
 	void setTutorial(int step)
 	{
-		if (DataCentral.Visitor.User.TutorialStep != step)
+		if (DataCentral.Visitor.Items.TutorialStep != step)
 			return;
 		isTutorial = true;
 		switch (step)
@@ -438,11 +446,11 @@ public class PubItemManage : MonoBehaviour
     }
     void alvozoUpdate()
     {
-        if (!PublicStaticManage.PaySuccess)
+        if (!PublicStaticManage.isPaySucceeded)
         {
             return;
         }
-        PublicStaticManage.PaySuccess = false;
+        PublicStaticManage.isPaySucceeded = false;
         QualityManager.CFDebug("alvozo Update!!!" + PublicStaticManage.PayPrice);
         if (waitingPay)
         {
@@ -455,7 +463,7 @@ public class PubItemManage : MonoBehaviour
         if (PublicStaticManage.IsGift)
         {
 
-            DataCentral.Visitor.Pub.SendGift(true, PublicStaticManage.PayPrice, (ok,b)=>
+            DataCentral.Visitor.Pub.SendGift(true, ((PubItem)items[selectedIndex]).mGirlVisitor.Gifts[giftIndex].ID, (ok,b)=>
             {
 				if(ok == EventResultID.Success)
 				{
@@ -468,7 +476,7 @@ public class PubItemManage : MonoBehaviour
 				}
 				else
 				{
-					AlertManager.Instance.InitContent(DataCentral.EventResult.Messages[(int)ok]);
+					AlertManager.Instance.InitContent(DataCentral.EventResult.MSGS[(int)ok]);
 				}
             });
         }
@@ -482,7 +490,7 @@ public class PubItemManage : MonoBehaviour
 					BackInfo.gameObject.SetActive(false);
 					MeetInfo.gameObject.SetActive(false);
 					isMove = true;
-					girlIndex = vistor.OrderNo;
+					girlIndex = vistor.ID;
 					foreach (PubItem item in items)
 					{
 						item.setSelect(false);
@@ -502,7 +510,7 @@ public class PubItemManage : MonoBehaviour
 				}
 				else
 				{
-					AlertManager.Instance.InitContent(DataCentral.EventResult.Messages[(int)ok]);
+					AlertManager.Instance.InitContent(DataCentral.EventResult.MSGS[(int)ok]);
 				}
             });
         }

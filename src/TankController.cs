@@ -17,11 +17,11 @@ public class TankController : BaseEnemy
     bool m_IsVip;
 
     /// <summary>
-    /// base.EnemyInit is not called here. The rest rotation is taken from the tower's current
-    /// rotation on each init.
+    /// The rest rotation is taken from the tower's current rotation on each init.
     /// </summary>
     protected override void EnemyInit()
     {
+        base.EnemyInit();
         m_Boom.enabled = false;
         m_Collider = GetComponent<BoxCollider>();
         m_BeginTowerRot = m_Tower.rotation;
@@ -30,6 +30,12 @@ public class TankController : BaseEnemy
     void Start()
     {
 
+    }
+
+    protected override void Update()
+    {
+        base.Update();
+        LookAtPlayer();
     }
 
     void TankInit()

@@ -7,8 +7,8 @@ public class TankTrigger : MonoBehaviour
 	
 	private void OnTriggerEnter(Collider obj)
 	{
-		// Only an idle enemy is stopped. Its controller turns ENEMY_STOP into shooting.
-		if (baseEnemy.enemyState != ENEMYSTATE.ENEMY_IDLE)
+		// Only a moving enemy is stopped. Its controller turns ENEMY_STOP into shooting.
+		if (baseEnemy.enemyState != ENEMYSTATE.ENEMY_MOVE)
 		{
 			return;
 		}

@@ -3,7 +3,7 @@ using System.Collections;
 using SimpleJson;
 
 /// <summary>
-/// One page of the pub and level tutorial per visit, picked by the saved PubTeachIndex, followed by
+/// One page of the pub and level tutorial per visit, picked by the saved tutorial step (Items.TutorialStep), followed by
 /// a rating prompt and a paid revive prompt.
 /// </summary>
 public class TutorialPubController : MonoBehaviour {
@@ -30,46 +30,46 @@ public class TutorialPubController : MonoBehaviour {
 	void Start ()
     {
         m_LightTipPrefab.SetActive(false);
-        QualityManager.CFDebug("DataCentral.Visitor.Items.PubTeachIndex = " + DataCentral.Visitor.Items.PubTeachIndex);
+        QualityManager.CFDebug("DataCentral.Visitor.Items.TutorialStep = " + DataCentral.Visitor.Items.TutorialStep);
         // Each case shows the page for the saved index and advances the index, so the next load
         // shows the next page. Case 1 skips ahead by two, so page 2 is never reached through this
         // path.
-        switch(DataCentral.Visitor.Items.PubTeachIndex)
+        switch(DataCentral.Visitor.Items.TutorialStep)
         {
             case 0:
-                m_TurObjs[DataCentral.Visitor.Items.PubTeachIndex].SetActive(true);
-                DataCentral.Visitor.Items.PubTeachIndex++;
+                m_TurObjs[DataCentral.Visitor.Items.TutorialStep].SetActive(true);
+                DataCentral.Visitor.Items.TutorialStep++;
                 break;
             case 1:
-                SetLightTipPos((int)DataCentral.Visitor.Items.PubTeachIndex);
-                m_TurObjs[DataCentral.Visitor.Items.PubTeachIndex].SetActive(true);
-                DataCentral.Visitor.Items.PubTeachIndex+=2;
+                SetLightTipPos((int)DataCentral.Visitor.Items.TutorialStep);
+                m_TurObjs[DataCentral.Visitor.Items.TutorialStep].SetActive(true);
+                DataCentral.Visitor.Items.TutorialStep+=2;
                 
                 break;
             case 2:
-                SetLightTipPos((int)DataCentral.Visitor.Items.PubTeachIndex);
-                m_TurObjs[DataCentral.Visitor.Items.PubTeachIndex].SetActive(true);
-                DataCentral.Visitor.Items.PubTeachIndex++;
+                SetLightTipPos((int)DataCentral.Visitor.Items.TutorialStep);
+                m_TurObjs[DataCentral.Visitor.Items.TutorialStep].SetActive(true);
+                DataCentral.Visitor.Items.TutorialStep++;
                 break;
             case 3:
-                SetLightTipPos((int)DataCentral.Visitor.Items.PubTeachIndex);
+                SetLightTipPos((int)DataCentral.Visitor.Items.TutorialStep);
                 
-                m_TurObjs[DataCentral.Visitor.Items.PubTeachIndex].SetActive(true);
-                DataCentral.Visitor.Items.PubTeachIndex++;
+                m_TurObjs[DataCentral.Visitor.Items.TutorialStep].SetActive(true);
+                DataCentral.Visitor.Items.TutorialStep++;
                 break;
             case 4:
-                m_TurObjs[DataCentral.Visitor.Items.PubTeachIndex].SetActive(true);
-                DataCentral.Visitor.Items.PubTeachIndex++;
+                m_TurObjs[DataCentral.Visitor.Items.TutorialStep].SetActive(true);
+                DataCentral.Visitor.Items.TutorialStep++;
                 break;
             case 5:
-                SetLightTipPos((int)DataCentral.Visitor.Items.PubTeachIndex);
-                m_TurObjs[DataCentral.Visitor.Items.PubTeachIndex].SetActive(true);
-                DataCentral.Visitor.Items.PubTeachIndex++;
+                SetLightTipPos((int)DataCentral.Visitor.Items.TutorialStep);
+                m_TurObjs[DataCentral.Visitor.Items.TutorialStep].SetActive(true);
+                DataCentral.Visitor.Items.TutorialStep++;
                 break;
             case 6:
-                SetLightTipPos((int)DataCentral.Visitor.Items.PubTeachIndex);
-                m_TurObjs[DataCentral.Visitor.Items.PubTeachIndex].SetActive(true);
-                DataCentral.Visitor.Items.PubTeachIndex++;
+                SetLightTipPos((int)DataCentral.Visitor.Items.TutorialStep);
+                m_TurObjs[DataCentral.Visitor.Items.TutorialStep].SetActive(true);
+                DataCentral.Visitor.Items.TutorialStep++;
                 break;
             case 7:
                 m_Evaluation.SetActive(true);
@@ -87,8 +87,8 @@ public class TutorialPubController : MonoBehaviour {
                 m_rect.transform.localScale = new Vector3(m_rect.transform.localScale.x, m_rect.transform.localScale.y + 100, m_rect.transform.localScale.z);
                 return;
             default:
-                m_TurObjs[DataCentral.Visitor.Items.PubTeachIndex].SetActive(true);
-                DataCentral.Visitor.Items.PubTeachIndex++;
+                m_TurObjs[DataCentral.Visitor.Items.TutorialStep].SetActive(true);
+                DataCentral.Visitor.Items.TutorialStep++;
                 break;
         }
 	}
@@ -137,7 +137,7 @@ public class TutorialPubController : MonoBehaviour {
 
     void OnYes()
     {
-        DataCentral.Visitor.Items.IsScore = true;
+        DataCentral.Visitor.Items.RatingDone = true;
 
         // The rating reward of 5 is credited before the store page opens, whether or not the
         // player actually leaves a rating.
@@ -150,8 +150,6 @@ public class TutorialPubController : MonoBehaviour {
     void OnCancel()
     {
         destroy();
-        // Copies the stage tutorial value into TutorialIndex when the player declines to rate.
-        DataCentral.Visitor.Items.TutorialIndex = DataCentral.Visitor.Stage.Tutorial;
     }
     
     void OnYesRelive()
@@ -159,13 +157,13 @@ public class TutorialPubController : MonoBehaviour {
         // This flag is set so alvozoUpdate only handles pay results that started from this prompt.
         isByDiamond = true;
 
-            PublicStaticManage.m_PayData = PayItemID.Revive;
+            PublicStaticManage.payItemId = PayItemID.Revive;
             PublicStaticManage.goAndroidPay();
     }
 
     void OnCancelRelive()
     {
-        DataCentral.Visitor.Stage.Status.CancelRelive(null);
+        DataCentral.Visitor.PlayerModel.CancelRelive(null);
             destroy();
             GameManager.GameResume();
     }
@@ -187,7 +185,7 @@ public class TutorialPubController : MonoBehaviour {
     {
         // Resuming has to happen before the HUD handler runs, because that handler restricts
         // buttons on a running game.
-        if (resume) DataCentral.Visitor.Stage.ResumeGame(null);
+        if (resume) DataCentral.Visitor.StageInfo.ResumeGame(null);
 
         if (HUDBtnClick != null)
         {
@@ -199,15 +197,15 @@ public class TutorialPubController : MonoBehaviour {
     {
         // TutorialStep 2, 3 and 4 are the ends of the first, second and third rounds; other values
         // show nothing.
-        if(DataCentral.Visitor.Stage.TutorialStep == 2)
+        if(DataCentral.Visitor.StageInfo.CurrentRush == 2)
         {
             FirsrRoundOver();
         }
-        else if(DataCentral.Visitor.Stage.TutorialStep == 3)
+        else if(DataCentral.Visitor.StageInfo.CurrentRush == 3)
         {
             SecondRoundOver();
         }
-        else if(DataCentral.Visitor.Stage.TutorialStep == 4)
+        else if(DataCentral.Visitor.StageInfo.CurrentRush == 4)
         {
             ThirdRoundOver();
         }
@@ -225,7 +223,7 @@ public class TutorialPubController : MonoBehaviour {
     void FirsrRoundOver()
     {
         CallTutorialBtn(TutorialName.GunFire);
-        DataCentral.Visitor.Stage.PauseGame(null);
+        DataCentral.Visitor.StageInfo.PauseGame(null);
         m_BackGround.SetActive(true);
         m_TurObjs[3].SetActive(true);
     }
@@ -240,7 +238,7 @@ public class TutorialPubController : MonoBehaviour {
         m_BackGround.SetActive(true);
         m_TurObjs[6].SetActive(true);
         CallHUDBtn(HUDBTNNAME.LEVELUP, true);
-        DataCentral.Visitor.Stage.PauseGame(null);
+        DataCentral.Visitor.StageInfo.PauseGame(null);
     }
 
     public void SetLightTipPos(int index)
@@ -283,7 +281,7 @@ public class TutorialPubController : MonoBehaviour {
     {
         if (Input.GetKeyUp(KeyCode.Escape))
         {
-            switch (DataCentral.Visitor.Items.PubTeachIndex)
+            switch (DataCentral.Visitor.Items.TutorialStep)
             {
                 case 0:
                     break;
@@ -325,7 +323,7 @@ public class TutorialPubController : MonoBehaviour {
     {
         // The payment callback fires for every purchase, so both the completion flag and
         // isByDiamond are checked, and the flag is cleared before the server call.
-        if (!PublicStaticManage.m_IsComplete) return;
+        if (!PublicStaticManage.isPaySucceeded) return;
 
         QualityManager.CFDebug("alvozo Update!!!");
 
@@ -340,9 +338,9 @@ public class TutorialPubController : MonoBehaviour {
 
             // A revive counts either as a direct Revive purchase or as a special item whose id is
             // Revive.
-            if (PublicStaticManage.m_PayData == PayItemID.Speacial && PublicStaticManage.m_SpeacialItemID == SpeacialItemID.Revive || PublicStaticManage.m_PayData == PayItemID.Revive)
+            if (PublicStaticManage.payItemId == PayItemID.Speacial && PublicStaticManage.specialItemId == SpeacialItemID.Revive || PublicStaticManage.payItemId == PayItemID.Revive)
             {
-                DataCentral.Visitor.Stage.Status.Relive(
+                DataCentral.Visitor.PlayerModel.Relive(
                     (JsonObject jsonObject) =>
                     {
                         // A reply without "success" carries a resultid; CoinNotEnough opens the
@@ -360,16 +358,16 @@ public class TutorialPubController : MonoBehaviour {
                             }
                             else
                             {
-                                AlertManager.Instance.InitContent(DataCentral.EventResult.EventResultCode[(int)id]);
+                                AlertManager.Instance.InitContent(DataCentral.EventResult.MSGS[(int)id]);
                             }
                         }
                         else
                         {
                             // Clearing m_IsComplete stops the same purchase from being applied
                             // twice.
-                            PublicStaticManage.m_IsComplete = false;
+                            PublicStaticManage.isPaySucceeded = false;
                             GameManager.GameResume();
-                            DataCentral.Visitor.Stage.ResumeGame((JsonObject result) => { });
+                            DataCentral.Visitor.StageInfo.ResumeGame((JsonObject result) => { });
 
                             
                             if (PublicStaticManage.m_IsSpeAll)

@@ -25,6 +25,10 @@ namespace DataCentral
         /// </summary>
         public readonly static int WEAPONLEVELMAX = 2;
         /// <summary>
+        /// 解锁关卡的等级 From this level on the full version must be unlocked (ReliveManage)
+        /// </summary>
+        public readonly static int LevelUnlockLimit = 11;
+        /// <summary>
         /// 使用钻石购买子弹量 the conversion rate of diamond to bullet
         /// </summary>
         public readonly static int CONVERTDIAMONDTOKILL = 10000;

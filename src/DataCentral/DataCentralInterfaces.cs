@@ -110,6 +110,8 @@ namespace DataCentral
         string Greeting { get; }
         int buffId { get; }
         float guardTime { get; }
+        string buffName { get; }
+        string buffInfo { get; }
     }
 
     public interface IHeroItem
@@ -178,6 +180,7 @@ namespace DataCentral
         int RedoRecharge(int item);
         string PlayerName { get; set; }
         int Stage { get; }
+        int adAwardBegin { get; set; }
         bool TutorialFinished { get; set; }
         bool IsNewPlayer { get; }
         bool RatingDone { get; set; }
@@ -315,6 +318,7 @@ namespace DataCentral
         float attack { get; }
         int capacity { get; }
         int bulletQty { get; }
+        float RocketPrice { get; }
         void OnUpgrade();
         EventResultID SetFire(bool fire);
         EventResultID Reload();

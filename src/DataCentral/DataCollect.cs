@@ -379,7 +379,7 @@ namespace DataCentral
         /// <summary>
         /// How many of this item the package holds, over its three item slots.
         /// </summary>
-        private static int PackageItemQty(int package, ItemType type)
+        internal static int PackageItemQty(int package, ItemType type)
         {
             LocalData.PackageData data = LocalData.Packages[package];
             int qty = 0;

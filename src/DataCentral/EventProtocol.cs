@@ -82,7 +82,8 @@ namespace DataCentral
                 case VisitEvent.HitHero:        mStageModel.HeroModel.OnBeHit(msgid, attr);          break;
                 case VisitEvent.BombHero:        mStageModel.HeroModel.OnBeBomb(msgid, attr);          break;
                 case VisitEvent.Relive:         mStageModel.HeroModel.OnRelive(msgid, attr);          break;
-                case VisitEvent.CancelRelive:   mStageModel.OnGameLose();  break;
+                case VisitEvent.CancelRelive:   mStageModel.OnGameLose(); attr.Add("success", true);
+                    Visitor.processMessage(MessageType.Response, msgid, evt, attr);  break;
                 case VisitEvent.HitEnemy:       mStageModel.EnemyManager.OnHitEnemy(msgid, attr);       break;
                 case VisitEvent.EnemyReachTarget: mStageModel.EnemyManager.OnReachTarget(msgid, attr); break;
                 case VisitEvent.EnemyRemoved:   mStageModel.EnemyManager.OnRemove(msgid, attr);       break;            

@@ -667,6 +667,14 @@ namespace DataCentral
 		}
 
 		/// <summary>
+		/// 枪械价格（RocketEmitter 交给炮弹）
+		/// </summary>
+		public float RocketPrice
+		{
+			get { return LocalData.Weapons[gunItemId].Cost; }
+		}
+
+		/// <summary>
 		/// 枪械的使用状态
 		/// </summary>
 		public WeaponStatus weaponStatus

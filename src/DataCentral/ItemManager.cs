@@ -149,17 +149,17 @@ namespace DataCentral
 					if (_MONEYS.value < MAX_MONEY)
 						return true;
 				}
-				if (packageData.ItemCount1 > 0)		//炮火加固 炮弹
+				if (DataCollect.PackageItemQty(LocalData.Items[index].PackageId, ItemType.Shell) > 0)		//炮火加固 炮弹
 				{
 					if (_SHELLS.value < MAX_SHELL)
 						return true;
 				}
-				if (packageData.ItemCount2 > 0)		//大炸弹 炸弹
+				if (DataCollect.PackageItemQty(LocalData.Items[index].PackageId, ItemType.Bomb) > 0)		//大炸弹 炸弹
 				{
 					if (_BOMBS.value < MAX_BOMB)
 						return true;
 				}
-				if (packageData.ItemCount3 > 0)		//医药包
+				if (DataCollect.PackageItemQty(LocalData.Items[index].PackageId, ItemType.MedKits) > 0)		//医药包
 				{
 					if (_MEDKITS.value < MAX_MEDKIT)
 						return true;
@@ -998,6 +998,11 @@ namespace DataCentral
 		/// 登录会话 The login session of the game server, not saved.
 		/// </summary>
 		public string AccessToken { get; set; }
+
+		/// <summary>
+		/// The ad award counter of this session, not saved; the start screen resets it each time it shows.
+		/// </summary>
+		public int adAwardBegin { get; set; }
 
 		public string UserToken { get; set; }
 

@@ -126,7 +126,7 @@ namespace UnityEngine
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
             foreach (Component c in components.ToArray())
-                if (c is MonoBehaviour m && m.isActiveAndEnabled) Scene.Call(m, methodName, value);
+                if (c is MonoBehaviour m && m.gameObject.activeInHierarchy) Scene.Call(m, methodName, value);
         }
         public void SendMessageUpwards(string methodName) => SendMessageUpwards(methodName, null);
         public void SendMessageUpwards(string methodName, object value) => SendMessageUpwards(methodName, value, SendMessageOptions.RequireReceiver);

@@ -40,10 +40,10 @@ namespace UnityEngine
 
         internal static void Reset()
         {
-            // The old scene's objects are gone (references the game keeps to them, e.g. cached singletons, compare
-            // == null), except the assets the host placed with Resources.Place.
-            foreach (GameObject g in objects)
-                if (!Resources.IsPlaced(g.transform.root.gameObject)) { g.destroyed = true; foreach (Component c in g.components) c.destroyed = true; }
+            // The old scene's objects are destroyed as a level change does (OnDisable, OnDestroy; references the
+            // game keeps to them compare == null), except the assets the host placed with Resources.Place.
+            foreach (GameObject g in objects.ToArray())
+                if (g.transform.parent == null && !Resources.IsPlaced(g)) DestroyNow(g);
             objects.Clear(); destroyQueue.Clear(); exceptions.Clear(); pendingLoad = null;
             Time.Reset();
             Input.Reset();

@@ -1,23 +1,11 @@
 using System;
 using System.IO;
-using System.Reflection;
 using DataCentral;
 using UnityEngine;
 using Xunit;
 
 public class StartTests
 {
-    /// <summary>A new player process: empty scene, its own data folder, the data layer not yet started.</summary>
-    static string NewProcess(string folder = null)
-    {
-        folder ??= Path.Combine(Path.GetTempPath(), "StartTests", Guid.NewGuid().ToString("N"));
-        Environment.SetEnvironmentVariable("GAME_PERSISTENT_DATA_PATH", folder);
-        typeof(Visitor).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-        PlayerLoop.Reset();
-        new GameObject("Iap").AddComponent<Iap>(); // IapLoading's object, there in every scene after the lobby
-        return folder;
-    }
-
     static SceneLoader LoadingScene()
     {
         var loader = new GameObject("Loading").AddComponent<SceneLoader>();
@@ -38,7 +26,7 @@ public class StartTests
     [Fact]
     public void FirstRunWithNoRecordResetsAndLoadsGame()
     {
-        NewProcess();
+        TestHost.NewProcess();
         SceneLoader loader = LoadingScene();
         UILabel label = loader.progress;
         for (int i = 0; i < 30 && Application.loadedLevelName == string.Empty; i++) PlayerLoop.Step(0.05f);
@@ -51,7 +39,7 @@ public class StartTests
     [Fact]
     public void ARecordSavedIsReadBackByALaterStart()
     {
-        string folder = NewProcess();
+        string folder = TestHost.NewProcess();
         Visitor.start();
         Record(5000, 1000);
         Visitor.Items.UnlockHero(1, PaymentMethod.ByToneCoin, null);
@@ -60,7 +48,7 @@ public class StartTests
         Visitor.request(VisitEvent.SaveRecord, null);
         Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "DoomData")));
 
-        NewProcess(folder);
+        TestHost.NewProcess(folder);
         Visitor.start();
         Assert.Equal((gold, diamonds, false, level), (Visitor.Items.Gold, Visitor.Items.Diamond, Visitor.Items.Heroes[1].IsLocked,
             Visitor.Items.HeroWeaponItems(0)[0].Level));
@@ -70,7 +58,7 @@ public class StartTests
     [Fact]
     public void ARecordWhoseBytesWereChangedIsRefusedAndReset()
     {
-        string folder = NewProcess();
+        string folder = TestHost.NewProcess();
         Visitor.start();
         int diamonds = Visitor.Items.Diamond;
         Record(5000, 1000);
@@ -80,7 +68,7 @@ public class StartTests
         bytes[bytes.Length / 2] ^= 0x5a;
         File.WriteAllBytes(file, bytes);
 
-        NewProcess(folder);
+        TestHost.NewProcess(folder);
         Visitor.start();
         Assert.Equal((diamonds, 0), (Visitor.Items.Diamond, Visitor.Items.Gold));
     }
