@@ -10,7 +10,6 @@ using Xunit;
 // buttons, the settings panel and the sound followers, on objects as the scenes hold them.
 public class EndOfStageTests
 {
-    static readonly string Dir = Path.Combine(Path.GetTempPath(), "eos-" + Guid.NewGuid().ToString("N"));
     readonly List<string> on = new List<string>(), off = new List<string>();
     FrameDirector director;
     GameObject uiRoot;
@@ -18,8 +17,7 @@ public class EndOfStageTests
     // A fresh scene of the level on a clean record and clean preferences, no stage running.
     static void Begin(string level = "Game")
     {
-        Environment.SetEnvironmentVariable("GAME_PERSISTENT_DATA_PATH", Dir);
-        PlayerLoop.Reset(); AndroidActivity.Reset(); PlayerPrefs.Reload(); PlayerPrefs.DeleteAll();
+        TestHost.NewProcess(); AndroidActivity.Reset(); PlayerPrefs.Reload(); PlayerPrefs.DeleteAll();
         Application.LoadLevel(level); Frames(11);
         new GameObject("Iap").AddComponent<Iap>();
         Visitor.start(); Visitor.clear(); Visitor.StageInfo.OnUpdate(0.01f);
