@@ -27,33 +27,33 @@ public class AchievenmentItemManager : MonoBehaviour
 
     public void InitContent()
     {
-        nameLabel.text = itemData.name;
-        descriptionLabel.text = itemData.desc;
+        nameLabel.text = itemData.Name;
+        descriptionLabel.text = itemData.Description;
         UpdateContent();
     }
 
     public void UpdateContent()
     {
-        if (itemData.isFinished == false)
+        if (itemData.IsCompleted == false)
         {
             progressBar.gameObject.SetActive(true);
             RecieveRewardButton.SetActive(false);
             // Cast to float avoids integer division; stepTotal 0 gives NaN or infinity.
-            progressBar.sliderValue = (float)itemData.stepNow / itemData.stepTotal;
-            progressValue.text = itemData.stepNow.ToString()+"/"+itemData.stepTotal.ToString();
+            progressBar.sliderValue = (float)itemData.Progress / itemData.Target;
+            progressValue.text = itemData.Progress.ToString()+"/"+itemData.Target.ToString();
         }
         else
         {
             progressBar.gameObject.SetActive(false);
             RecieveRewardButton.SetActive(true);
         }
-        medalImage.spriteName = itemData.icon;
+        medalImage.spriteName = itemData.Icon;
 
         // Sprite stays unchanged for reward types not in the switch.
-        if (itemData.rewardType != ItemType.Null)
+        if (itemData.AwardItem != ItemType.Null)
         {
             RewardObject.SetActive(true);
-            switch (itemData.rewardType)
+            switch (itemData.AwardItem)
             {
                 case ItemType.ToneCoin:
                     rewardImage.spriteName = "IconDiamond";
@@ -71,7 +71,7 @@ public class AchievenmentItemManager : MonoBehaviour
                     rewardImage.spriteName = "IconBlood Box";
                     break;
             }
-            rewardNumber.text = itemData.rewardCount.ToString();
+            rewardNumber.text = itemData.AwardQty.ToString();
             rewardImage.MakePixelPerfect();
         }
 
@@ -81,12 +81,12 @@ public class AchievenmentItemManager : MonoBehaviour
     {
         // The reply is reported by key: "success" plays the sound, otherwise "failed" is read and
         // must be present.
-        Visitor.instance.ReceiveAwards(itemData.id, delegate(JsonObject result)
+        Visitor.Achievements.ReceiveAwards(itemData.ID, delegate(JsonObject result)
         {
             if (result.ContainsKey("success"))
             {
                 QualityManager.CFDebug("AchievenmentItemManager: success");
-                NGUITools.PlaySound(AudioIndexer.instance.achievementGet);
+                NGUITools.PlaySound(AudioIndexer.Instance.achievementGet);
             }
             else
             {

@@ -22,21 +22,21 @@ public class ClosedAchievementItemManager : MonoBehaviour
 	{
 		itemData = data;
 		
-		nameLabel.text = data.name;
-		medalImage.spriteName = data.image;
-		gold.SetActive(!data.rewarded);
+		nameLabel.text = data.Name;
+		medalImage.spriteName = data.Icon;
+		gold.SetActive(!data.IsAcquired);
 		
 		gold.gameObject.SetActive(false);
-		shareImage.gameObject.SetActive(QualityManager.CanShare);
-		shareButton.GetComponent<BoxCollider>().enabled = QualityManager.CanShare;
+		shareImage.gameObject.SetActive(QualityManager.isShowToast);
+		shareButton.GetComponent<BoxCollider>().enabled = QualityManager.isShowToast;
 
 	}
 	
 	void OnShareClicked(GameObject go)
 	{		
 		QualityManager.CFDebug("share clicked");
-		FrameIndexer.instance.shareUnit.gameObject.SetActive(true);
-		FrameIndexer.instance.shareUnit.GetComponent<ShareManager>().InitContent(itemData);
+		FrameIndexer.Instance.SharePanel.gameObject.SetActive(true);
+		FrameIndexer.Instance.SharePanel.GetComponent<ShareManager>().InitContent(itemData);
 	}
 	
 	void UpdateContent()
@@ -45,7 +45,7 @@ public class ClosedAchievementItemManager : MonoBehaviour
 	
 	public void onReward(bool success, IAchievementItem item)
 	{
-		if(success && itemData.id == item.id)
+		if(success && itemData.ID == item.ID)
 		{
 			gold.SetActive(false);
 		}

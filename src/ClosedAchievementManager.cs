@@ -9,7 +9,7 @@ public class ClosedAchievementManager : MonoBehaviour
 	{
 		UpdateContent();
 		
-		Visitor.Instance.on(VisitEvent.AchievementClosed, (response)=>{
+		Visitor.on(VisitEvent.AchievementClosed, (response)=>{
 			QualityManager.CFDebug("Add new completed achievement");
 			UpdateContent();
 		});
@@ -20,7 +20,7 @@ public class ClosedAchievementManager : MonoBehaviour
 	{
 		DeleteItem();
 		
-		foreach(IAchievementItem item in  DataCentral.Visitor.Instance.achivementHelper.closedAchievement)
+		foreach(IAchievementItem item in  DataCentral.Visitor.Achievements.CompletedItems)
 		{
 			GameObject itemObject = NGUITools.AddChild(this.gameObject, Resources.Load("UI/Achievement/Achievement") as GameObject);
 			ClosedAchievementItemManager manager;

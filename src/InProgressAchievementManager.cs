@@ -22,7 +22,7 @@ public class InProgressAchievementManager : MonoBehaviour {
 	
 	void UpdateContent() {
 		DeleteItem();
-		foreach(var item in DataCentral.Visitor.achievementManager.Items ) {			
+		foreach(var item in DataCentral.Visitor.Achievements.InProcessItems ) {			
 			var go = NGUITools.AddChild(gameObject, Resources.Load("UI/Achievement/Mission") as GameObject);
 			AchievenmentItemManager manager = go.GetComponent<AchievenmentItemManager>();
 			manager.itemData = item;

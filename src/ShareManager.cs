@@ -18,6 +18,7 @@ public class ShareManager : MonoBehaviour {
   void Start () 
   {
     UIEventListener.Get(sinaButton.gameObject).onClick = OnSinaClicked;
+    UIEventListener.Get(weixinButton.gameObject).onClick = OnWeixinClicked;
 
     medalReward.SetActive(false);
     Invoke("Swap",1.0f);
@@ -36,41 +37,41 @@ public class ShareManager : MonoBehaviour {
   	public void InitContent(DataCentral.IAchievementItem item)
     {
         currentItem = item;
-        medalImage.spriteName =  currentItem.ImageName;
-        medalName.text = currentItem.Title;
+        medalImage.spriteName =  currentItem.Icon;
+        medalName.text = currentItem.Name;
         medalReward.SetActive(!currentItem.IsAcquired);
         reward.SetActive(!currentItem.IsAcquired);
     }
     void OnSinaClicked(GameObject go) {
         QualityManager.CFDebug("share sina");
         bool isShareSucess = false;
-        isShareSucess = DataCentral.Visitor.Achievements.Share(currentItem.Key,(result)=>{});
+        isShareSucess = DataCentral.Visitor.Achievements.Share(currentItem.ID,(result)=>{});
 
         if (isShareSucess == true) {
-            PluginX.SinaWeiBoShare(string.Format(DataCentral.AchievementItem.ShareMedalText, currentItem.Title));
+            PublicStaticManage.Share(currentItem.Name, string.Format(DataCentral.AchievementItem.ShareMedalText, currentItem.Name));
         }
     }
     void OnWeixinClicked(GameObject go) {
         bool isShareSucess = false;
-        isShareSucess = DataCentral.Visitor.Achievements.Share(currentItem.Key, (result) => { });
+        isShareSucess = DataCentral.Visitor.Achievements.Share(currentItem.ID, (result) => { });
 
         if (isShareSucess == true) {
-            PluginX.WeiXinShare(DataCentral.AchievementItem.ShareMedalText,"www.baidu.com");
+            PublicStaticManage.Share(DataCentral.AchievementItem.ShareMedalText,"www.baidu.com");
         }
     }
 
     void OnShareButtonClicked(GameObject go)
     {
-        DataCentral.Visitor.Achievements.Share(currentItem.Key,(b)=>{
+        DataCentral.Visitor.Achievements.Share(currentItem.ID,(b)=>{
             if (b.ContainsKey("success")) {
               NGUITools.PlaySound(AudioIndexer.Instance.achievementGet);
               QualityManager.CFDebug("AchievenmentItemManager: Share success");
               StartCoroutine(UnenableSelf());
-              AlertManager.EasyAlert.InitContent(Localization.Instance.Get("lblYes"),Localization.Instance.Get("lblShareSuccess"),AlertManager.EasyAlert.CancelAlert);
+              AlertManager.Instance.InitContent(Localization.instance.Get("lblYes"),Localization.instance.Get("lblShareSuccess"),AlertManager.Instance.CancelAlert);
               
             }
             else {
-              AlertManager.EasyAlert.InitContent(Localization.Instance.Get("lblYes"),((object)b["failed"]).ToString(),AlertManager.EasyAlert.CancelAlert);
+              AlertManager.Instance.InitContent(Localization.instance.Get("lblYes"),((object)b["failed"]).ToString(),AlertManager.Instance.CancelAlert);
             }
         });
     }
@@ -79,10 +80,10 @@ public class ShareManager : MonoBehaviour {
         if(success) {
             reward.SetActive(false);
         	medalReward.SetActive(false);
-          AlertManager.EasyAlert.InitContent(Localization.Instance.Get("lblShare0"));
+          AlertManager.Instance.InitContent(Localization.instance.Get("lblShare0"));
         }
         else {
-          AlertManager.EasyAlert.InitContent(Localization.Instance.Get("lblShare1"));
+          AlertManager.Instance.InitContent(Localization.instance.Get("lblShare1"));
         }
     }
 	IEnumerator UnenableSelf(){

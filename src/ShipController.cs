@@ -103,7 +103,7 @@ public class ShipController : BaseEnemy
 
     public override void OnShoot(bool ishit)
     {
-        // At most one attack per 3 s after elapse and only while moving; a miss fires nothing.
+        // No attack within 3 s of its spawn (elapse), and only while moving; a miss fires nothing.
         if (Time.time < elapse + 3)
         {
             return;

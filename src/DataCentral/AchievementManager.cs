@@ -345,7 +345,7 @@ namespace DataCentral
 				int value = BitConverter.ToInt32(data, offset);
 				// An arithmetic shift, so negative progress keeps its sign.
 				this.items[i].Progress=value >> 8;
-				this.items[i].ࢭ=(value & 128)>0;
+				this.items[i].IsAcquired=(value & 128)>0;
 				this.items[i].ࣇ=(AchievementStatus)(value & 127);
 				switch(this.items[i].ࣇ)
 				{
@@ -412,7 +412,7 @@ namespace DataCentral
 				// their high bits.
 				int progress = this.items[i].Progress << 8;
 				int sharedFlag;
-				if(this.items[i].ࢭ){
+				if(this.items[i].IsAcquired){
 					sharedFlag=128;
 				}else{
 					sharedFlag=0;
@@ -626,9 +626,9 @@ namespace DataCentral
 		/// </summary>
 		public void Shared()
 		{
-			if(!this.ࢭ)
+			if(!this.IsAcquired)
 			{
-				this.ࢭ=true;
+				this.IsAcquired=true;
 				Visitor.itemManager.GainItemByType(ItemType.ToneCoin, ConstValue.SHARE_REWARD, "share", null);
 				JsonObject args=new JsonObject();
 				Visitor.triggerManager.Trigge(TriggeEvent.AfterCompleteShare, ref args );
@@ -693,7 +693,7 @@ namespace DataCentral
 			get { return this.ࣇ==AchievementStatus.Closed; }
 		}
 
-		public bool ࢭ
+		public bool IsAcquired
 		{
 			get { return this.isShared; }
 			internal set { this.isShared = value; }

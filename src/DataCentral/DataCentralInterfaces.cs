@@ -13,6 +13,7 @@ namespace DataCentral
         int Target { get; }
         bool IsCompleted { get; }
         bool IsReceived { get; }
+        bool IsAcquired { get; }
         ItemType AwardItem { get; }
         int AwardQty { get; }
         /// <summary>

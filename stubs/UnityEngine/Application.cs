@@ -140,7 +140,7 @@ namespace UnityEngine
         static readonly Dictionary<string, Object> placed = new Dictionary<string, Object>();
         /// <summary>Host: places an asset at a path, standing for what the build ships there.</summary>
         public static void Place(string path, Object asset) => placed[path] = asset;
-        internal static bool IsPlaced(GameObject g) => placed.Values.Any(a => a == (Object)g || (a as Component)?.gameObject == g);
+        internal static void ClearPlaced() => placed.Clear();
 
         /// <summary>No asset is shipped: a load answers the asset the host placed at the path (if of the asked
         /// kind), else a blank placeholder of the asked kind, named by its path.</summary>

@@ -41,9 +41,10 @@ namespace UnityEngine
         internal static void Reset()
         {
             // The old scene's objects are destroyed as a level change does (OnDisable, OnDestroy; references the
-            // game keeps to them compare == null), except the assets the host placed with Resources.Place.
+            // game keeps to them compare == null), and so are the assets the host placed with Resources.Place.
             foreach (GameObject g in objects.ToArray())
-                if (g.transform.parent == null && !Resources.IsPlaced(g)) DestroyNow(g);
+                if (g.transform.parent == null) DestroyNow(g);
+            Resources.ClearPlaced();
             objects.Clear(); destroyQueue.Clear(); exceptions.Clear(); pendingLoad = null;
             Time.Reset();
             Input.Reset();

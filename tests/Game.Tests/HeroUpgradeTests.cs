@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using DataCentral;
@@ -15,21 +14,14 @@ public class HeroUpgradeTests
 
     static void Begin()
     {
-        PlayerLoop.Reset(); AndroidActivity.Reset();
-        string data = Path.Combine(Path.GetTempPath(), "HeroUpgradeTests");
-        if (!Visitor.IsStartCompleted() && Directory.Exists(data)) Directory.Delete(data, true); // no earlier run's record
-        Environment.SetEnvironmentVariable("GAME_PERSISTENT_DATA_PATH", data);
-        Visitor.start(); Visitor.clear();
-        Visitor.request(VisitEvent.ResetRecord, null); // gold, shells and levels as at the first start
-        if (Visitor.StageInfo.Status != GameStatus.Waiting) Quit();
-        Visitor.Items.Heroes[0].Select(null);
+        TestHost.NewProcess(); AndroidActivity.Reset(); // a first start: heroes 1 and 2 sealed, no gold
+        Visitor.start();
         PublicStaticManage.sdkId = SdkID.ChinaYou2Pay;
         PublicStaticManage.isPaying = PublicStaticManage.isPaySucceeded = PublicStaticManage._checkIsOpenBox = PublicStaticManage.isDemoVersion = false;
         PublicStaticManage.isAndroidPay = PublicStaticManage.useJoystickAndroid = true;
         Make<HierarchyManager>("-HierarchyManager", h => h.GUIroot = new GameObject("UI Root"));
-        new GameObject("-AudioIndexer", typeof(AudioIndexer)); new GameObject("Iap", typeof(Iap));
+        new GameObject("-AudioIndexer", typeof(AudioIndexer));
     }
-    static void Quit() { Visitor.StageInfo.OnUpdate(0.05f); Visitor.StageInfo.QuitGame(null); } // entered, then quit
     // Leaving the scene disables its objects, which drops their Messenger listeners.
     static void Leave() { Application.LoadLevel("Menu"); PlayerLoop.Step(0.05f); }
     static void Run(float seconds) { for (int i = 0; i < Math.Round(seconds / 0.05f); i++) PlayerLoop.Step(0.05f); }
@@ -96,7 +88,6 @@ public class HeroUpgradeTests
         Assert.Equal((GameStatus.Running, 0), (Visitor.StageInfo.Status, Visitor.Items.SelectedHeroID));
         Run(0.6f);
         Assert.Equal("Loading", Application.loadedLevelName);
-        Quit();
     }
 
     [Fact]
@@ -144,7 +135,7 @@ public class HeroUpgradeTests
         Assert.False(Visitor.Items.Heroes[1].IsLocked || tab.unlock.activeSelf || levelUp.unlockCover.activeSelf);
         Click(screen.intoGameButton);
         Assert.Equal(1, Visitor.Items.SelectedHeroID);
-        Quit(); Leave();
+        Leave();
         var tabs = Tabs(); tabs.gameObject.AddComponent<InitHeroTab>();
         PlayerLoop.Step(0.05f);
         Assert.False(tabs.tabList[1].isChecked);
@@ -156,7 +147,6 @@ public class HeroUpgradeTests
     public void WeaponScreenShowsTheHerosGunCannonRowsAndTutorialStepThatAnUpgradeEnds()
     {
         Begin();
-        int step = Visitor.Items.TutorialStep;
         Visitor.Items.TutorialStep = 5;
         var levelUp = Make<LevelUpManager>("LevelUp", l => l.unlockCover = new GameObject("cover"));
         var rows = Enumerable.Range(0, 9).Select(i => i < 7 ? NewRow<WeaponItemManager>(i) : i == 7 ? NewRow<ShellItemManager>(i) : (LevelUpItemManager)NewRow<HeroSkillManager>(i)).ToArray();
@@ -171,7 +161,6 @@ public class HeroUpgradeTests
         Visitor.Items.LoginRewardCode(ItemType.Money, 2200);
         Press(gun, "PurchaseButton");
         Assert.Equal(("lv. 2", false), (gun.level.text, screen.box.activeSelf));
-        Visitor.Items.TutorialStep = step;
         PublicStaticManage._checkIsOpenBox = true; // then a sealed hero's tab gets the unlock cover
         Click(screen.tabController.tabList[2].gameObject);
         Assert.Equal((true, "Weapon05"), (levelUp.unlockCover.activeSelf, screen.CannonImage.spriteName));

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -9,40 +8,19 @@ using Xunit;
 
 // Shop and recharge (issue 10): shop and charge rows, offers and currency bars, built as their prefabs
 // and scenes hold them, driven by clicks, frames and the phone's (or the store's) pay answers.
-public class ShopTests : IDisposable
+public class ShopTests
 {
     public class Heard : MonoBehaviour { public string got = ""; void OnBuyClicked() => got += "buy;"; void OnQuickBuyClicked() => got += "quick;"; }
 
-    readonly int diamonds;
-    readonly bool[] locks;
-    readonly object[] flags;
-    public ShopTests()
+    public ShopTests() // a fresh player process: no items, heroes 1 and 2 sealed, not logged in
     {
-        PlayerLoop.Reset(); AndroidActivity.Reset();
-        string data = Path.Combine(Path.GetTempPath(), "ShopTests");
-        if (!Visitor.IsStartCompleted() && Directory.Exists(data)) Directory.Delete(data, true);
-        Environment.SetEnvironmentVariable("GAME_PERSISTENT_DATA_PATH", data);
-        Visitor.start(); Visitor.clear();
-        Visitor.request(VisitEvent.ResetRecord, null);
-        if (Visitor.StageInfo.Status != GameStatus.Waiting) { Visitor.StageInfo.OnUpdate(0.05f); Visitor.StageInfo.QuitGame(null); }
+        TestHost.NewProcess(); AndroidActivity.Reset();
+        Visitor.start();
         PublicStaticManage.sdkId = SdkID.ChinaYou2Pay;
         PublicStaticManage.isPaying = PublicStaticManage.isPaySucceeded = PublicStaticManage.isDemoVersion = false;
         PublicStaticManage.isAndroidPay = true;
         Make<HierarchyManager>("-HierarchyManager", h => h.GUIroot = new GameObject("UI Root"));
-        new GameObject("-AudioIndexer", typeof(AudioIndexer)); new GameObject("Iap", typeof(Iap));
-        diamonds = Visitor.Items.Diamond;
-        locks = Visitor.Items.Heroes.Select(h => h.IsLocked).ToArray();
-        flags = new[] { Record("IsUnlockLevel"), Record("FirstRecharge"), PublicStaticManage.IsBuyNewPlayerGift };
-        foreach (IHeroItem h in Visitor.Items.Heroes.Skip(1)) h.GetType().GetProperty("IsLocked").SetValue(h, true); // a new player's heroes
-    }
-    // Leaves the scene, which disables its objects and so drops their Messenger listeners, and puts back
-    // what the test bought, as the other areas' tests expect the record.
-    public void Dispose()
-    {
-        Application.LoadLevel("Menu"); PlayerLoop.Step(0.05f);
-        Record("Diamond", diamonds); Record("IsUnlockLevel", flags[0]); Record("FirstRecharge", flags[1]);
-        PublicStaticManage.IsBuyNewPlayerGift = (bool)flags[2];
-        foreach (IHeroItem h in Visitor.Items.Heroes) h.GetType().GetProperty("IsLocked").SetValue(h, locks[h.ID]);
+        new GameObject("-AudioIndexer", typeof(AudioIndexer));
     }
     static void Run(float seconds) { for (int i = 0; i < Math.Round(seconds / 0.05f); i++) PlayerLoop.Step(0.05f); }
     static void Click(GameObject go) => go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
@@ -75,14 +53,9 @@ public class ShopTests : IDisposable
         }
     }
     static GameObject Child(Component c, string name) => new GameObject(name) { transform = { parent = c.transform } };
-    // The item record's session and full-version flag, internal to the data layer.
-    static object Record(string name, object value = null)
-    {
-        object record = typeof(Visitor).GetProperty("itemManager", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-        PropertyInfo p = record.GetType().GetProperty(name);
-        if (value != null) p.SetValue(record, value);
-        return p.GetValue(record);
-    }
+    // The full version's saved flag, internal to the data layer.
+    static bool LevelsUnlocked => (bool)Type.GetType("DataCentral.ItemManager, Game").GetProperty("IsUnlockLevel")
+        .GetValue(typeof(Visitor).GetProperty("itemManager", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
     // The Game scene's camera, HUD and game manager (not started), with the stage running.
     static void Game()
     {
@@ -105,8 +78,8 @@ public class ShopTests : IDisposable
     {
         Child(Prefab<StatusItemController>("UI/Shop/StatusItemEffect", typeof(TweenPosition)), "icon").AddComponent<UISprite>();
         Prefab<SpriteAnimationController>("UI/Shop/fxBuySuccess", typeof(UISprite), typeof(UISpriteAnimation));
-        var bar = Make<StatusBar>("statsBar", b => { foreach (var l in new[] { b.gold, b.diamond, b.bomb, b.medicine, b.rocket }) l.gameObject.AddComponent<TweenScale>().to = 1.2f * Vector3.one; });
-        foreach (UILabel l in bar.GetComponentsInChildren<UILabel>()) l.gameObject.AddComponent<StatusBarItemEffectController>();
+        var bar = Make<StatusBar>("statsBar", b => b.bomb.gameObject.AddComponent<TweenScale>().to = 1.2f * Vector3.one);
+        bar.bomb.gameObject.AddComponent<StatusBarItemEffectController>();
         var spawner = bar.gameObject.AddComponent<StatusItemSpawner>();
         (spawner.SpawnedRoot, spawner.bombTransform) = (Child(bar, "spawned"), bar.bomb.transform);
         var rows = Shop(bar.transform).GetComponentsInChildren<ShopItemManager>();
@@ -166,8 +139,6 @@ public class ShopTests : IDisposable
         Make<FrameIndexer>("-FrameIndexer");
         var link = Make<ChargeGoMisson>("goMission");
         Environment.SetEnvironmentVariable("GAME_SERVER_URL", GameServer.Server.Start());
-        foreach (string n in new[] { "UserToken", "AccessToken", "GameServerUrl", "Receipt" }) Record(n, ""); // not logged in yet
-        Record("FirstRecharge", false);
         Child(Prefab<ChargeItemManager>("UI/Shop/ChargeItem"), "PurchaseButton");
         var charge = Make<ChargeManager>("grid", s => s.gameObject.AddComponent<UITable>());
         var badge = Make<FirstChargeManage>("firstCharge");
@@ -247,14 +218,13 @@ public class ShopTests : IDisposable
     public void TheFullVersionIsGrantedOnlyWhenPaid()
     {
         Game();
-        Record("IsUnlockLevel", false);
         var offer = Make<UnlockLevelManage>("Panel-UnlockLevel");
         PlayerLoop.Step(0.05f);
         Click(offer.UnlockButton);
         Assert.Contains("购买完整版", LastCall);
-        Assert.True(offer && !(bool)Record("IsUnlockLevel"));
+        Assert.True(offer && !LevelsUnlocked);
         Paid(() => Click(offer.UnlockButton));
-        Assert.True(!offer && (bool)Record("IsUnlockLevel"));
+        Assert.True(!offer && LevelsUnlocked);
         var again = Make<UnlockLevelManage>("Panel-UnlockLevel");
         PlayerLoop.Step(0.05f);
         Click(again.Cancel);
