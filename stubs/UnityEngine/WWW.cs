@@ -42,6 +42,7 @@ namespace UnityEngine
         /// <summary>The URL with its scheme, host and port replaced by GAME_SERVER_URL when that is set.</summary>
         internal static Uri Target(string url)
         {
+            if (!url.Contains("://")) throw new UriFormatException("malformed URL: " + url); // no scheme: Unity refuses it too
             string server = Environment.GetEnvironmentVariable("GAME_SERVER_URL");
             if (string.IsNullOrEmpty(server)) return new Uri(url);
             Uri to = new Uri(server);

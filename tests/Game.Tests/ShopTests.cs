@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -8,7 +9,7 @@ using Xunit;
 
 // Shop and recharge (issue 10): shop and charge rows, offers and currency bars, built as their prefabs
 // and scenes hold them, driven by clicks, frames and the phone's (or the store's) pay answers.
-public class ShopTests
+public class ShopTests : IDisposable
 {
     public class Heard : MonoBehaviour { public string got = ""; void OnBuyClicked() => got += "buy;"; void OnQuickBuyClicked() => got += "quick;"; }
 
@@ -22,6 +23,9 @@ public class ShopTests
         Make<HierarchyManager>("-HierarchyManager", h => h.GUIroot = new GameObject("UI Root"));
         new GameObject("-AudioIndexer", typeof(AudioIndexer));
     }
+    static readonly List<string> placed = new List<string>();
+    // The prefabs a test placed are taken back: other areas' tests load what the build ships, a blank.
+    public void Dispose() { foreach (string path in placed) Resources.Place(path, Resources.Load("unshipped/" + path, typeof(GameObject))); }
     static void Run(float seconds) { for (int i = 0; i < Math.Round(seconds / 0.05f); i++) PlayerLoop.Step(0.05f); }
     static void Click(GameObject go) => go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
     static void Buy(Component row) => Click(row.transform.Find("PurchaseButton").gameObject);
@@ -38,7 +42,7 @@ public class ShopTests
         var asset = (GameObject)Resources.Load("unshipped/" + path, typeof(GameObject));
         foreach (Type t in more) asset.AddComponent(t);
         T c = asset.AddComponent<T>(); Wire(c);
-        Resources.Place(path, asset);
+        Resources.Place(path, asset); placed.Add(path);
         return c;
     }
     // Gives each empty label, sprite and object field a child of its own, as the prefab does.

@@ -139,22 +139,23 @@ public class WeaponTests : IDisposable
     }
 
     [Fact]
-    public void CannonSendsRocketFireOnlyWithAShellAndSpendsIt()
+    public void CannonSendsRocketFireToTheEmitterOnlyWithAShellAndSpendsIt()
     {
         Begin();
-        var fired = new List<IWeapon>();
-        Callback<IWeapon> heard = fired.Add;
-        Messenger<IWeapon>.AddListener("Rocket Fire", heard);
+        var emitter = new GameObject("emitter").AddComponent<RocketEmitter>();
+        emitter.m_Type = RocketType.MS_LINEROCKET;
+        emitter.RocketPrefab = Prefab("rocket", typeof(RocketLine));
+        emitter.RocketPrefab.GetComponent<RocketLine>().m_TotalTime = 5;
+        emitter.RocketTransform = new[] { emitter.transform };
         var cannon = Weapon<GrenadeController, WeaponView>(1, v => { });
         Visitor.PlayerModel.SelectWeapon(1, null);
         cannon.FirePressed();
         Run(0.2f);
-        Assert.Empty(fired);  // no shell to load
+        Assert.Empty(UnityEngine.Object.FindObjectsOfType(typeof(RocketLine)));  // no shell to load
         Visitor.Items.LoginRewardCode(ItemType.Shell, 2);
         cannon.FirePressed();
         Run(0.2f);
-        Messenger<IWeapon>.RemoveListener("Rocket Fire", heard);
-        Assert.Equal(new[] { Visitor.PlayerModel.GetWeapon(1) }, fired);
+        Assert.Equal("rocket(Clone)", Assert.Single(UnityEngine.Object.FindObjectsOfType(typeof(RocketLine))).name);
         Assert.Equal(1, Visitor.Items.Shell);
     }
 
