@@ -201,7 +201,7 @@ public class Iap : MonoBehaviour {
 		data.Add("accessToken", Visitor.itemManager.AccessToken);
 		data.Add("appBundleId", "com.jaltevio.fortress.tw");
 		data.Add("receipt", holo);
-		url = gameServerUrl +"/apple_charge";
+		url = Visitor.itemManager.GameServerUrl +"/apple_charge";
 		QualityManager.CFDebug("*************url:"+url);
 		Visitor.itemManager.ProductCheck = System.Guid.NewGuid().ToString();//防止以相同数据包重放
 		data.Add("rq", Visitor.itemManager.ProductCheck);

@@ -3,7 +3,7 @@
 // http://127.0.0.1:PORT, the base URL that GameServer.Server.Start returns), it replaces the scheme, host
 // and port of every URL, so the game's own server addresses reach this machine; unset, the URL is used as
 // written. A WWW is yielded in a coroutine until the answer is in; a refused or failed request, or an HTTP
-// status other than 2xx, sets error, as Unity does.
+// status other than 2xx, or a URL with no scheme, sets error, as Unity does.
 using System;
 using System.Collections.Generic;
 using System.Net.Http;

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using DataCentral;
 using UnityEngine;
@@ -7,11 +6,8 @@ using Xunit;
 
 // The bar (issue 12): the bar screen as Panel-Pub holds it, driven by its buttons' messages, frames and the
 // phone's pay answers; its help page, the Tutorial_Pub pages (bar steps, rating, paid relive); the girl's buff on the HUD.
-public class BarTests : IDisposable
+public class BarTests
 {
-    readonly List<string> placed = new List<string>();
-    // What a test placed is taken back: later tests find the blank placeholders again.
-    public void Dispose() { foreach (string p in placed) Resources.Place(p, Resources.Load("x/" + p, typeof(GameObject))); }
     static void Begin(int step = 0)
     {
         TestHost.NewProcess(); AndroidActivity.Reset(); Visitor.start();
@@ -35,9 +31,9 @@ public class BarTests : IDisposable
         { var go = new GameObject(f.Name) { transform = { parent = c.transform } }; f.SetValue(c, f.FieldType == typeof(GameObject) ? go : go.AddComponent(f.FieldType)); }
         return c;
     }
-    void Prefab(string path, Action<GameObject> build) { var a = (GameObject)Resources.Load("x/" + path, typeof(GameObject)); build(a); Resources.Place(path, a); placed.Add(path); }
+    static void Prefab(string path, Action<GameObject> build) { var a = (GameObject)Resources.Load("x/" + path, typeof(GameObject)); build(a); Resources.Place(path, a); }
     // The Tutorial_Pub prefab: pages 0-6, the ring, the rating and relive prompts.
-    void TutorialPrefab() => Prefab("Game/Tutorial_Pub", a =>
+    static void TutorialPrefab() => Prefab("Game/Tutorial_Pub", a =>
     {
         var t = a.AddComponent<TutorialPubController>();
         t.m_TurObjs = Enumerable.Range(0, 7).Select(i => new GameObject("page" + i) { transform = { parent = a.transform } }).ToArray();
@@ -45,7 +41,7 @@ public class BarTests : IDisposable
         Wire(t); Add<UILabel>(t.m_BackGround.transform, "text");
         foreach (string m in new[] { "OnYes", "OnYesRelive", "OnCancelRelive" }) Button(a.transform, m, t, m);
     });
-    PubItemManage Pub()
+    static PubItemManage Pub()
     {
         Prefab("UI/Pub/Ragazza", a => { a.tag = "Girl"; a.AddComponent<PubItem>().mGril1 = a.AddComponent<UISprite>(); });
         Prefab("UI/Share/fxComplete", a => { a.AddComponent<UISprite>(); a.AddComponent<UISpriteAnimation>(); a.AddComponent<SpriteAnimationController>(); });
@@ -160,7 +156,7 @@ public class BarTests : IDisposable
     }
 
     // The Game scene's HUD and game manager, a stage running, then the hero down: paused, with the relive offer.
-    TutorialPubController ReliveOffer()
+    static TutorialPubController ReliveOffer()
     {
         TutorialPrefab();
         Camera.main.gameObject.AddComponent<MouseLook>(); Camera.main.gameObject.AddComponent<AccTest>();

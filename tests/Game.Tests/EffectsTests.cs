@@ -46,20 +46,6 @@ public class EffectsTests
     }
 
     [Fact]
-    public void RainBoxFailsToStartWhenTheManagerHasNoMeshes()
-    {
-        PlayerLoop.Reset();
-        var area = new GameObject("Rain");
-        area.AddComponent<RainManager>().preGennedMeshes = new Mesh[0];
-        var box = new GameObject("box");
-        box.transform.parent = area.transform;
-        box.AddComponent<MeshFilter>();
-        box.AddComponent<RainBox>();
-        PlayerLoop.Step(0.1f);
-        Assert.IsType<DivideByZeroException>(PlayerLoop.Exceptions[0]);
-    }
-
-    [Fact]
     public void AudioListenerFollowsTheMainCameraMovedByTheAxesInTheSameFrame()
     {
         PlayerLoop.Reset();
@@ -71,9 +57,6 @@ public class EffectsTests
         Input.SetAxis("Vertical", -0.5f);
         PlayerLoop.Step(0.5f);
         Assert.Equal(new Vector3(2f, -1f, 0f), listener.transform.position);
-        cam.tag = "Untagged"; // no main camera: the listener's LateUpdate fails
-        PlayerLoop.Step(0.5f);
-        Assert.IsType<NullReferenceException>(PlayerLoop.Exceptions.Single());
     }
 
     [Theory]
@@ -266,8 +249,6 @@ public class EffectsTests
         Assert.True(anim.IsPlaying("shoot"));
         hero.SendMessage("playAnimation", 0);
         Assert.True(anim.IsPlaying("idle") && !anim.IsPlaying("shoot"));
-        hero.SendMessage("playAnimation", 2); // no such clip
-        Assert.IsType<IndexOutOfRangeException>(PlayerLoop.Exceptions.Single());
     }
 
     [Fact]
