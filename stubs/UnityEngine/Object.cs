@@ -360,7 +360,7 @@ namespace UnityEngine
         public Coroutine StartCoroutine(string methodName) => StartCoroutine(methodName, null);
         public Coroutine StartCoroutine(string methodName, object value)
         {
-            var body = Scene.CallForRoutine(this, methodName, value) as IEnumerator;
+            var body = Scene.Call(this, methodName, value, false) as IEnumerator;
             if (body == null) return null;
             Coroutine c = StartCoroutine(body);
             if (c != null) c.methodName = methodName;

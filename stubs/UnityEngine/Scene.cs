@@ -58,7 +58,7 @@ namespace UnityEngine
         {
             Time.Advance(deltaTime);
             foreach (MonoBehaviour m in Live().ToArray())
-                if (!m.started && m.isActiveAndEnabled) { m.started = true; Call(m, "Start", null, true); }
+                if (!m.started && m.isActiveAndEnabled) { m.started = true; Call(m, "Start", null); }
             foreach (MonoBehaviour m in Live().ToArray())
                 if (m.started && m.isActiveAndEnabled) { Call(m, "FixedUpdate", null); Call(m, "Update", null); }
             foreach (NavMeshAgent a in Object.FindObjectsOfType(typeof(NavMeshAgent))) if (a.enabled) a.Move();
@@ -133,16 +133,10 @@ namespace UnityEngine
             try
             {
                 object result = method.Invoke(m, args);
-                if (asRoutine && result is IEnumerator e && !calledForRoutine) { m.StartCoroutine(e); return null; }
+                if (asRoutine && result is IEnumerator e) { m.StartCoroutine(e); return null; }
                 return result;
             }
             catch (Exception e) { Report(e); return null; }
-        }
-        [ThreadStatic] static bool calledForRoutine;
-        internal static object CallForRoutine(MonoBehaviour m, string name, object value)
-        {
-            calledForRoutine = true;
-            try { return Call(m, name, value); } finally { calledForRoutine = false; }
         }
 
         internal static void Wake(Component c)
