@@ -144,6 +144,16 @@ public class HeroUpgradeTests
     }
 
     [Fact]
+    public void OnTheUnicomChannelHeroOnesUnlockIsBilledByItsOwnRow()
+    {
+        Begin();
+        PublicStaticManage.sdkId = SdkID.ChinaUnicom;
+        try { Click(Sealed(HeroScreen(), 1).gameObject); }
+        finally { PublicStaticManage.sdkId = SdkID.ChinaYou2Pay; Leave(); } // the other tests' channel
+        Assert.Contains("\"props\":\"解锁拉蒂尼奥\",\"money\":\"400\"", AndroidActivity.Calls.Last().ToString());
+    }
+
+    [Fact]
     public void WeaponScreenShowsTheHerosGunCannonRowsAndTutorialStepThatAnUpgradeEnds()
     {
         Begin();
