@@ -35,6 +35,7 @@ public class UnlockLevelManage : MonoBehaviour {
 	void OnUnlock(GameObject go)
 	{
         PublicStaticManage.payItemId = PayItemID.UnlockLevel;
+        PublicStaticManage.isPaySucceeded = false;
 
         PublicStaticManage.goAndroidPay();
 	}

@@ -222,13 +222,21 @@ public class ShopTests : IDisposable
     public void TheFullVersionIsGrantedOnlyWhenPaid()
     {
         Game();
+        var exit = Make<ExitManager>("Panel-Exit-Joy(Clone)");
+        PlayerLoop.Step(0.05f);
+        Paid(() => Click(exit.OkButton)); // an earlier, other order paid
+        Assert.False(exit);
         var offer = Make<UnlockLevelManage>("Panel-UnlockLevel");
         PlayerLoop.Step(0.05f);
         Click(offer.UnlockButton);
         Assert.Contains("购买完整版", LastCall);
+        PublicStaticManage.Call(); // the bar's Start sends it again
         Assert.True(offer && !LevelsUnlocked);
+        Visitor.start(); // the saved record is unchanged
+        Assert.False(LevelsUnlocked);
+        GameManager.GamePause();
         Paid(() => Click(offer.UnlockButton));
-        Assert.True(!offer && LevelsUnlocked);
+        Assert.True(!offer && LevelsUnlocked && !GameManager.getGamePause());
         var again = Make<UnlockLevelManage>("Panel-UnlockLevel");
         PlayerLoop.Step(0.05f);
         Click(again.Cancel);
