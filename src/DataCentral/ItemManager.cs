@@ -955,7 +955,11 @@ namespace DataCentral
 
 		public string PlayerName { get; set; }
 
-		public bool TutorialFinished { get; set; }
+		public bool TutorialFinished
+		{
+			get { return !FirstTime; }
+			set { FirstTime = !value; }
+		}
 
 		public bool RatingDone { get; set; }
 
@@ -1250,7 +1254,7 @@ namespace DataCentral
 			}
 			if (ver >= 3)
 			{
-				_FirstTime = true;
+				_FirstTime = data[pos] != 0;
 				pos += 3;
 				n = (int)BitConverter.ToInt32(data, pos);
 				string gamedata = Encoding.ASCII.GetString(data, pos + 4, n);
@@ -1264,6 +1268,10 @@ namespace DataCentral
 				if (tempJsonObject.ContainsKey("unlockhero"))
 				{
 					_bIsUnlockHero = byte.Parse((String)tempJsonObject["unlockhero"]) == 1;
+				}
+				if (tempJsonObject.ContainsKey("tutorialstep"))
+				{
+					TutorialStep = int.Parse((String)tempJsonObject["tutorialstep"]);
 				}
 				if (tempJsonObject.ContainsKey("firstcharge")) {
 					_bFirstRecharge = (bool)tempJsonObject["firstcharge"];
@@ -1350,6 +1358,7 @@ namespace DataCentral
 				JsonObject json_data = new JsonObject();
 				json_data.Add("unlocklevel", _isUnlockLevel ? "1" : "0");
 				json_data.Add("unlockhero", _bIsUnlockHero ? "1" : "0");
+				json_data.Add("tutorialstep", TutorialStep.ToString());
 				json_data.Add("firstcharge", _bFirstRecharge);
 				json_data.Add("IsBuyGift", PublicStaticManage.IsBuyNewPlayerGift);
 

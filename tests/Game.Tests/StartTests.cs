@@ -37,6 +37,23 @@ public class StartTests
     }
 
     [Fact]
+    public void AfterTheFirstStagesTutorialALaterStartGoesToTheLobbyWithTheStepKept()
+    {
+        static void Start() { LoadingScene(); for (int i = 0; i < 30 && Application.loadedLevelName == string.Empty; i++) PlayerLoop.Step(0.05f); }
+        string folder = TestHost.NewProcess();
+        Start();
+        Assert.Equal("Game", Application.loadedLevelName);
+        new GameObject("Relive").AddComponent<ReliveManage>(); // the first stage: the pub tutorial comes up
+        PlayerLoop.Step(0.05f);
+        Visitor.Items.TutorialStep = 4;
+        Visitor.request(VisitEvent.SaveRecord, null);
+
+        TestHost.NewProcess(folder);
+        Start();
+        Assert.Equal(("Lobby", false, 4), (Application.loadedLevelName, Visitor.Items.IsNewPlayer, Visitor.Items.TutorialStep));
+    }
+
+    [Fact]
     public void ARecordSavedIsReadBackByALaterStart()
     {
         string folder = TestHost.NewProcess();
