@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 using DataCentral;
 using SimpleJson;
 
@@ -209,7 +210,25 @@ public class HUDController : MonoBehaviour
                 PlayHpSmallAnimation(false);
             }
             hpWill = (float)DataCentral.Visitor.PlayerModel.HP / DataCentral.Visitor.PlayerModel.MaxHP;
+            // HP stays 0 when nothing revived the hero before his death: pause and offer the paid relive.
+            if (eventmsg == 0 && oldvalue == 0 && GameObject.Find("Tutorial_Pub(Clone)") == null)
+            {
+                GameManager.GamePause();
+                StartCoroutine(ShowRelive(DataCentral.Visitor.Items.TutorialStep));
+            }
         }
+    }
+
+    /// <summary>
+    /// Opens the tutorial prompt at its relive page (step 8), and gives the player's step back once the
+    /// prompt has read it.
+    /// </summary>
+    IEnumerator ShowRelive(int tutorialStep)
+    {
+        DataCentral.Visitor.Items.TutorialStep = 8;
+        GameWinManager.showTutorial(gameObject);
+        yield return null;
+        DataCentral.Visitor.Items.TutorialStep = tutorialStep;
     }
 
     void OnBulletQtyChanged(JsonObject ev)

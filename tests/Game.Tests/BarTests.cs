@@ -155,43 +155,64 @@ public class BarTests
         Assert.Equal((5, 0), (Visitor.Items.Diamond, parent.transform.childCount));
     }
 
-    // The Game scene's HUD and game manager, a stage running, then the hero down: paused, with the relive offer.
-    static TutorialPubController ReliveOffer()
+    // Wins the tutorial stage, where the hero takes no damage, every enemy removed as it comes.
+    static void WinTheFirstStage()
     {
-        TutorialPrefab();
+        Visitor.on(VisitEvent.EnemyCreated, e => Visitor.StageInfo.GetEnemy((int)e["enemyindex"]).Remove(true, null));
+        Visitor.StageInfo.StartGame(0, null);
+        for (int f = 0; f < 5000 && Visitor.StageInfo.Status == GameStatus.Running; f++) Visitor.StageInfo.OnUpdate(1f);
+        Visitor.clear();
+    }
+
+    // The Game scene's HUD and game manager, the next stage running, then a bomb takes all of the hero's health.
+    static TutorialPubController FallenHero()
+    {
+        TutorialPrefab(); WinTheFirstStage();
         Camera.main.gameObject.AddComponent<MouseLook>(); Camera.main.gameObject.AddComponent<AccTest>();
         var hud = new GameObject("HUD"); hud.SetActive(false);
         var (h, j) = (Wire(hud.AddComponent<HUDController>()), Wire(hud.AddComponent<MeJoystick>()));
         h.m_Btns = new[] { Add<BoxCollider>(hud.transform, "fire") };
-        hud.SetActive(true); h.enabled = j.enabled = false;
+        h.m_Labels = Enumerable.Range(0, 7).Select(i => Add<UILabel>(hud.transform, "label" + i)).ToArray();
+        (h.m_GunAmmoBar, h.mHurtTweenAlpha) = (Add<UIScrollBar_VAE>(hud.transform, "ammo"), Add<TweenAlpha>(hud.transform, "hurt"));
+        hud.SetActive(true); j.enabled = false;
         new GameObject("GameManager", typeof(GameManager)).GetComponent<GameManager>().enabled = false;
-        Visitor.StageInfo.StartGame(0, null); Visitor.StageInfo.OnUpdate(0.05f);
-        GameManager.GamePause(); Visitor.StageInfo.PauseGame(null);
-        GameWinManager.showTutorial(hud); PlayerLoop.Step(0.05f);
-        var t = hud.GetComponentInChildren<TutorialPubController>();
-        Assert.True(t.m_Relive.activeSelf && !HUDController.Instance.mJoystick.activeSelf);
-        return t;
+        Visitor.StageInfo.StartGame(0, null); Visitor.StageInfo.OnUpdate(0.05f); PlayerLoop.Step(0.05f);
+        Visitor.PlayerModel.BeBomb(1f, null); PlayerLoop.Step(0.05f);
+        return hud.GetComponentInChildren<TutorialPubController>();
     }
 
     [Fact]
-    public void APaidReliveResumesTheStageAndAnUnpaidOneDoesNot()
+    public void AFallenHeroIsOfferedAReliveThatResumesTheStageOnlyWhenPaid()
     {
-        Begin(step: 8); var t = ReliveOffer();
+        Begin(step: 4); var t = FallenHero();
+        Assert.True(t.m_Relive.activeSelf && !HUDController.Instance.mJoystick.activeSelf);
+        Assert.Equal((1, GameStatus.Paused, 0f, 4), (UnityEngine.Object.FindObjectsOfType(typeof(TutorialPubController)).Length, Visitor.StageInfo.Status, Time.timeScale, Visitor.Items.TutorialStep));
         Click(t.transform.Find("OnYesRelive").gameObject); // answered unpaid
         Billed(PayItemID.Revive);
-        Assert.True(GameManager.getGamePause() && (bool)t && Visitor.StageInfo.Status == GameStatus.Paused);
+        Assert.True(GameManager.getGamePause() && (bool)t && Visitor.StageInfo.Status == GameStatus.Paused && Visitor.PlayerModel.HP == 0);
         PublicStaticManage.m_IsSpeAll = true; // the all-specials bundle adds 5000 gold
+        int gold = Visitor.Items.Gold;
         Paid(() => Click(t.transform.Find("OnYesRelive").gameObject));
-        Assert.Equal((false, 1f, GameStatus.Running, 5000, false), (GameManager.getGamePause(), Time.timeScale, Visitor.StageInfo.Status, Visitor.Items.Gold, (bool)t));
-        Assert.True(HUDController.Instance.mJoystick.activeSelf && !PublicStaticManage.isPaySucceeded);
+        Assert.Equal((false, 1f, GameStatus.Running, gold + 5000, false), (GameManager.getGamePause(), Time.timeScale, Visitor.StageInfo.Status, Visitor.Items.Gold, (bool)t));
+        Assert.True(HUDController.Instance.mJoystick.activeSelf && !PublicStaticManage.isPaySucceeded && Visitor.PlayerModel.HP == Visitor.PlayerModel.MaxHP);
     }
 
     [Fact]
     public void ACancelledReliveLosesTheStageWithoutBilling()
     {
-        Begin(step: 8); var t = ReliveOffer();
+        Begin(step: 4); var t = FallenHero();
         Click(t.transform.Find("OnCancelRelive").gameObject); PlayerLoop.Step(0.05f);
         Assert.Equal((GameStatus.Waiting, false, false, 0), (Visitor.StageInfo.Status, GameManager.getGamePause(), (bool)t, AndroidActivity.Calls.Count(c => c.Method == "PaySdk")));
+    }
+
+    [Fact]
+    public void AHeroTheGirlRevivesIsOfferedNoRelive()
+    {
+        Begin(step: 4);
+        IGirlVisitor girl = null;
+        do Visitor.Pub.RandomMeet(true, (r, g) => girl = g); while (girl.ID != 2); // Lucia: "First Aid", a relive at 0 HP
+        Assert.Null(FallenHero());
+        Assert.True(Visitor.PlayerModel.HP > 0 && Visitor.StageInfo.Status == GameStatus.Running && !GameManager.getGamePause());
     }
 
     [Fact]
@@ -200,10 +221,7 @@ public class BarTests
         Begin();
         IGirlVisitor girl = null;
         do Visitor.Pub.RandomMeet(true, (r, g) => girl = g); while (girl.ID != 2); // Lucia: "First Aid", a relive at 0 HP
-        Visitor.on(VisitEvent.EnemyCreated, e => Visitor.StageInfo.GetEnemy((int)e["enemyindex"]).Remove(true, null));
-        Visitor.StageInfo.StartGame(0, null); // the tutorial stage, won: no hero damage there
-        for (int f = 0; f < 5000 && Visitor.StageInfo.Status == GameStatus.Running; f++) Visitor.StageInfo.OnUpdate(1f);
-        Visitor.clear();
+        WinTheFirstStage();
         var buff = new GameObject("GirlBuff"); buff.SetActive(false); // on the HUD
         var sprite = Add<UISprite>(Add<UILabel>(buff.transform, "icon").transform, "sprite");
         var hud = buff.AddComponent<GirlBuff>(); (hud.mBuffParticle = Add<ParticleSystem>(buff.transform, "fx")).gameObject.SetActive(false);
