@@ -155,19 +155,10 @@ public class BarTests
         Assert.Equal((5, 0), (Visitor.Items.Diamond, parent.transform.childCount));
     }
 
-    // Wins the tutorial stage, where the hero takes no damage, every enemy removed as it comes.
-    static void WinTheFirstStage()
-    {
-        Visitor.on(VisitEvent.EnemyCreated, e => Visitor.StageInfo.GetEnemy((int)e["enemyindex"]).Remove(true, null));
-        Visitor.StageInfo.StartGame(0, null);
-        for (int f = 0; f < 5000 && Visitor.StageInfo.Status == GameStatus.Running; f++) Visitor.StageInfo.OnUpdate(1f);
-        Visitor.clear();
-    }
-
     // The Game scene's HUD and game manager, the next stage running, then a bomb takes all of the hero's health.
     static TutorialPubController FallenHero()
     {
-        TutorialPrefab(); WinTheFirstStage();
+        TutorialPrefab(); EndOfStageTests.WinStages(1); // the tutorial stage, where the hero takes no damage
         Camera.main.gameObject.AddComponent<MouseLook>(); Camera.main.gameObject.AddComponent<AccTest>();
         var hud = new GameObject("HUD"); hud.SetActive(false);
         var (h, j) = (Wire(hud.AddComponent<HUDController>()), Wire(hud.AddComponent<MeJoystick>()));
@@ -221,7 +212,7 @@ public class BarTests
         Begin();
         IGirlVisitor girl = null;
         do Visitor.Pub.RandomMeet(true, (r, g) => girl = g); while (girl.ID != 2); // Lucia: "First Aid", a relive at 0 HP
-        WinTheFirstStage();
+        EndOfStageTests.WinStages(1);
         var buff = new GameObject("GirlBuff"); buff.SetActive(false); // on the HUD
         var sprite = Add<UISprite>(Add<UILabel>(buff.transform, "icon").transform, "sprite");
         var hud = buff.AddComponent<GirlBuff>(); (hud.mBuffParticle = Add<ParticleSystem>(buff.transform, "fx")).gameObject.SetActive(false);

@@ -50,7 +50,7 @@ public class EndOfStageTests
     static void PlayStage() { Visitor.StageInfo.StartGame(0, null); Visitor.StageInfo.OnUpdate(0.1f); }
 
     // Wins n stages, every enemy removed as soon as it comes.
-    static void WinStages(int n)
+    internal static void WinStages(int n)
     {
         Visitor.on(VisitEvent.EnemyCreated, e => Visitor.StageInfo.GetEnemy((int)e["enemyindex"]).Remove(true, null));
         for (int i = 0; i < n; i++)

@@ -6,6 +6,7 @@ using Xunit;
 
 public class StartTests
 {
+    // The loading scene, stepped until its level load is done.
     static SceneLoader LoadingScene()
     {
         var loader = new GameObject("Loading").AddComponent<SceneLoader>();
@@ -14,6 +15,7 @@ public class StartTests
         loader.foreground = new GameObject("Foreground");
         loader.progressground = new GameObject("Progressground");
         loader.logo = new GameObject("Logo");
+        for (int i = 0; i < 30 && Application.loadedLevelName == string.Empty; i++) PlayerLoop.Step(0.05f);
         return loader;
     }
 
@@ -29,7 +31,6 @@ public class StartTests
         TestHost.NewProcess();
         SceneLoader loader = LoadingScene();
         UILabel label = loader.progress;
-        for (int i = 0; i < 30 && Application.loadedLevelName == string.Empty; i++) PlayerLoop.Step(0.05f);
         Assert.Equal("Game", Application.loadedLevelName);
         Assert.Equal("100%", label.text);
         Assert.Equal(0, Visitor.Items.Gold);
@@ -39,9 +40,8 @@ public class StartTests
     [Fact]
     public void AfterTheFirstStagesTutorialALaterStartGoesToTheLobbyWithTheStepKept()
     {
-        static void Start() { LoadingScene(); for (int i = 0; i < 30 && Application.loadedLevelName == string.Empty; i++) PlayerLoop.Step(0.05f); }
         string folder = TestHost.NewProcess();
-        Start();
+        LoadingScene();
         Assert.Equal("Game", Application.loadedLevelName);
         new GameObject("Relive").AddComponent<ReliveManage>(); // the first stage: the pub tutorial comes up
         PlayerLoop.Step(0.05f);
@@ -49,7 +49,7 @@ public class StartTests
         Visitor.request(VisitEvent.SaveRecord, null);
 
         TestHost.NewProcess(folder);
-        Start();
+        LoadingScene();
         Assert.Equal(("Lobby", false, 4), (Application.loadedLevelName, Visitor.Items.IsNewPlayer, Visitor.Items.TutorialStep));
     }
 
