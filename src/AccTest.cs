@@ -90,36 +90,36 @@ public class AccTest : MonoBehaviour
 			}
 			num = this.rotX;
 			num2 = this.rotZ;
-			// Key state is read in FixedUpdate, so a press between fixed steps can be missed.
-			if (Input.GetKeyDown(KeyCode.UpArrow))
+			// Key state is polled as held or not held in FixedUpdate.
+			if (Input.GetKey(KeyCode.UpArrow))
 			{
 				this.isKeyUp = true;
 			}
-			if (Input.GetKeyUp(KeyCode.UpArrow))
+			if (!Input.GetKey(KeyCode.UpArrow))
 			{
 				this.isKeyUp = false;
 			}
-			if (Input.GetKeyDown(KeyCode.DownArrow))
+			if (Input.GetKey(KeyCode.DownArrow))
 			{
 				this.isKeyDown = true;
 			}
-			if (Input.GetKeyUp(KeyCode.DownArrow))
+			if (!Input.GetKey(KeyCode.DownArrow))
 			{
 				this.isKeyDown = false;
 			}
-			if (Input.GetKeyDown(KeyCode.RightArrow))
+			if (Input.GetKey(KeyCode.RightArrow))
 			{
 				this.isKeyRight = true;
 			}
-			if (Input.GetKeyUp(KeyCode.RightArrow))
+			if (!Input.GetKey(KeyCode.RightArrow))
 			{
 				this.isKeyRight = false;
 			}
-			if (Input.GetKeyDown(KeyCode.LeftArrow))
+			if (Input.GetKey(KeyCode.LeftArrow))
 			{
 				this.isKeyLeft = true;
 			}
-			if (Input.GetKeyUp(KeyCode.LeftArrow))
+			if (!Input.GetKey(KeyCode.LeftArrow))
 			{
 				this.isKeyLeft = false;
 			}

@@ -1,6 +1,7 @@
 // Stand-in for Unity's Input: no device; the host sets what the player does. A key pressed or released
-// through PressKey/ReleaseKey reads as down/up during the next frame stepped; axes, the mouse position,
-// the acceleration and the device orientation keep what the host set.
+// through PressKey/ReleaseKey reads as down/up during the next frame stepped, and as held from its down
+// frame until its up frame; axes, the mouse position, the acceleration and the device orientation keep
+// what the host set.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -40,6 +41,8 @@ namespace UnityEngine
 
         public static bool GetKeyDown(KeyCode key) => downFrame.TryGetValue(key, out int f) && f == Time.frameCount;
         public static bool GetKeyUp(KeyCode key) => upFrame.TryGetValue(key, out int f) && f == Time.frameCount;
+        public static bool GetKey(KeyCode key) => downFrame.TryGetValue(key, out int d) && d <= Time.frameCount
+            && !(upFrame.TryGetValue(key, out int u) && u > d && u <= Time.frameCount);
         public static bool anyKeyDown => downFrame.Values.Contains(Time.frameCount);
         public static float GetAxis(string axisName) => axes.TryGetValue(axisName, out float v) ? v : 0f;
     }
