@@ -10,6 +10,7 @@ public class AchievementMng : MonoBehaviour {
 			delegate(JsonObject jo) {	
 			// The panel is built on the first completion and destroyed once its queue drains, so a
 			// later event builds a new one.
+			if(this == null) return;
 			if(achievementPanel== null){
 				GameObject prefab = Resources.Load("Game/AchievementPanel", typeof(GameObject)) as GameObject;
 					achievementPanel = Instantiate(prefab,Vector3.zero, Quaternion.identity) as GameObject;
