@@ -10,6 +10,7 @@ public class ClosedAchievementManager : MonoBehaviour
 		UpdateContent();
 		
 		Visitor.on(VisitEvent.AchievementClosed, (response)=>{
+			if (this == null) return;
 			QualityManager.CFDebug("Add new completed achievement");
 			UpdateContent();
 		});
