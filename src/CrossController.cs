@@ -95,14 +95,16 @@ public class CrossController : MonoBehaviour
 		}
 
 		/// <summary>
-		/// Only the gun sight is restored; the cannon sight and reload objects keep their state
-		/// even though the cannon flag is cleared.
+		/// Restores both the gun and cannon sights, hides both reload objects and clears both
+		/// reload flags.
 		/// </summary>
 		public void Reset ()
 		{
 				mGunCrossObj.SetActive (true);
 				mGunReloadObj.SetActive (false);
 				isGunReload = false;
+				mCannonCrossObj.SetActive (true);
+				mCannonReloadObj.SetActive (false);
 				isCannonReload = false;
 		}
 
