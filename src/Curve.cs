@@ -79,6 +79,7 @@ public class Curve : MonoBehaviour
 	{
 		this.openCurve = true;
 		this.startTime = Time.time;
+		this.last = Vector3.zero;
 		this.lastTime = this.totalTime;
 	}
 	/// <summary>
