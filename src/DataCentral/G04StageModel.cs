@@ -383,6 +383,7 @@ namespace DataCentral
         public void OnQuitGame(uint seqID, JsonObject jo)
         {
             object stage;
+            bool quitted = false;
             if (!jo.TryGetValue("stage", out stage))
             {
                 jo.Add("resultid", EventResultID.InvalidParam);
@@ -407,13 +408,17 @@ namespace DataCentral
                 {
                     ChangeStatus(GameStatus.Waiting);
                     jo.Add("success", true);
+                    quitted = true;
                     // Quitting fires the same triggers as a loss.
                     Visitor.triggerManager.Trigge(TriggeEvent.AfterGameLose, ref jo);
                 }
             }
             Visitor.processMessage(MessageType.Response, seqID, VisitEvent.QuitGame, jo);
-            // OnExitStage runs even when the quit was rejected.
-            OnExitStage();
+            // OnExitStage runs only when the quit was accepted.
+            if (quitted)
+            {
+                OnExitStage();
+            }
         }
 
         /// <summary>
