@@ -357,7 +357,7 @@ namespace DataCentral
 			new LocalData.ItemData("人头马XO", "人頭馬XO", string.Empty, 10f, 0f, 0, 30, false, 0f, -1, string.Empty, string.Empty, string.Empty, string.Empty),
 			new LocalData.ItemData("黄金手镯", "黃金手鐲", string.Empty, 15f, 0f, 0, 50, false, 0f, -1, string.Empty, string.Empty, string.Empty, string.Empty),
 			new LocalData.ItemData("宝石小箱", "寶石小箱", string.Empty, 0f, 0f, 0, 50, false, 0f, -1, string.Empty, string.Empty, string.Empty, string.Empty),
-			new LocalData.ItemData("军备包", "軍備包", string.Empty, 0f, 0f, 0, 420, false, 1f, 3, "50000金条，2个轰炸,2个医疗包和20发炮弹", "50000金条，2个轰炸,2个医疗包和20发炮弹", "50000金條，2個轟炸,2個醫療包和20發炮彈", "50000 gold bars, 2 bomb strikes, 2 med kits and 20 shells"),
+			new LocalData.ItemData("军备包", "軍備包", string.Empty, 0f, 0f, 0, 420, false, 1f, 11, "50000金条，2个轰炸,2个医疗包和20发炮弹", "50000金条，2个轰炸,2个医疗包和20发炮弹", "50000金條，2個轟炸,2個醫療包和20發炮彈", "50000 gold bars, 2 bomb strikes, 2 med kits and 20 shells"),
 			new LocalData.ItemData("新手军备包", "新手軍備包", string.Empty, 0f, 0f, 0, 420, true, 1f, 12, "70000金条，4个轰炸,3个医疗包和99发炮弹", "70000金条，4个轰炸,3个医疗包和99发炮弹", "50000金條，2個轟炸,2個醫療包和20發炮彈", "50000 gold bars, 2 bomb strikes, 2 med kits and 20 shells"),
 			new LocalData.ItemData("5元军备包", "5元军备包", string.Empty, 0f, 0f, 0, 420, true, 1f, 13, "29999金条，3个轰炸,1个医疗包和30发炮弹", "29999金条，3个轰炸,1个医疗包和30发炮弹", "50000金條，2個轟炸,2個醫療包和20發炮彈", "50000 gold bars, 2 bomb strikes, 2 med kits and 20 shells")
 		};
