@@ -158,7 +158,7 @@ namespace DataCentral
                 foreach (KeyValuePair<ITrigger, ITriggerAction> iTA in triggerActionDic[te])
                 {
                     //trigger == true;   trigge action
-                    if (iTA.Key.Trigge())
+                    if (iTA.Key.Trigge(arg))
                     {
                         iTA.Value.OnResponse(ref info, arg);
                         ret = true;
