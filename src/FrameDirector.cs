@@ -14,14 +14,14 @@ public class FrameDirector : MonoBehaviour
     private readonly Stack<UIFrame> mFrames = new Stack<UIFrame>();
 
     /// <summary>
-    /// Pushes and activates the new frame without waiting for the current one to finish hiding, yet
-    /// reports it through the turn-off event.
+    /// Pushes and activates the new frame without waiting for the current one to finish hiding, and
+    /// reports it through the turn-on event.
     /// </summary>
     public void AddFrame(UIFrame aFrame)
     {
         this.mFrames.Push(aFrame);
         this.ActiveFrame.SetActive(true);
-        this.NotifyFrameTurnOff(this.ActiveFrame);
+        this.NotifyFrameTurnOn(this.ActiveFrame);
     }
 
     public void ClearAllFrames()
