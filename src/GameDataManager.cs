@@ -23,9 +23,9 @@ public class GameDataManager : MonoBehaviour
 	{
 		try
 		{
-			// OpenOrCreate does not truncate, so a shorter record leaves old trailing bytes from
-			// an earlier save in the file.
-			FileStream fs = new FileStream (GetName(), FileMode.OpenOrCreate, FileAccess.ReadWrite);
+			// Create truncates an existing file, so no old trailing bytes from
+			// an earlier save remain in the file.
+			FileStream fs = new FileStream (GetName(), FileMode.Create, FileAccess.ReadWrite);
 			BinaryWriter bw = new BinaryWriter (fs);
 			bw.Write (bytes);
 			fs.Close ();
