@@ -12,8 +12,8 @@ public class GatlinBullet : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		m_RayTransform = transform;
-		// The ray reach is set once here, from speed times Time.fixedTime, and never updated.
-		rayRange = Time.fixedTime * rigidbody.velocity.magnitude;
+		// The ray reach is set once here, from speed times Time.fixedDeltaTime, and never updated.
+		rayRange = Time.fixedDeltaTime * rigidbody.velocity.magnitude;
 	}
 	
 	// Update is called once per frame

@@ -78,7 +78,7 @@ public class WeaponTests : IDisposable
         root.SetActive(true);
         return wc;
     }
-    static void Gatlin(GatlinView v) { v.gatlinBullet = Bullet(); v.fireSpeed = 100; v.gatlinAni = v.gameObject.AddComponent<Animation>(); }
+    static void Gatlin(GatlinView v) { v.gatlinBullet = Bullet(); v.fireSpeed = 1000; v.gatlinAni = v.gameObject.AddComponent<Animation>(); }
 
     [Fact]
     public void GatlingShotSpendsABulletAndItsRayKillsTheEnemy()
@@ -86,12 +86,24 @@ public class WeaponTests : IDisposable
         Begin();
         IEnemyVisitor enemy = Enemy(0, 0);
         var gun = Weapon<GatlinController, GatlinView>(0, Gatlin);
-        Run(0.25f);  // a bullet's ray reaches Time.fixedTime * speed: 25 units by now
+        Run(0.25f);  // a bullet's ray reaches Time.fixedDeltaTime * speed: 20 units a physics step
         gun.FirePressed();
         Run(0.1f);
         Assert.Equal(49, Visitor.PlayerModel.GetWeapon(0).bulletQty);
         Assert.Equal(0, enemy.HP);  // gun attack 5
         Assert.Equal(0, Count<GatlinBullet>());
+    }
+
+    [Fact]
+    public void AGatlingBulletsRayReachesOnlyItsTravelInOnePhysicsStepHoweverLongThePlay()
+    {
+        Begin();
+        IEnemyVisitor enemy = Enemy(0, 0);
+        var gun = Weapon<GatlinController, GatlinView>(0, v => { Gatlin(v); v.fireSpeed = 100; });
+        Run(1f);
+        gun.FirePressed();
+        Run(0.1f);
+        Assert.Equal((4, 1), (enemy.HP, Count<GatlinBullet>()));  // 2 units a step; the enemy is 19 away
     }
 
     [Fact]
@@ -130,7 +142,7 @@ public class WeaponTests : IDisposable
         Begin();
         // gun attack 5: radius 2.5 around the hit point (0, 1, -91)
         IEnemyVisitor[] e = { Enemy(0, 0), Enemy(1, 3), Enemy(2, 5) };
-        var gun = Weapon<Grapeshot, GrapeshotView>(0, v => { v.m_Bullet = Bullet(); v.fireSpeed = 100; });
+        var gun = Weapon<Grapeshot, GrapeshotView>(0, v => { v.m_Bullet = Bullet(); v.fireSpeed = 1000; });
         Run(0.25f);
         gun.FirePressed();
         Run(0.1f);
