@@ -65,8 +65,8 @@ public class JoyControl : MonoBehaviour
         mouse_drag_y = Input.mousePosition.y - mouse_y + 20;
 
         transform.localPosition = new Vector3(mouse_drag_x, mouse_drag_y, 0f);
-        // Distance from the start point per axis, as the difference of absolute values (see
-        // getAbs), not true signed coordinate differences.
+        // Distance from the start point per axis, as the absolute coordinate difference (see
+        // getAbs).
         this.currentDistance = (float)Mathf.Sqrt(getAbs(transform.localPosition.x, _init_position_x) * getAbs(transform.localPosition.x, _init_position_x) + getAbs(transform.localPosition.y, _init_position_y) * getAbs(transform.localPosition.y, _init_position_y));
         // Below joy_drag_max the knob follows freely and no movement is reported.
         if (this.currentDistance < joy_drag_max)
@@ -103,9 +103,8 @@ public class JoyControl : MonoBehaviour
     //取绝对误差
     private float getAbs(float x, float y)
     {
-        // Example: getAbs(-3, 5) is 2, not 8, so points mirrored across an axis look closer than
-        // they are.
-        return (float)Mathf.Abs(Mathf.Abs(x) - Mathf.Abs(y));
+        // Example: getAbs(-3, 5) is 8.
+        return (float)Mathf.Abs(x - y);
     }
     //重置
     private void resetJoyPosition()
