@@ -38,6 +38,8 @@ public class MeJoystick : MonoBehaviour
 		{
             // Subscribed only here; OnDestroy unsubscribes under the same two flags, so both
             // conditions must stay in step.
+            EasyTouch.On_TouchStart -= EasyTouch_On_TouchDown;
+            EasyTouch.On_TouchUp -= EasyTouch_On_TouchUp;
             EasyTouch.On_TouchStart += EasyTouch_On_TouchDown;
             EasyTouch.On_TouchUp += EasyTouch_On_TouchUp;
 
