@@ -92,10 +92,13 @@ public class MngrPref : MonoBehaviour {
 	void UpdateBuffer()
 	{
 		soundOn = GetBoolPref (GamePref.Sound);
-		musicOn = GetBoolPref (GamePref.Music);
+		if (PlayerPrefs.HasKey(GamePref.Music.ToString()))
+			musicOn = GetBoolPref (GamePref.Music);
 		joystickOn = GetBoolPref (GamePref.Joystick);
-		hFlipOn = GetBoolPref (GamePref.HorizontalFlip);
-		vFlipOn = GetBoolPref (GamePref.VerticalFlip);
+		if (PlayerPrefs.HasKey(GamePref.HorizontalFlip.ToString()))
+			hFlipOn = GetBoolPref (GamePref.HorizontalFlip);
+		if (PlayerPrefs.HasKey(GamePref.VerticalFlip.ToString()))
+			vFlipOn = GetBoolPref (GamePref.VerticalFlip);
 	}
 	#endregion
 
