@@ -238,7 +238,7 @@ public class PubItemManage : MonoBehaviour
                 if (moveItemCount + 3 > index)
                 {
                     addItem(DataCentral.Visitor.Pub.Girls[moveIndex]);
-                    Destroy(GameObject.FindGameObjectsWithTag("Girl")[0]);
+                    Destroy(((PubItem)items[0]).gameObject);
                     items.RemoveAt(0);
                     moveIndex++;
                     if (moveIndex >= girlCount)
