@@ -34,7 +34,7 @@ public class Rocket : MonoBehaviour
 			}
 			if (this.m_Target != null)
 			{
-				this.mt.rotation = Quaternion.Slerp(this.mt.rotation, Quaternion.LookRotation(this.m_Destion - this.mt.position), 5f * Time.deltaTime);
+				this.mt.rotation = Quaternion.Slerp(this.mt.rotation, Quaternion.FromToRotation(Vector3.up, this.m_Destion - this.mt.position), 5f * Time.deltaTime);
 				// Turns toward the previous frame's target position, then updates it.
 				this.m_Destion = this.m_Target.position;
 			}
@@ -51,7 +51,7 @@ public class Rocket : MonoBehaviour
 		RaycastHit raycastHit;
 		// Checks a short distance ahead scaled by frame time and spawns the explosion at the hit
 		// point.
-		if (Physics.Raycast(this.mt.position, this.mt.forward, out raycastHit, Time.deltaTime * 15f))
+		if (Physics.Raycast(this.mt.position, this.mt.up, out raycastHit, Time.deltaTime * 15f))
 		{
 			UnityEngine.Object.Instantiate(this.m_Exp, raycastHit.point, Quaternion.identity);
 			return true;
