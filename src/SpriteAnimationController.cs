@@ -9,16 +9,19 @@ public class SpriteAnimationController : MonoBehaviour {
 
   UISpriteAnimation _animation;
   UISprite _sprite;
+  bool _finished;
 
   void OnEnable() {
     _sprite = GetComponentInChildren<UISprite>();
     _animation = GetComponentInChildren<UISpriteAnimation>();
     _animation.Reset();
+    _finished = false;
   }
 
   // Update is called once per frame
   void Update () {
-    if (!_animation.isPlaying) {
+    if (!_finished && !_animation.isPlaying) {
+      _finished = true;
       if (onFinished != null) onFinished.Invoke();
       if (disableAfterPlay) _sprite.enabled = false;
       if (destroyAfterPlay) Object.Destroy(this.gameObject);
