@@ -12,14 +12,16 @@ public class UIAddImageButton : MonoBehaviour {
 		if (target == null) target = gameObject.GetComponent<UISprite>();
 		target.spriteName = pressedSprite;
 		// The overlay starts hidden so it appears only on press.
-		target.gameObject.SetActive(false);
+		if (target.gameObject == gameObject) target.enabled = false;
+		else target.gameObject.SetActive(false);
 	}
 	
 	void OnPress (bool isPressed)
 	{
 		if (enabled && target != null)
 		{	
-			target.gameObject.SetActive(isPressed);
+			if (target.gameObject == gameObject) target.enabled = isPressed;
+			else target.gameObject.SetActive(isPressed);
 			// Resizes the overlay to the sprite's native pixel size every time it is shown.
 			target.MakePixelPerfect();
 		}
