@@ -91,6 +91,7 @@ public class UISpriteAnimatonExtended : IgnoreTimeScale
 
     void Update()
     {
+        bool wasPlaying = mPlaying;
         // Needs at least two frames and a positive frame rate; one frame or zero fps never
         // advance.
         if (mPlaying && mSpriteNames.Count > 1 && Application.isPlaying && mFPS > 0f)
@@ -118,8 +119,8 @@ public class UISpriteAnimatonExtended : IgnoreTimeScale
             }
         }
 
-        // Once stopped, onFinished runs every frame until Reset or destruction.
-        if (!isPlaying)
+        // onFinished runs once, on the frame the animation stops.
+        if (wasPlaying && !isPlaying)
         {
             if (onFinished != null)
             {
