@@ -12,6 +12,7 @@ public class InProgressAchievementManager : MonoBehaviour {
 		// registered.
 		DataCentral.Visitor.on(DataCentral.VisitEvent.AchievementClosed,
 			delegate(SimpleJson.JsonObject jsonObject) {
+				if (this == null) return;
 				this.UpdateContent();
 			});
 	}
