@@ -47,37 +47,37 @@ namespace DataCentral
             args.Add("icon", this.items[id].Icon);
 			switch(status){
 				case AchievementStatus.InProcess:
-					if(this.items[id].ࣇ==AchievementStatus.Waiting){
+					if(this.items[id].Status==AchievementStatus.Waiting){
 						this.waitingItems.Remove(this.items[id]);
 						this.inProcessItems.Add(this.items[id]);
-						this.items[id].ࣇ=status;
+						this.items[id].Status=status;
 						// Except for stage-result triggers, progress is measured as soon as the
 						// achievement opens, so a goal already met can finish at once.
-						if (this.items[id].bdj != AchievementTriggerEvent.StageClear 
-                            && this.items[id].bdj != AchievementTriggerEvent.StageFailed
-                            && this.items[id].bdj != AchievementTriggerEvent.StageClearWithAPC
-                            && this.items[id].bdj != AchievementTriggerEvent.StageClearWithLandingBoat
-                            && this.items[id].bdj != AchievementTriggerEvent.StageClearWithoutItem
-                            && this.items[id].bdj != AchievementTriggerEvent.StageClearWithPlane)
+						if (this.items[id].TriggerEvent != AchievementTriggerEvent.StageClear 
+                            && this.items[id].TriggerEvent != AchievementTriggerEvent.StageFailed
+                            && this.items[id].TriggerEvent != AchievementTriggerEvent.StageClearWithAPC
+                            && this.items[id].TriggerEvent != AchievementTriggerEvent.StageClearWithLandingBoat
+                            && this.items[id].TriggerEvent != AchievementTriggerEvent.StageClearWithoutItem
+                            && this.items[id].TriggerEvent != AchievementTriggerEvent.StageClearWithPlane)
 						{
 							this.items[id].CheckProgress(this.protocol.collect);
 						}
 						// For CurrentStage this value replaces whatever CheckProgress just set.
-						if(this.items[id].ࣁ==AchievementDataType.CurrentStage){
+						if(this.items[id].DataType==AchievementDataType.CurrentStage){
 							this.items[id].Progress=this.protocol.item.Stage;
 						}
 						// A goal met on opening jumps straight to Completed here, without the
 						// push, trigger and post of the Completed case.
 						if(this.items[id].Progress >= this.items[id].Target)
 						{
-							this.items[id].ࣇ=AchievementStatus.Completed;
+							this.items[id].Status=AchievementStatus.Completed;
 						}
 						Visitor.processMessage(MessageType.Push, 0, VisitEvent.AchievementOpened, args);
 					}
 					break;
 				case AchievementStatus.Completed:
-					if(this.items[id].ࣇ==AchievementStatus.InProcess){
-						this.items[id].ࣇ=status;
+					if(this.items[id].Status==AchievementStatus.InProcess){
+						this.items[id].Status=status;
 						Visitor.processMessage(MessageType.Push, 0 , VisitEvent.AchievementCompleted , args);
 						Visitor.triggerManager.Trigge(TriggeEvent.AfterCompleteAchievement, ref args);
 
@@ -86,10 +86,10 @@ namespace DataCentral
 					break;
 				// The item leaves the in-process list only here, once its award is taken.
 				case AchievementStatus.Closed:
-					if(this.items[id].ࣇ==AchievementStatus.Completed){
+					if(this.items[id].Status==AchievementStatus.Completed){
 						this.inProcessItems.Remove(this.items[id]);
 						this.closedItems.Add(this.items[id]);
-						this.items[id].ࣇ=status;
+						this.items[id].Status=status;
 						Visitor.processMessage(MessageType.Push, 0 , VisitEvent.AchievementClosed , args);
 
 						Visitor.triggerManager.Trigge(TriggeEvent.AfterCompleteAward, ref args);
@@ -110,7 +110,7 @@ namespace DataCentral
 			for(int i=this.inProcessItems.Count-1;i>=0;i--)
 			{
 				// The status test skips Completed items still kept in this list.
-				if(this.inProcessItems[i].bdj==triggerEvent && this.inProcessItems[i].ࣇ==AchievementStatus.InProcess)
+				if(this.inProcessItems[i].TriggerEvent==triggerEvent && this.inProcessItems[i].Status==AchievementStatus.InProcess)
 				{
 					if(!this.inProcessItems[i].IsCompleted){
 						this.inProcessItems[i].CheckProgress(this.protocol.collect);
@@ -122,7 +122,7 @@ namespace DataCentral
 
 						//开启之前对此成就的所有依赖成就
 						for(int j=this.waitingItems.Count-1;j>=0;j--){
-							if(this.waitingItems[j].bdi==this.inProcessItems[i].ID){
+							if(this.waitingItems[j].PrerequisiteId==this.inProcessItems[i].ID){
 								this.SetAchievementStatus(this.waitingItems[j].ID, AchievementStatus.InProcess);
 							}
 						}
@@ -152,7 +152,7 @@ namespace DataCentral
 					data.Add("resultid" , EventResultID.IndexOutOfRange);
 					data.Add("failed" , EventResult.MSGS[11]);
 				}
-				else if(this.items[index].ࣇ != AchievementStatus.Completed)
+				else if(this.items[index].Status != AchievementStatus.Completed)
 				{
 					data.Add("resultid" , EventResultID.AchievementNotCompleted);
 					data.Add("failed" , EventResult.MSGS[12]);
@@ -346,8 +346,8 @@ namespace DataCentral
 				// An arithmetic shift, so negative progress keeps its sign.
 				this.items[i].Progress=value >> 8;
 				this.items[i].IsAcquired=(value & 128)>0;
-				this.items[i].ࣇ=(AchievementStatus)(value & 127);
-				switch(this.items[i].ࣇ)
+				this.items[i].Status=(AchievementStatus)(value & 127);
+				switch(this.items[i].Status)
 				{
 					case AchievementStatus.Waiting:
 						this.waitingItems.Add(this.items[i]);
@@ -377,13 +377,13 @@ namespace DataCentral
 			this.inProcessItems.Clear();
 			for(int i=0;i<LocalData.Achievements.Length;i++)
 			{
-				if(this.items[i].ࣇ!=AchievementStatus.Closed){
+				if(this.items[i].Status!=AchievementStatus.Closed){
 					this.items[i].Progress=0;
-					this.items[i].ࣇ=AchievementStatus.Waiting;
+					this.items[i].Status=AchievementStatus.Waiting;
 					// It must be added to the waiting list first, since SetAchievementStatus only
 					// opens Waiting items and removes them from this list.
 					this.waitingItems.Add(this.items[i]);
-					if(this.items[i].bdi==-1 || this.items[this.items[i].bdi].ࣇ==AchievementStatus.Closed){
+					if(this.items[i].PrerequisiteId==-1 || this.items[this.items[i].PrerequisiteId].Status==AchievementStatus.Closed){
 						this.SetAchievementStatus(i, AchievementStatus.InProcess);
 					}
 				}
@@ -417,7 +417,7 @@ namespace DataCentral
 				}else{
 					sharedFlag=0;
 				}
-				int value =progress + sharedFlag + (int)this.items[i].ࣇ;
+				int value =progress + sharedFlag + (int)this.items[i].Status;
 				byte[] bytes=BitConverter.GetBytes(value);
 				bytes.CopyTo(data, offset);
 				offset+=4;
@@ -439,33 +439,33 @@ namespace DataCentral
 		public AchievementItem(int id)
 		{
 			this.ID =id;
-			this.ࣇ=AchievementStatus.Waiting;
+			this.Status=AchievementStatus.Waiting;
 		}
 
-        public int bdi
+        public int PrerequisiteId
 		{
 			get { return LocalData.Achievements[this.ID].PrerequisiteId; }
 		}
-        public AchievementTriggerEvent bdj
+        public AchievementTriggerEvent TriggerEvent
 		{
 			get { return (AchievementTriggerEvent)LocalData.Achievements[this.ID].ConditionType; }
 		}
-        public AchievementStatus ࣇ
+        public AchievementStatus Status
 		{
 			get { return this.status; }
 			set {
                 this.status=value; }
 		}
 		
-        public AchievementDataType ࣁ
+        public AchievementDataType DataType
 		{
 			get { return (AchievementDataType)LocalData.Achievements[this.ID].StatType; }
 		}
-        public int ࡄ
+        public int CheckMode
 		{
 			get { return LocalData.Achievements[this.ID].CheckTime; }
 		}
-        public float bdk
+        public float Threshold
 		{
 			get { return LocalData.Achievements[this.ID].Target; }
 		}
@@ -474,7 +474,7 @@ namespace DataCentral
 		{
 			// -1 stays for data types not listed below.
 			double value=-1;
-			switch(this.ࣁ)
+			switch(this.DataType)
 			{
 				case AchievementDataType.CurrentStage:
 					// A negative stage number counts as 0.
@@ -593,21 +593,21 @@ namespace DataCentral
 			// Modes 3 (equal), 8 (at least) and 9 (at most) add one step when the value matches.
 			// Mode -1 sets progress to the value itself. Any other mode adds one step on every
 			// check.
-			switch(this.ࡄ)
+			switch(this.CheckMode)
 			{
 				case 3:
 					// An exact float comparison, so only an exact match counts.
-					if(value==this.bdk){
+					if(value==this.Threshold){
 						this.Progress += 1;
 					}
 					break;
 				case 8:
-					if(value>=this.bdk){
+					if(value>=this.Threshold){
 						this.Progress += 1;
 					}
 					break;
 				case 9:
-					if(value<=this.bdk){
+					if(value<=this.Threshold){
 						this.Progress += 1;
 					}
 					break;
@@ -685,12 +685,12 @@ namespace DataCentral
 
 	    public bool IsCompleted
 		{
-			get { return this.ࣇ==AchievementStatus.Completed; }
+			get { return this.Status==AchievementStatus.Completed; }
 		}
 
 	    public bool IsReceived
 		{
-			get { return this.ࣇ==AchievementStatus.Closed; }
+			get { return this.Status==AchievementStatus.Closed; }
 		}
 
 		public bool IsAcquired

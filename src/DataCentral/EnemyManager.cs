@@ -228,7 +228,7 @@ namespace DataCentral
 		{
 			// An Idle slot counts as absent and returns null. An index outside the pool throws
 			// instead.
-			if(enemies[index].ࠈ == EnemyModel.EnemyStatus.Idle)
+			if(enemies[index].Status == EnemyModel.EnemyStatus.Idle)
 			{
 				return null;
 			}
@@ -249,7 +249,7 @@ namespace DataCentral
 			// keeps its count and tries again at its next drop time.
 			foreach (EnemyModel item in enemies)
 			{
-				if (item.ࠈ == EnemyModel.EnemyStatus.Idle)
+				if (item.Status == EnemyModel.EnemyStatus.Idle)
 				{
 					item.OnCreate(type, level, hatchIndex);
 
@@ -277,7 +277,7 @@ namespace DataCentral
 		{
 			foreach (EnemyModel item in enemies)
 			{
-				if (item.ࠈ != EnemyModel.EnemyStatus.Idle)
+				if (item.Status != EnemyModel.EnemyStatus.Idle)
 				{
 					item.OnUpdate(delta);
 				}
@@ -285,7 +285,7 @@ namespace DataCentral
 
 			// The next round starts only after the hatch has finished and every enemy has been
 			// removed.
-			if (!hatch.bei)
+			if (!hatch.Finished)
 			{
 				hatch.Update(delta);
 			}

@@ -99,7 +99,7 @@ namespace DataCentral
 		/// <summary>
 		/// 狀態
 		/// </summary>
-		public EnemyModel.EnemyStatus ࠈ
+		public EnemyModel.EnemyStatus Status
 		{
 			get { return status; }
 			private set { status = value; }
@@ -108,7 +108,7 @@ namespace DataCentral
 		/// <summary>
 		/// 等級
 		/// </summary>
-		public int bee
+		public int Level
 		{
 			get { return level; }
 			private set { level = value; }
@@ -123,7 +123,7 @@ namespace DataCentral
 			// Health, level and type are not cleared here, because OnCreate overwrites them.
 			fireCountdown = 0;
 			hatch = null;
-			ࠈ = EnemyModel.EnemyStatus.Idle;
+			Status = EnemyModel.EnemyStatus.Idle;
 		}
 		
 		/// <summary>
@@ -134,7 +134,7 @@ namespace DataCentral
 		public bool DropItem(out ItemType item, out int qty)
 		{
 			//若是登陸狀態
-			if (Type == EnemyType.Paraboy && ࠈ == EnemyModel.EnemyStatus.Landing)
+			if (Type == EnemyType.Paraboy && Status == EnemyModel.EnemyStatus.Landing)
 			{
 				//查詢掉落道具
 				for(int i = 0; i < LocalData.Items.Length; i++)
@@ -162,7 +162,7 @@ namespace DataCentral
 			item = ItemType.Money;
 			// The money drop is the buffed reward times 0.6. The trigger may then change it, with
 			// 99999 passed as the cap, and the result is rounded half up.
-			qty = (int)(Visitor.stageData.BuffManager.GetBuffValue(BuffType.MoneyAdd, ࠐ) * 0.6f);
+			qty = (int)(Visitor.stageData.BuffManager.GetBuffValue(BuffType.MoneyAdd, Gold) * 0.6f);
 			//掉金錢
 			double money = qty;
 			Visitor.triggerManager.Trigge(TriggeEvent.BeforeDropMoney, ref money, 99999);
@@ -185,11 +185,11 @@ namespace DataCentral
 			fireCountdown = AttackInterval;
 			hatch = hatchIndex < 0 ? null : new HatchModel2(this, LocalData.RandomWaves[hatchIndex]);
 			ID = (int)type;
-			bee = enemyLevel == -1 ? Visitor.StageInfo.Stage : enemyLevel;
+			Level = enemyLevel == -1 ? Visitor.StageInfo.Stage : enemyLevel;
 			// Health = base + step*(L-1) + growth*((L-1)L/2 - 1). For example, base 100, step 10,
 			// growth 2 at L=3 gives 100+20+2*2 = 124. At L=1 the growth term is -growth, so the
 			// same numbers give 98.
-			MaxHP = LocalData.Enemies[ID].Hp + LocalData.Enemies[ID].HpGrowth * (bee - 1) + (int)LocalData.Enemies[ID].Armor * ((bee - 1) * bee / 2 - 1);
+			MaxHP = LocalData.Enemies[ID].Hp + LocalData.Enemies[ID].HpGrowth * (Level - 1) + (int)LocalData.Enemies[ID].Armor * ((Level - 1) * Level / 2 - 1);
 			HP = MaxHP;
 
 			// The initial state depends on the type. Landing types must call ReachTarget before
@@ -198,7 +198,7 @@ namespace DataCentral
 			{
 				case EnemyType.Paraboy:
 				case EnemyType.LandingBoat:
-					ࠈ = EnemyModel.EnemyStatus.Landing;
+					Status = EnemyModel.EnemyStatus.Landing;
 					break;
 				case EnemyType.Captain:
 				case EnemyType.Cruiser:
@@ -208,10 +208,10 @@ namespace DataCentral
 				case EnemyType.MediumTank:
 				case EnemyType.HeavyTank:
 				case EnemyType.BazookaSoldier:
-					ࠈ = EnemyModel.EnemyStatus.Firing;
+					Status = EnemyModel.EnemyStatus.Firing;
 					break;
 				default:
-					ࠈ = EnemyModel.EnemyStatus.Running;
+					Status = EnemyModel.EnemyStatus.Running;
 					break;
 			}
 		}
@@ -222,7 +222,7 @@ namespace DataCentral
 		public void OnUpdate(float delta)
 		{
 			//戰鬥模式
-			if (ࠈ == EnemyModel.EnemyStatus.Firing)
+			if (Status == EnemyModel.EnemyStatus.Firing)
 			{
 				//計數
 				fireCountdown -= delta;
@@ -243,16 +243,16 @@ namespace DataCentral
 				}
 
 				//梯型
-				if (hatch != null && !hatch.bei)
+				if (hatch != null && !hatch.Finished)
 				{
 					// A carrier's own hatch runs only while it is Firing. Once everything has been
 					// dropped, the carrier becomes Died.
 					hatch.Update(delta);
 
 					//全部投放完畢
-					if(hatch.bei)
+					if(hatch.Finished)
 					{
-						ࠈ = EnemyModel.EnemyStatus.Died;
+						Status = EnemyModel.EnemyStatus.Died;
 
 						JsonObject context = new JsonObject();
 						context.Add("enemyindex", Index);
@@ -310,7 +310,7 @@ namespace DataCentral
 
 				//設置狀態
 				HP = 0;
-				ࠈ = EnemyModel.EnemyStatus.Died;
+				Status = EnemyModel.EnemyStatus.Died;
 				Visitor.processMessage(MessageType.Push, 0, VisitEvent.EnemyDied, context);
 			}
 
@@ -325,7 +325,7 @@ namespace DataCentral
 			// A bomb kill only sets the state. There is no drop, no trigger and no EnemyDied
 			// message.
 			HP = 0;
-			ࠈ = EnemyModel.EnemyStatus.Died;
+			Status = EnemyModel.EnemyStatus.Died;
 		}
 
 		/// <summary>
@@ -333,21 +333,21 @@ namespace DataCentral
 		/// </summary>
 		public EventResultID OnReachTarget()
 		{
-			if (ࠈ == EnemyModel.EnemyStatus.Running)
+			if (Status == EnemyModel.EnemyStatus.Running)
 			{
-				ࠈ = EnemyModel.EnemyStatus.Firing;
+				Status = EnemyModel.EnemyStatus.Firing;
 				// An enemy arriving from Running fires on its first update.
 				fireCountdown = 0;
 			}
-			else if (ࠈ == EnemyModel.EnemyStatus.Landing)
+			else if (Status == EnemyModel.EnemyStatus.Landing)
 			{
 				if (Type == EnemyType.Paraboy)
 				{
-					ࠈ = EnemyModel.EnemyStatus.Running;
+					Status = EnemyModel.EnemyStatus.Running;
 				}
 				else
 				{
-					ࠈ = EnemyModel.EnemyStatus.Firing;
+					Status = EnemyModel.EnemyStatus.Firing;
 				}
 			}
 			else
@@ -364,9 +364,9 @@ namespace DataCentral
 		public EventResultID OnRemove(bool force)
 		{
 			// force removes an enemy in any state; otherwise only Died enemies can be removed.
-			if (force || ࠈ == EnemyModel.EnemyStatus.Died)
+			if (force || Status == EnemyModel.EnemyStatus.Died)
 			{
-				ࠈ = EnemyModel.EnemyStatus.Idle;
+				Status = EnemyModel.EnemyStatus.Idle;
 				return EventResultID.Success;
 			}
 			
@@ -423,7 +423,7 @@ namespace DataCentral
 		/// <summary>
 		/// 類別
 		/// </summary>
-		public EnemyKind ࠆ
+		public EnemyKind Kind
 		{
 			get { return (EnemyKind)LocalData.Enemies[ID].Type; }
 		}
@@ -487,7 +487,7 @@ namespace DataCentral
 		/// <summary>
 		/// 獲得金錢
 		/// </summary>
-		public int ࠐ
+		public int Gold
 		{
 			get { return LocalData.Enemies[ID].Gold; }
 		}

@@ -41,9 +41,9 @@ namespace DataCentral
 		public HatchModel2(EnemyModel host, LocalData.StageData[] datas)
 		{
 			stageDatas = datas;
-			ࡽ = host;
+			Enemy = host;
 			// The buckets are set up lazily on the first Update.
-			ࡉ = stageDatas.Length;
+			BucketCount = stageDatas.Length;
 		}
 
 		#region 屬性
@@ -51,7 +51,7 @@ namespace DataCentral
 		/// <summary>
 		/// 敵人
 		/// </summary>
-		public EnemyModel ࡽ
+		public EnemyModel Enemy
 		{
 			get { return enemy; }
 			private set { enemy = value; }
@@ -60,7 +60,7 @@ namespace DataCentral
 		/// <summary>
 		/// 桶數
 		/// </summary>
-		public int ࡉ
+		public int BucketCount
 		{
 			get { return bucketCount; }
 			private set { bucketCount = value; }
@@ -69,7 +69,7 @@ namespace DataCentral
 		/// <summary>
 		/// 是否完成
 		/// </summary>
-		public bool bei
+		public bool Finished
 		{
 			get { return finished; }
 			private set { finished = value; }
@@ -84,7 +84,7 @@ namespace DataCentral
 			nextDropTimes = new float[stageDatas.Length];
 			remains = new int[stageDatas.Length];
 
-			for (int i = 0; i < ࡉ; i++)
+			for (int i = 0; i < BucketCount; i++)
 			{
 				nextDropTimes[i] = stageDatas[i].StartDelay;
 				remains[i] = stageDatas[i].Count;
@@ -105,10 +105,10 @@ namespace DataCentral
 
 			// This becomes true only if every bucket is empty. A bucket whose count starts at 0
 			// never drops anything.
-			bei = true;
+			Finished = true;
 
 			//更新桶
-			for (int i = 0; i < ࡉ; i++)
+			for (int i = 0; i < BucketCount; i++)
 			{
 				//桶沒放完
 				if (remains[i] != 0)
@@ -122,7 +122,7 @@ namespace DataCentral
 					if (nextDropTimes[i] <= 0)
 					{
 						//放敵軍出來
-						if (Visitor.stageData.EnemyManager.CreateEnemy(ࡽ,  (EnemyType)stageDatas[i].EnemyType, stageDatas[i].Level, stageDatas[i].PathId))
+						if (Visitor.stageData.EnemyManager.CreateEnemy(Enemy,  (EnemyType)stageDatas[i].EnemyType, stageDatas[i].Level, stageDatas[i].PathId))
 						{
 							//計算剩下數量
 							remains[i]--;
@@ -132,7 +132,7 @@ namespace DataCentral
 						nextDropTimes[i] += stageDatas[i].Interval * (float)(0.85 + Visitor.random.NextDouble() / 3);
 					}
 
-					bei = false;
+					Finished = false;
 				}
 			}
 		}

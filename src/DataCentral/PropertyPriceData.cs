@@ -9,10 +9,10 @@ namespace DataCentral
         public PropertyPriceData(string name, int index, float basePrice, float priceRate, int limit)
 		{
 			this.property=name;
-			this.bcw=index;
+			this.index=index;
 			this.price=basePrice;
-			this.ࢴ=priceRate;
-			this.bcx=limit;
+			this.priceRate=priceRate;
+			this.limit=limit;
 		}
 
 		string nameValue;
@@ -26,7 +26,7 @@ namespace DataCentral
             get { return this.nameValue; }
             private set { this.nameValue = value; }
         }
-        public int bcw
+        public int index
         {
             get { return this.indexValue; }
             private set { this.indexValue = value; }
@@ -36,12 +36,12 @@ namespace DataCentral
             get { return this.basePriceValue; }
             private set { this.basePriceValue = value; }
         }
-        public double ࢴ
+        public double priceRate
         {
             get { return this.priceRateValue; }
             private set { this.priceRateValue = value; }
         }
-        public int bcx
+        public int limit
         {
             get { return this.limitValue; }
             private set { this.limitValue = value; }
@@ -56,7 +56,7 @@ namespace DataCentral
         /// </summary>
         public bool canBuyMore
         {
-            get { return this.bcx>0; }
+            get { return this.limit>0; }
         }
     }
 }

@@ -37,7 +37,7 @@ namespace DataCentral
 				return instance; 
 			}
 		}
-		public static IDeviceVisitor ࡥ 
+		public static IDeviceVisitor Device 
 		{
 			get { return Instance.protocol.device; }
 		}

@@ -263,11 +263,11 @@ public class DataLayerTests
     {
         Fresh();
         string heard = "";
-        Visitor.ࡥ.MusicSwitched += (s, e) => heard += "music;";
-        Visitor.ࡥ.SoundSwitched += (s, e) => heard += "sound;";
-        Visitor.ࡥ.MusicOn = false;
-        Visitor.ࡥ.SoundOn = true;
-        Assert.Equal(("music;sound;", false, true), (heard, Visitor.ࡥ.MusicOn, Visitor.ࡥ.SoundOn));
+        Visitor.Device.MusicSwitched += (s, e) => heard += "music;";
+        Visitor.Device.SoundSwitched += (s, e) => heard += "sound;";
+        Visitor.Device.MusicOn = false;
+        Visitor.Device.SoundOn = true;
+        Assert.Equal(("music;sound;", false, true), (heard, Visitor.Device.MusicOn, Visitor.Device.SoundOn));
     }
 
     // ---- The rules and error paths the jobs rest on, one group each ----
