@@ -5,7 +5,7 @@ using DataCentral;
 using UnityEngine;
 using Xunit;
 
-// Achievements (issue 13): the open and closed lists with their rows, the completion banner and the share
+// Achievements: the open and closed lists with their rows, the completion banner and the share
 // panel, built as their prefabs hold them and driven by clicks, frames, play and the phone's share answer.
 public class AchievementTests
 {

@@ -4,7 +4,7 @@ using DataCentral;
 using UnityEngine;
 using Xunit;
 
-// The bar (issue 12): the bar screen as Panel-Pub holds it, driven by its buttons' messages, frames and the
+// The bar: the bar screen as Panel-Pub holds it, driven by its buttons' messages, frames and the
 // phone's pay answers; its help page, the Tutorial_Pub pages (bar steps, rating, paid relive); the girl's buff on the HUD.
 public class BarTests
 {

@@ -7,7 +7,7 @@ using UnityEngine;
 using Xunit;
 using static DataCentral.EventResultID;
 
-// The data layer (issue 7): each job through Visitor and its visitor interfaces, as the screens call them
+// The data layer: each job through Visitor and its visitor interfaces, as the screens call them
 // (a request, or the interface's method with its callback); then the rules and error paths, one group each.
 public class DataLayerTests
 {

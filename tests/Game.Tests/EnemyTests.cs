@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 using Obj = UnityEngine.Object;
 
-// Enemies (issue 14): each kind is spawned by GameStage.CreateEnemy from a model of the data layer's
+// Enemies: each kind is spawned by GameStage.CreateEnemy from a model of the data layer's
 // running stage (GameStage's Update drives it), then driven by frames; the HP bar, signals, obstacles.
 public class EnemyTests
 {

@@ -6,7 +6,7 @@ using DataCentral;
 using UnityEngine;
 using Xunit;
 
-// Heroes and upgrades (issue 9): the hero screen and its sealed tabs, the weapon screen, the upgrade
+// Heroes and upgrades: the hero screen and its sealed tabs, the weapon screen, the upgrade
 // rows and the older upgrade panels, built as the scene holds them and driven by clicks and frames.
 public class HeroUpgradeTests
 {

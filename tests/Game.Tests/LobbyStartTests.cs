@@ -7,7 +7,7 @@ using DataCentral;
 using UnityEngine;
 using Xunit;
 
-// Lobby start (issue 8): start screen, its buttons, back key and exit, texts, beta lock, daily login
+// Lobby start: start screen, its buttons, back key and exit, texts, beta lock, daily login
 // lottery, the Iap object, the state holders and the old map, driven as the player and the phone do.
 public class LobbyStartTests
 {

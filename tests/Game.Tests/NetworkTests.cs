@@ -6,7 +6,7 @@ using DataCentral;
 using UnityEngine;
 using Xunit;
 
-// Network (issue 11): NetWorkManage's login chain and exchange codes, and Iap's server calls, against the
+// Network: NetWorkManage's login chain and exchange codes, and Iap's server calls, against the
 // stand-in game server on 127.0.0.1 (GAME_SERVER_URL points the WWW stand-in at it).
 public class NetworkTests : IDisposable
 {

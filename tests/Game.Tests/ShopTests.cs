@@ -7,7 +7,7 @@ using DataCentral;
 using UnityEngine;
 using Xunit;
 
-// Shop and recharge (issue 10): shop and charge rows, offers and currency bars, built as their prefabs
+// Shop and recharge: shop and charge rows, offers and currency bars, built as their prefabs
 // and scenes hold them, driven by clicks, frames and the phone's (or the store's) pay answers.
 public class ShopTests : IDisposable
 {

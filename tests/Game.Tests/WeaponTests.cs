@@ -7,7 +7,7 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-// Weapons (issue 15): guns, shells, air strike bombs, drops and HUD helpers, built as their prefabs hold them.
+// Weapons: guns, shells, air strike bombs, drops and HUD helpers, built as their prefabs hold them.
 public class WeaponTests : IDisposable
 {
     int tutorialStep = -1;
