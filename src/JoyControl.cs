@@ -67,7 +67,7 @@ public class JoyControl : MonoBehaviour
         transform.localPosition = new Vector3(mouse_drag_x, mouse_drag_y, 0f);
         // Distance from the start point per axis, as the absolute coordinate difference (see
         // getAbs).
-        this.currentDistance = (float)Mathf.Sqrt(getAbs(transform.localPosition.x, _init_position_x) * getAbs(transform.localPosition.x, _init_position_x) + getAbs(transform.localPosition.y, _init_position_y) * getAbs(transform.localPosition.y, _init_position_y));
+        this.currentDistance = Mathf.Sqrt(getAbs(transform.localPosition.x, _init_position_x) * getAbs(transform.localPosition.x, _init_position_x) + getAbs(transform.localPosition.y, _init_position_y) * getAbs(transform.localPosition.y, _init_position_y));
         // Below joy_drag_max the knob follows freely and no movement is reported.
         if (this.currentDistance < joy_drag_max)
         {
@@ -104,7 +104,7 @@ public class JoyControl : MonoBehaviour
     private float getAbs(float x, float y)
     {
         // Example: getAbs(-3, 5) is 8.
-        return (float)Mathf.Abs(x - y);
+        return Mathf.Abs(x - y);
     }
     //重置
     private void resetJoyPosition()

@@ -49,7 +49,7 @@ public class LevelUpItemManager : MonoBehaviour, ILevelUpItemManager {
                 } else if (((int)jsonObject["resultid"]) == 3) {
                     AlertManager.Instance.InitContent(DataCentral.EventResultID.CoinNotEnough);
                 } else if (((int)jsonObject["resultid"]) == 27) {
-                    AlertManager.Instance.InitContent(((object)jsonObject["failed"]).ToString());
+                    AlertManager.Instance.InitContent(jsonObject["failed"].ToString());
                 }
 				PlayFailedAudio();
 			}

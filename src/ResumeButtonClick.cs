@@ -11,7 +11,7 @@ public class ResumeButtonClick : MonoBehaviour
             DataCentral.Visitor.StageInfo.ResumeGame(delegate(JsonObject jsonResult) {
                 if (jsonResult.ContainsKey("failed")) {
                 
-                    AlertManager.Instance.InitContent(Localization.instance.Get("lblYes"),((object)jsonResult["failed"]).ToString(),AlertManager.Instance.CancelAlert);
+                    AlertManager.Instance.InitContent(Localization.instance.Get("lblYes"),jsonResult["failed"].ToString(),AlertManager.Instance.CancelAlert);
                 }
                 
             });

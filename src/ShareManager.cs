@@ -71,7 +71,7 @@ public class ShareManager : MonoBehaviour {
               
             }
             else {
-              AlertManager.Instance.InitContent(Localization.instance.Get("lblYes"),((object)b["failed"]).ToString(),AlertManager.Instance.CancelAlert);
+              AlertManager.Instance.InitContent(Localization.instance.Get("lblYes"),b["failed"].ToString(),AlertManager.Instance.CancelAlert);
             }
         });
     }

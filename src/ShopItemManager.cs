@@ -185,7 +185,7 @@ public class ShopItemManager : MonoBehaviour
             }
             else
             {
-              AlertManager.Instance.InitContent(Localization.instance.Get("lblYes"),((object)a["failed"]).ToString(),AlertManager.Instance.CancelAlert);
+              AlertManager.Instance.InitContent(Localization.instance.Get("lblYes"),a["failed"].ToString(),AlertManager.Instance.CancelAlert);
             }
             PlayFailedAudio();
           }
