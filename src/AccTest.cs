@@ -91,38 +91,10 @@ public class AccTest : MonoBehaviour
 			num = this.rotX;
 			num2 = this.rotZ;
 			// Key state is polled as held or not held in FixedUpdate.
-			if (Input.GetKey(KeyCode.UpArrow))
-			{
-				this.isKeyUp = true;
-			}
-			if (!Input.GetKey(KeyCode.UpArrow))
-			{
-				this.isKeyUp = false;
-			}
-			if (Input.GetKey(KeyCode.DownArrow))
-			{
-				this.isKeyDown = true;
-			}
-			if (!Input.GetKey(KeyCode.DownArrow))
-			{
-				this.isKeyDown = false;
-			}
-			if (Input.GetKey(KeyCode.RightArrow))
-			{
-				this.isKeyRight = true;
-			}
-			if (!Input.GetKey(KeyCode.RightArrow))
-			{
-				this.isKeyRight = false;
-			}
-			if (Input.GetKey(KeyCode.LeftArrow))
-			{
-				this.isKeyLeft = true;
-			}
-			if (!Input.GetKey(KeyCode.LeftArrow))
-			{
-				this.isKeyLeft = false;
-			}
+			this.isKeyUp = Input.GetKey(KeyCode.UpArrow);
+			this.isKeyDown = Input.GetKey(KeyCode.DownArrow);
+			this.isKeyRight = Input.GetKey(KeyCode.RightArrow);
+			this.isKeyLeft = Input.GetKey(KeyCode.LeftArrow);
 		}
 		// Keeps rotX in [-1, -0.65] and rotZ within one third either way.
 		if (PublicStaticManage.isWL)
