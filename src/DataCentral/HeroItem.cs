@@ -163,6 +163,12 @@ namespace DataCentral
         /// </summary>
         public int Load(int v , byte[] bys, int rIndex)
         {
+            if (v >= 3)
+            {
+                IsSelected = (bys[rIndex + 9] > 0);
+                if (IsSelected)
+                    UnlockMissile(null);
+            }
             WeaponItems[0].Level = bys[rIndex];
             WeaponItems[1].Level = bys[rIndex + 1];
             WeaponItems[2].Level = bys[rIndex + 2];
@@ -174,13 +180,6 @@ namespace DataCentral
             WeaponItems[8].Level = bys[rIndex + 7];
 
             IsLocked = bys[rIndex + 8] > 0;
-
-            if (v >= 3)
-            {
-                IsSelected = (bys[rIndex + 9] > 0);
-                if (IsSelected)
-                    _wpTwo = new WeaponModel(5);
-            }
             return 12;
         }
 

@@ -61,6 +61,7 @@ public class StartTests
         Record(5000, 1000);
         Visitor.Items.UnlockHero(1, PaymentMethod.ByToneCoin, null);
         Visitor.Items.Upgrade(0, WeaponItemType.GunPower, PaymentMethod.ByMoney, null);
+        Visitor.Items.Heroes[0].IsSelected = true; // as the missile recharge marks it
         int gold = Visitor.Items.Gold, diamonds = Visitor.Items.Diamond, level = Visitor.Items.HeroWeaponItems(0)[0].Level;
         Visitor.request(VisitEvent.SaveRecord, null);
         Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "DoomData")));
@@ -70,6 +71,8 @@ public class StartTests
         Assert.Equal((gold, diamonds, false, level), (Visitor.Items.Gold, Visitor.Items.Diamond, Visitor.Items.Heroes[1].IsLocked,
             Visitor.Items.HeroWeaponItems(0)[0].Level));
         Assert.True(level > 1 && !Visitor.Items.Heroes[1].IsLocked);
+        // The missile's cannon rows come back too: its table's first damage, not the bazooka's 3500.
+        Assert.Equal((5, 4200f), (Visitor.Items.Heroes[0].SubWeapon.wp, Visitor.Items.HeroWeaponItems(0)[(int)WeaponItemType.CannonPower].Value));
     }
 
     [Fact]
