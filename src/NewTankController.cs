@@ -167,16 +167,15 @@ public class NewTankController : BaseEnemy {
 
 	private void LookAtPlayer()
 	{
-		if (IsLookAtPlayerOver())
-		{
-			return;
-		}
-
 		Vector3 cameraPos = UnityEngine.Camera.main.transform.position;
 		cameraPos.y = cacheTransform.position.y;
 		// The camera height is flattened so the tower only yaws. Multiplying by the rest rotation
 		// keeps the model's own orientation.
 		m_EndTowerRot = Quaternion.LookRotation(m_Tower.position - cameraPos) * m_BeginTowerRot;
+		if (IsLookAtPlayerOver())
+		{
+			return;
+		}
 		// A Lerp factor of deltaTime eases the tower toward the target, turning slower as it gets
 		// closer.
 		m_Tower.rotation = Quaternion.Lerp(m_Tower.rotation, m_EndTowerRot, Time.deltaTime);

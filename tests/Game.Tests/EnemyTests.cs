@@ -151,6 +151,15 @@ public class EnemyTests
         Run(1.1f);
         Assert.True((tank.transform.position - road.transform.GetChild(2).position).magnitude < 3f);
         Assert.True(tank.enemyState == ENEMYSTATE.ENEMY_SHOT && !tank.m_Spline.enabled);
+        // Parked, its tower keeps turning to the camera as the camera moves on (each aim within 5 degrees).
+        Transform cam = Camera.main.transform;
+        Quaternion Aim() => Quaternion.LookRotation(tank.m_Tower.position - new Vector3(cam.position.x, tank.m_Tower.position.y, cam.position.z));
+        Run(6f);
+        Quaternion tower = tank.m_Tower.rotation, aim = Aim();
+        cam.position = new Vector3(30, 3, -100);
+        Run(6f);
+        float turn = Quaternion.Angle(aim, Aim());
+        Assert.InRange(Quaternion.Angle(tower, tank.m_Tower.rotation), turn - 10f, turn + 10f);
     }
 
     [Fact]
