@@ -400,7 +400,7 @@ namespace DataCentral
 					jobj.Add("success", true);
 				}
 			}
-			Visitor.processMessage(MessageType.Response, sender, VisitEvent.UnlockHero, jobj);
+			Visitor.processMessage(MessageType.Response, sender, VisitEvent.SelectHero, jobj);
 		}
 
 		public void OnUpgradeWeaponItem(uint sender, JsonObject jobj)
@@ -454,7 +454,7 @@ namespace DataCentral
 							}
 							break;
 						case PaymentMethod.ByToneCoin:
-							int excoins = (int)System.Math.Ceiling(((price - Gold) / (float)LocalData.Packages[LocalData.Items[18].PackageId].Gold));
+							int excoins = System.Math.Max(0, (int)System.Math.Ceiling(((price - Gold) / (float)LocalData.Packages[LocalData.Items[18].PackageId].Gold)));
 							if (ConsumeItem(ItemType.ToneCoin, excoins * ((int)LocalData.Items[18].DiamondPrice), "exchange") == EventResultID.Success)
 							{
 								GainItemByType(ItemType.Money, 

@@ -83,6 +83,11 @@ public class DataLayerTests
         // Short of gold, diamonds buy what is missing in bars of 10000 gold for 10.
         Assert.Equal(Success, Id(Call(cb => power.Upgrade(PaymentMethod.ByToneCoin, cb))));
         Assert.Equal((3, 12f, 6800, 0), (power.Level, power.Value, Items.Gold, Items.Diamond));
+        // With gold to spare, the diamond way buys no bar and pays the price in gold.
+        Items.LoginRewardCode(ItemType.Money, 20000);
+        int price = power.NextLvCost;
+        Assert.Equal(Success, Id(Call(cb => power.Upgrade(PaymentMethod.ByToneCoin, cb))));
+        Assert.Equal((4, 26800 - price, 0), (power.Level, Items.Gold, Items.Diamond));
     }
 
     [Fact]
