@@ -14,6 +14,7 @@ public class StatusBarQuest : MonoBehaviour {
 		UpdateContent();
 
 		DataCentral.Visitor.on(DataCentral.VisitEvent.ItemQtyChanged,delegate(SimpleJson.JsonObject jsonObj) {
+			if (this == null) return;
 
 			// The event payload must hold an int "itemtype".
 			UpdateContent(	(DataCentral.ItemType)(int)jsonObj["itemtype"] );

@@ -282,5 +282,9 @@ public class ShopTests : IDisposable
         Assert.Equal(now, new[] { quest.gold, quest.diamond, quest.bomb, quest.medicine, quest.rocket }.Select(l => l.text));
         Assert.Equal(3, quest.GetComponentsInChildren<SpriteAnimationController>().Length); // a flash for each change
         Assert.Equal((now[0], now[0]), (lobby.gold.text, money.moneyNum.text));
+        UnityEngine.Object.Destroy(anchor.gameObject); // its frame closed: a later change leaves its labels alone
+        PlayerLoop.Step(0.05f);
+        Visitor.Items.LoginRewardCode(ItemType.Money, 1);
+        Assert.Equal(now[0], quest.gold.text);
     }
 }
